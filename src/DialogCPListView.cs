@@ -1,0 +1,249 @@
+using System;
+using System.Windows.Forms;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using static SView5.Module1;
+
+namespace SView5
+{
+    public partial class DialogCPListView : Form
+    {
+        public int _exit;
+        public unsafe sbyte *_result;
+        public unsafe sbyte *tmp;
+
+        /// <summary>
+        /// If InitializeComponent throws, the partly built form is disposed before the exception
+        /// leaves the constructor.
+        /// </summary>
+        public DialogCPListView()
+        {
+            bool flag = false;
+            try
+            {
+                this.InitializeComponent();
+                flag = true;
+            }
+            finally
+            {
+                if (!flag)
+                {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// _result starts as a fresh copy of selval and is replaced by the chosen entry's text when
+        /// the selection changes. _exit is 0 only after OK.
+        /// </summary>
+        public unsafe void ShowDialogP(List* selectlist, int selindex, sbyte *selval, sbyte* name, sbyte *desc)
+        {
+            this.tmp = null;
+            this._result = _stringtochar(_chartostring(selval));
+            this._exit = 1;
+            this.labelName.Text = _chartostring(name);
+            this.labelDesc.Text = _chartostring(desc);
+            // Builds the list box items and a parallel node list. The dialog is shown only if the
+            // head allocation succeeds, and the node list is freed after it closes.
+            List* list = this.SV_WizCPList(selectlist);
+            if (list != null)
+            {
+                // Setting the index fires SelectedValueChanged, so _result is replaced with the
+                // text at selindex before the dialog opens.
+                this.listBoxCP.SelectedIndex = selindex;
+                base.ShowDialog();
+                this.SV_FreeWizList(list);
+            }
+        }
+
+        /// <summary>
+        /// Builds a 16-byte list head whose first word points at the tail node at offset 4. That
+        /// node's first word is zero, and offset 8 points back to the head, so an empty list
+        /// satisfies first == head+4.
+        /// </summary>
+        private unsafe List* SV_WizCPList(List* mlist)
+        {
+            List* ptr = (List*)AllocVec(16U, 1U);
+            if (ptr != null)
+            {
+                this.listBoxCP.Items.Clear();
+                List* ptr2 = (List*)((byte*)ptr + 4);
+                *(List**)ptr = ptr2;
+                *(int*)ptr2 = 0;
+                *(List**)((byte*)ptr + 8) = ptr;
+                uint num = this.SV_CountListEntries(mlist);
+                uint num2 = 0U;
+                uint num3 = num;
+                // Nodes are 20 bytes, with the source section pointer at offset 16. Its display
+                // string is read from offset 12 of the section. A failed allocation skips that
+                // entry, so the list box and node list can differ in length.
+                if (num > 0U)
+                {
+                    do
+                    {
+                        // Each lookup walks from the start, so filling the list costs time
+                        // quadratic in the entry count.
+                        CPSection* cpsectionEntry = this.SV_GetCPSectionEntry(mlist, (int)num2);
+                        WizCPNode* ptr3 = (WizCPNode*)AllocVec(20U, 1U);
+                        if (ptr3 != null)
+                        {
+                            *(CPSection**)((byte*)ptr3 + 16) = cpsectionEntry;
+                            sbyte* ptr4 = *(sbyte**)((byte*)cpsectionEntry + 12);
+                            this.listBoxCP.Items.Add(_chartostring(ptr4));
+                            AddTail(ptr, (Node *)ptr3);
+                        }
+                        num2 += 1U;
+                    }
+                    while (num2 < num3);
+                }
+            }
+            return ptr;
+        }
+
+        /// <summary>
+        /// Unlinks and frees each node until the head points back at its own tail sentinel, then
+        /// frees the head itself. A null head pointer stops the loop early.
+        /// </summary>
+        private unsafe void SV_FreeWizList(List* WizList)
+        {
+            if (WizList != null)
+            {
+                Node* ptr = *(Node**)WizList;
+                if (ptr != null)
+                {
+                    Node* ptr2 = (Node*)((byte*)WizList + 4);
+                    while (ptr != ptr2)
+                    {
+                        Remove(ptr);
+                        FreeVec((void*)ptr);
+                        ptr = *(Node**)WizList;
+                        if (ptr == null)
+                        {
+                            break;
+                        }
+                    }
+                }
+                FreeVec((void*)WizList);
+            }
+        }
+
+        /// <summary>
+        /// Follows next pointers from the head until the sentinel at head+4 or a null link. A null
+        /// list counts as 0.
+        /// </summary>
+        private unsafe uint SV_CountListEntries(List* mlist)
+        {
+            if (mlist == null)
+            {
+                return 0U;
+            }
+            CPSection* ptr1 = *(CPSection**)mlist;
+            uint result = 0U;
+            if (ptr1 != null)
+            {
+                Node* ptr2 = (Node*)((byte*)mlist + 4);
+                while ((void*)ptr1 != (void*)ptr2)
+                {
+                    ptr1 = *(CPSection**)ptr1;
+                    result += 1U;
+                    if (ptr1 == null)
+                    {
+                        break;
+                    }
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Returns the node at a zero-based position. It returns null for a null list, an index
+        /// past the end, or a negative index.
+        /// </summary>
+        private unsafe CPSection* SV_GetCPSectionEntry(List* CPSectionList, int entrynum)
+        {
+            if (CPSectionList == null)
+            {
+                return null;
+            }
+            CPSection* ptr1 = *(CPSection**)CPSectionList;
+            uint num = 0U;
+            CPSection* result = null;
+            if (ptr1 != null)
+            {
+                Node* ptr2 = (Node*)((byte*)CPSectionList + 4);
+                while ((void*)ptr1 != (void*)ptr2)
+                {
+                    if ((int)num == entrynum)
+                    {
+                        result = ptr1;
+                        break;
+                    }
+                    ptr1 = *(CPSection**)ptr1;
+                    num += 1U;
+                    if (ptr1 == null)
+                    {
+                        break;
+                    }
+                }
+            }
+            return result;
+        }
+
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            this._exit = 0;
+            base.Close();
+        }
+
+        private void buttonCancel_Click(object sender, EventArgs e)
+        {
+            this._exit = 1;
+            base.Close();
+        }
+
+        private unsafe void listBoxCP_SelectedValueChanged(object sender, EventArgs e)
+        {
+            if (this.listBoxCP.SelectedItem == null)
+            {
+                return;
+            }
+            // Each selection makes a new native copy and frees the previous one held in tmp, so
+            // only one copy is alive. The copy made from selval in ShowDialogP is not kept in tmp,
+            // so it is never freed here.
+            sbyte* ptr = _stringtochar(this.listBoxCP.SelectedItem.ToString());
+            sbyte* ptr2 = this.tmp;
+            if (ptr2 != null)
+            {
+                _freechar((void*)ptr2);
+            }
+            this._result = ptr;
+            this.tmp = ptr;
+        }
+
+        /// <summary>
+        /// With disposing true, components are disposed and base.Dispose(true) runs from the
+        /// finally block, so the early return skips the false path.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    if (this.components != null)
+                    {
+                        this.components.Dispose();
+                    }
+                    return;
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            base.Dispose(false);
+        }
+    }
+}

@@ -1,0 +1,614 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Drawing;
+
+namespace SView5
+{
+    public partial class DialogSVPreferences : Form
+    {
+        private ColorDialog colorDialog;
+        private OpenFileDialog openFileDialog;
+        public int _exit;
+        public int _changed;
+        public string progdir;
+        public string envdir;
+        public string envarcdir;
+        public string _cpname;
+        int selindex;
+
+        unsafe SV_GfxBuffer* _gfxb;
+        int _areaflag, _areaL, _areaT, _areaW, _areaH;
+
+        private CheckBox checkBoxGfxRef;
+        private ListBox listBoxCP;
+        private Button buttonModify;
+        private Button buttonDisable;
+        private Button buttonCancel;
+        private Button buttonUse;
+        private Button buttonSave;
+        private Container components;
+
+        unsafe SV_ControlPad* CPInfoFile; // .cpinfo
+        unsafe SV_ControlPad* CPFile;     // .cp
+        unsafe List* CPList;          // List of CPSections: .cpinfo, .cp
+        unsafe List* WizCPList;       // List of WizCPNodes: .cpinfo, .cp
+        unsafe CPSection* actcpsect;  // .cpinfo, .cp
+ 
+        public DialogSVPreferences()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Blocks until the dialog closes. The native buffers built by SV_ChangePrefsInit are
+        /// released only after ShowDialog returns, so the dialog must stay modal.
+        /// </summary>
+        public unsafe void ShowDialogP(string cpname, string pdir, string edir, string erdir, SV_GfxBuffer* gfxb, int areaflag, int areaL, int areaT, int areaW, int areaH)
+        {
+            this._cpname = cpname;
+            this.progdir = pdir;
+            this.envdir = edir;
+            this.envarcdir = erdir;
+            this._exit = 1;
+            this.selindex = 0;
+
+            _gfxb = gfxb;
+            _areaflag = areaflag;
+            _areaL = areaL; _areaT=areaT; _areaW=areaW; _areaH=areaH; 
+
+            // Without a picture buffer the reference option is hidden and forced off, so nothing
+            // can later read through a null _gfxb.
+            if (gfxb == null)
+            {
+              checkBoxGfxRef.Enabled = false; 
+              checkBoxGfxRef.Visible = false; 
+              checkBoxGfxRef.Checked = false;
+            }
+
+            // The unmanaged copy of the name must outlive SV_ChangePrefsInit and the whole dialog
+            // session; it is freed only after DeInit.
+            sbyte* cp = Module1._stringtochar(_cpname);  
+            SV_ChangePrefsInit((byte*)cp);
+            this.ShowDialog();
+ 
+            // Free memory
+            SV_ChangePrefsDeInit();
+            // A null result from _stringtochar is skipped here rather than passed to _freechar.
+            if (cp != null) Module1._freechar((void*)cp);
+            return;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.listBoxCP = new ListBox();
+            this.buttonModify = new Button();
+            this.buttonDisable = new Button();
+            this.buttonCancel = new Button();
+            this.buttonUse = new Button();
+            this.buttonSave = new Button();
+            this.openFileDialog = new OpenFileDialog();
+            this.colorDialog = new ColorDialog();
+            this.checkBoxGfxRef = new CheckBox();
+            this.SuspendLayout();
+            // 
+            // listBoxCP
+            // 
+            this.listBoxCP.FormattingEnabled = true;
+            this.listBoxCP.Items.AddRange(new object[] {
+            "1",
+            "2",
+            "3"});
+            this.listBoxCP.Location = new Point(12, 12);
+            this.listBoxCP.Name = "listBoxCP";
+            this.listBoxCP.Size = new Size(387, 121);
+            this.listBoxCP.TabIndex = 0;
+            this.listBoxCP.DoubleClick += new EventHandler(this.listBoxCP_DoubleClick);
+            // 
+            // buttonModify
+            // 
+            this.buttonModify.Location = new Point(11, 134);
+            this.buttonModify.Name = "buttonModify";
+            this.buttonModify.Size = new Size(102, 23);
+            this.buttonModify.TabIndex = 1;
+            this.buttonModify.Text = "Modify";
+            this.buttonModify.UseVisualStyleBackColor = true;
+            this.buttonModify.Click += new EventHandler(this.listBoxCP_DoubleClick);
+            // 
+            // buttonDisable
+            // 
+            this.buttonDisable.Location = new Point(112, 134);
+            this.buttonDisable.Name = "buttonDisable";
+            this.buttonDisable.Size = new Size(102, 23);
+            this.buttonDisable.TabIndex = 2;
+            this.buttonDisable.Text = "Disable";
+            this.buttonDisable.UseVisualStyleBackColor = true;
+            this.buttonDisable.Click += new EventHandler(this.buttonDisable_Click);
+            // 
+            // buttonCancel
+            // 
+            this.buttonCancel.Location = new Point(299, 169);
+            this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.Size = new Size(102, 23);
+            this.buttonCancel.TabIndex = 4;
+            this.buttonCancel.Text = "Cancel";
+            this.buttonCancel.UseVisualStyleBackColor = true;
+            this.buttonCancel.Click += new EventHandler(this.buttonCancel_Click);
+            // 
+            // buttonUse
+            // 
+            this.buttonUse.Location = new Point(198, 169);
+            this.buttonUse.Name = "buttonUse";
+            this.buttonUse.Size = new Size(102, 23);
+            this.buttonUse.TabIndex = 3;
+            this.buttonUse.Text = "Save Global";
+            this.buttonUse.UseVisualStyleBackColor = true;
+            this.buttonUse.Click += new EventHandler(this.buttonOKGlobal_Click);
+            // 
+            // buttonSave
+            // 
+            this.buttonSave.Location = new Point(97, 169);
+            this.buttonSave.Name = "buttonSave";
+            this.buttonSave.Size = new Size(102, 23);
+            this.buttonSave.TabIndex = 5;
+            this.buttonSave.Text = "Save User";
+            this.buttonSave.UseVisualStyleBackColor = true;
+            this.buttonSave.Click += new EventHandler(this.buttonOK_Click);
+            // 
+            // checkBoxGfxRef
+            // 
+            this.checkBoxGfxRef.AutoSize = true;
+            this.checkBoxGfxRef.Checked = true;
+            this.checkBoxGfxRef.CheckState = CheckState.Checked;
+            this.checkBoxGfxRef.Location = new Point(220, 138);
+            this.checkBoxGfxRef.Name = "checkBoxGfxRef";
+            this.checkBoxGfxRef.Size = new Size(185, 17);
+            this.checkBoxGfxRef.TabIndex = 6;
+            this.checkBoxGfxRef.Text = "Use loaded graphics as reference";
+            this.checkBoxGfxRef.UseVisualStyleBackColor = true;
+            // 
+            // DialogSVPreferences
+            // 
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(411, 199);
+            this.Controls.Add(this.checkBoxGfxRef);
+            this.Controls.Add(this.buttonSave);
+            this.Controls.Add(this.buttonCancel);
+            this.Controls.Add(this.buttonUse);
+            this.Controls.Add(this.buttonDisable);
+            this.Controls.Add(this.buttonModify);
+            this.Controls.Add(this.listBoxCP);
+            this.FormBorderStyle = FormBorderStyle.Fixed3D;
+            this.Name = "DialogSVPreferences";
+            this.Text = "SView5 Preferences (.cpinfo)";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+
+        // Free memory before closing dialog
+        unsafe void SV_ChangePrefsDeInit()
+        {
+            // Each of the four native structures is freed only when present, so DeInit also copes
+            // with an init that built only some of them.
+            List* cplist = CPList;
+            List* wizcplist = WizCPList;
+            SV_ControlPad* cpinfofile = CPInfoFile;
+            SV_ControlPad* cpfile = CPFile;
+          
+            if (cpfile != null) SV_FreeCPContent(cpfile);
+            if (cpinfofile != null) SV_FreeCPContent(cpinfofile);
+            if (cplist != null) SV_FreeCPSectionList(cplist);
+            if (wizcplist != null) SV_FreeWizList(wizcplist);
+        }
+
+
+        /// <summary>
+        /// Rebuilds the section list and its list-box mirror from the current CPInfoFile and
+        /// CPFile. The old lists are freed first, so actcpsect must not be used across this call
+        /// until it is set again.
+        /// </summary>
+        unsafe void UpdateLV()
+        {
+            List* cplist = null;
+
+            this._changed = 1;
+
+            if (CPList != null) SV_FreeCPSectionList(CPList);
+            if (WizCPList != null) SV_FreeWizList(WizCPList);
+            // Cleared because the rebuild below may fail and return null; a stale pointer would
+            // otherwise be freed twice by the next rebuild or by DeInit.
+            WizCPList = null;
+
+            cplist = SV_GetCPSectionList(CPInfoFile, CPFile);
+
+            CPList = cplist;
+
+
+            if (cplist != null)
+            {
+                // SV_WizCPList also refills listBoxCP, so the visible items follow the order of
+                // the section list.
+                WizCPList = SV_WizCPList(cplist);
+
+                int index = selindex;
+
+                actcpsect = SV_GetCPSectionEntry(cplist, index);
+                // selindex must still be within the rebuilt list. After a disable removes the last
+                // entry, an index one past the end would make the list box throw.
+                this.listBoxCP.SelectedIndex = index;
+            }
+
+        }
+
+        /// <summary>
+        /// The list is circular around a header, so its end is the sentinel at offset 4 in the
+        /// List, not null. Nodes are always taken from the head, so removing one never leaves the
+        /// walk holding a stale pointer.
+        /// </summary>
+        unsafe void SV_FreeNodeList(List* NodeList)
+        {
+            if (NodeList != null)
+            {
+                Node* myentry = NodeList->lh_Head;      
+                if (myentry != null)
+                {
+                    while (myentry != (Node*)((byte*)NodeList + 4))
+                    {
+                        Module1.Remove(myentry);
+                        Module1.FreeVec(myentry);
+
+                        myentry = NodeList->lh_Head;
+                        if (myentry == null) break;
+                    }
+                }
+                Module1.FreeVec(NodeList);
+            }
+        }
+
+        /// <summary>
+        /// Returns the zero-based entrynum-th node. It returns null for a null list, an empty list,
+        /// or an index past the end.
+        /// </summary>
+        unsafe Node* SV_GetNodeEntry(List* NodeList, int entrynum)
+        {
+            Node* myentry = null;
+            uint entry = 0;
+
+            if (NodeList == null) return(null);
+
+            myentry = NodeList->lh_Head;
+            if (myentry != null)                       
+            {
+                while (myentry != (Node*)((byte*)NodeList + 4))
+                {
+                    if (entry == entrynum) break; 
+
+                    myentry = myentry->ln_Succ;
+                    entry++;
+
+                    if (myentry == null) break;
+                }
+
+                if (myentry != (Node*)((byte*)NodeList + 4))
+                    return (myentry);
+            }   
+            return (null);
+        }
+
+
+        /// <summary>
+        /// Case-insensitive search on ln_Name2. It returns 0 both for "not found" and for a match
+        /// at the first node, so callers cannot tell those two apart.
+        /// </summary>
+        unsafe uint SV_GetNodeNum(List* NodeList, byte* content)
+        {
+            Node* myentry = null;
+            uint entry = 0;
+            uint ret = 0;
+
+            if (NodeList == null) return (0);
+
+            myentry = NodeList->lh_Head;
+            if (myentry != null)                            
+            {
+                while (myentry != (Node*)((byte*)NodeList + 4))
+                {
+                    if (Module1.stricmp(myentry->ln_Name2, (sbyte*)content) == 0) break;
+
+                    myentry = myentry->ln_Succ;
+                    entry++;
+
+                    if (myentry == null) break;
+                }
+
+                if (myentry != null && myentry != (Node*)((byte*)NodeList + 4))
+                    ret = entry;
+            }
+            return (ret);
+        }
+
+        /// <summary>
+        /// Walks a zero-terminated array of 4-byte string pointers. As with SV_GetNodeNum, a miss
+        /// and a hit at index 0 both return 0.
+        /// </summary>
+        unsafe uint SV_GetArrayNum(uint* array, byte* content)
+        {
+            uint entry = 0;
+            uint ret = 0;
+
+            uint* myentry = null;
+            if (array == null) return (0);
+
+            myentry = array;
+
+            if (*myentry != 0)
+            {
+                do
+                {
+                    if (Module1.stricmp((sbyte*)*myentry, (sbyte*)content) == 0) break;
+                    entry++; 
+                    // A fixed 4-byte stride means the entries are 32-bit pointers.
+                    myentry = (uint*)((byte*)array + 4 * entry);
+
+                }
+                while (*myentry != 0);
+
+                if (*myentry != 0) ret = entry;
+            }
+
+            return (ret);
+        }
+
+
+
+
+        /// <summary>
+        /// Builds a wizard list of 20-byte nodes that each point at a CPSection in mlist, and
+        /// refills the list box in the same order. The nodes borrow the sections, so mlist must
+        /// outlive the returned list.
+        /// </summary>
+        unsafe List* SV_WizCPList(List* mlist)
+        {
+            List* nlist = (List*)Module1.AllocVec(16, 1);
+            if (nlist != null)
+            {
+                listBoxCP.Items.Clear();
+
+                uint numlistentries = SV_CountListEntries(mlist);
+
+                // Sets up an empty header: the head points at the tail sentinel at offset 4, and
+                // TailPred points back at the list itself.
+                nlist->lh_Head = (Node*)((byte*)nlist + 4);
+                nlist->lh_Tail = null;
+                nlist->lh_TailPred = (Node*)nlist;
+
+                uint listnum = 0;
+                if (listnum < numlistentries)
+                {
+                    do
+                    {
+                        CPSection* myentry = SV_GetCPSectionEntry(mlist, (int)listnum);
+                        WizCPNode* wiznode =
+                            (WizCPNode*)(Module1.AllocVec(20, 1));
+
+                        // A failed node allocation drops both the node and its list-box row, so
+                        // the two views stay in step.
+                        if (wiznode != null)
+                        {
+                            wiznode->cpsect = myentry;
+                            listBoxCP.Items.Add(Module1._chartostring(myentry->cps_Name));
+                            Module1.AddTail(nlist, (Node*)wiznode);
+                        }
+
+                        listnum++;
+                    }
+                    while (listnum < numlistentries);
+                }
+            }
+            return (nlist);
+        }
+
+
+        unsafe void SV_FreeWizList(List* WizList)
+        {
+            if (WizList != null)
+            {
+                Node* myentry = WizList->lh_Head;        
+                if (myentry != null)
+                {
+                    while (myentry != (Node*)((byte*)WizList + 4))
+                    {
+                        Module1.Remove(myentry);
+                        Module1.FreeVec(myentry);
+
+                        myentry = WizList->lh_Head;
+                        if (myentry == null) break;
+                    }
+                }
+                Module1.FreeVec(WizList);
+            }
+        }
+
+
+        /// <summary>
+        /// Follows cps_SuccMain, the same link that SV_GetCPSectionEntry uses, so the count and the
+        /// indexes agree.
+        /// </summary>
+        unsafe uint SV_CountListEntries(List* mlist)
+        {
+            CPSection* myentry = null;
+            uint numentry = 0;
+
+            if (mlist == null) return (0);
+
+            myentry = (CPSection*)mlist->lh_Head;
+            if (myentry != null)                        
+            {
+                while (myentry != (CPSection*)((byte*)mlist + 4))
+                {
+                    myentry = myentry->cps_SuccMain;
+                    numentry++;
+
+                    if (myentry == null) break;
+                }
+            }
+            return (numentry);
+        }
+
+        unsafe void SV_FreeCPContent(SV_ControlPad* pad)
+        {
+            if (pad != null)
+                Module1.SVSUP_FreeControlPad(pad);
+
+        }
+
+
+        /// <summary>
+        /// Frees only the section nodes and the header. Any wizard nodes that point at these
+        /// sections must be freed first or never dereferenced again, which is why UpdateLV frees
+        /// both lists together.
+        /// </summary>
+        unsafe void SV_FreeCPSectionList(List* CPSectionList)
+        {
+            if (CPSectionList != null)
+            {
+                CPSection* myentry = (CPSection*)CPSectionList->lh_Head;  
+                if (myentry != null)
+                {
+                    while (myentry != (CPSection*)((byte*)CPSectionList + 4))
+                    {
+                        Module1.Remove((Node*)myentry);
+
+                        Module1.FreeVec(myentry);
+
+                        myentry = (CPSection*)CPSectionList->lh_Head;
+                        if (myentry == null) break;
+                    }
+                }
+                Module1.FreeVec(CPSectionList);
+            }
+        }
+
+        unsafe CPSection* SV_GetCPSectionEntry(List* CPSectionList, int entrynum)
+        {
+            CPSection* myentry = null;
+            uint entry = 0;
+
+            if (CPSectionList == null) return (null);
+
+            myentry = (CPSection*)CPSectionList->lh_Head;
+            if (myentry != null)                       
+            {
+                while (myentry != (CPSection*)((byte*)CPSectionList + 4))
+                {
+                    if (entry == entrynum) break; 
+
+                    myentry = myentry->cps_SuccMain;
+                    entry++;
+
+                    if (myentry == null) break;
+                }
+
+                if (myentry != (CPSection*)((byte*)CPSectionList + 4))
+                    return (myentry);
+            }
+            return (null);
+        }
+
+
+        /// <summary>
+        /// Case-insensitive lookup by display name. If two sections share a name, the first one
+        /// wins.
+        /// </summary>
+        unsafe CPSection* SV_GetCPSectionName(List* CPSectionList, sbyte* entryname)
+        {
+            CPSection* myentry = null;
+
+            if (CPSectionList == null) return (null);
+
+            myentry = (CPSection*)CPSectionList->lh_Head;
+            if (myentry != null)                            
+            {
+                while (myentry != (CPSection*)((byte*)CPSectionList + 4))
+                {
+                    if (Module1.stricmp(entryname, myentry->cps_Name) == 0) break;
+
+                    myentry = myentry->cps_SuccMain;
+
+                    if (myentry == null) break;
+                }
+
+                if (myentry != (CPSection*)((byte*)CPSectionList + 4))
+                    return (myentry);
+            }
+            return (null);
+        }
+
+
+        unsafe private void buttonDisable_Click(object sender, EventArgs e)
+        {
+            if (this.listBoxCP.SelectedItem == null) return;
+
+            string index = this.listBoxCP.SelectedItem.ToString();
+            // Saved so that UpdateLV reselects the same row after rebuilding.
+            selindex = this.listBoxCP.SelectedIndex;
+
+            sbyte* cp = Module1._stringtochar(index);
+            // The section is found by its list-box text rather than by index, because CPList order
+            // and the selected row could drift apart.
+            CPSection* item = (CPSection*)SV_GetCPSectionName(CPList, (sbyte*)cp);
+            actcpsect = item;
+
+            if (item != null && cp != null)
+            {
+                if (SV_DelCP(item, CPFile) == 0)
+                {
+                    // A zero result from SV_DelCP is taken to mean the pad is gone, so the pointer
+                    // is dropped here to keep DeInit from freeing it again.
+                    CPFile = null;
+                }
+                UpdateLV();
+            }
+            if (cp != null) Module1._freechar((void*)cp);
+        }
+
+        private void buttonCancel_Click(object sender, EventArgs e)
+        {
+            _exit = 1;
+            this.Close();
+        }
+
+
+        unsafe int ColorSelect(SV_GfxBuffer* source, int* R, int* G, int* B, int* A, int* I)
+        {
+            DialogCPColor mdlg = new DialogCPColor();
+            mdlg.ShowDialogP(source,progdir,envdir);
+
+            *A = 0; *B = 0; *G = 0; *R = 0; *I = -1;
+
+            if (mdlg._exit == 0) 
+            { 
+                *R = mdlg._R; 
+                *G = mdlg._G;
+                *B = mdlg._B; 
+                *A = mdlg._A;
+                *I = mdlg._I;
+                return(1);
+            }
+            return(0);
+        }
+
+    }
+}

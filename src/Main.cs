@@ -1,0 +1,835 @@
+using System;
+using System.IO;
+using System.Diagnostics;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Threading;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Drawing.Printing;
+using System.Data;
+using System.Windows.Forms;	
+
+namespace SView5
+{
+public partial class Main : System.Windows.Forms.Form
+{
+
+
+
+unsafe private void UpdateMetaStatus(SV_GfxBuffer* gfxb)
+{
+	SVOSpecialInfo *si;
+	int* words;
+	buttonMeta.Visible=false;
+	buttonCM.Enabled=false;
+	buttonCMApply.Enabled=false;
+  buttonCMStrip.Enabled=false;
+	// Buttons are hidden and disabled first, so every call starts from the no-metadata state.
+	if (gfxb!=(SV_GfxBuffer*)0 && checkBoxMetaLoad.Checked==true)
+	{
+		si=(SVOSpecialInfo*)Module1.SV_GetMetaData();
+		if (si!=(SVOSpecialInfo*)0)
+		{
+			words=(int*)si;
+			// The record is read as an int array. Any nonzero slot in this set, a profile or
+			// FreeArr makes the metadata button visible.
+			if (words[6]!=0 || words[7]!=0 || words[30]!=0 || words[8]!=0 || words[14]!=0 || words[15]!=0 ||
+			    words[10]!=0 || words[11]!=0 || words[12]!=0 || words[13]!=0 || words[9]!=0 || words[31]!=0 ||
+			    words[16]!=0 || words[17]!=0 || words[18]!=0 || (*si).icc_profile!=0 || (*si).FreeArr!=0)
+			{
+				buttonMeta.Visible=true; /* meta info found! */
+			}
+      if ((*si).icc_profile!=0) 
+      {
+        buttonCM.Enabled=true;
+        buttonCMApply.Enabled=true;
+        buttonCMStrip.Enabled=true;
+        buttonICCInfo.Visible=true;
+      }
+		}
+	}
+	buttonStatus.Focus();
+}
+private unsafe void GetFirstLastFile()
+{
+	IEnumerator myFileEnum;
+	int i;
+	string xxx,fileC;
+	FileInfo myFI;
+	DirectoryInfo myDirInfo = new DirectoryInfo(loadRememberPath);
+
+	i=0;
+	fileC=dirCacheName;
+	// The enumerator is rebuilt only when there is no cache or the folder changed. Rebuilding
+	// clears fileCur, so the first/last check below is skipped after a rebuild.
+	if (fileC==null || dirCache==null || String.Compare(loadRememberPath,fileC)!=0)
+	{
+		fileCur=null;
+		myFileEnum=myDirInfo.GetFiles("*").GetEnumerator();
+		dirCache=myFileEnum;
+		dirCacheName=loadRememberPath;
+	}
+	else
+	{
+		myFileEnum=dirCache;
+		myFileEnum.Reset();
+	}
+	myFileEnum.MoveNext();
+	do 
+	{
+	  myFI = (FileInfo)myFileEnum.Current;
+	  i++;
+	  if (i==1) {fileFirst=myFI.FullName;} else {fileLast=myFI.FullName;}
+	} while (myFileEnum.MoveNext());
+	// Names are compared by the part after the last backslash. When the current file is itself the
+	// first or the last entry, that name is cleared.
+	if (fileCur!=null)
+	{
+		xxx=String.Copy(fileFirst);
+		xxx=xxx.Substring(xxx.LastIndexOf("\\") + 1);
+		if (String.Compare(fileCur,xxx)==0) {fileFirst=null;}
+		xxx=String.Copy(fileLast);
+		xxx=xxx.Substring(xxx.LastIndexOf("\\") + 1);
+		if (String.Compare(fileCur,xxx)==0) {fileLast=null;}
+	}
+}
+private unsafe void GetFwdBackFile(string fileCurrent)
+{
+	IEnumerator myFileEnum;
+	FileInfo myFI;
+	int i,fin,nm,isf;
+	string xxx,fileC,next,prev;
+	DirectoryInfo myDirInfo = new DirectoryInfo(loadRememberPath);
+  string fb;
+
+	fin=0;nm=0;isf=0;
+	xxx=fileZip;
+	if (xxx!=null)
+	{
+		// For an archive, the current name is the part of fileZip after the last backslash, and
+		// fileCur is set to it before the cache test.
+		fileCurrent=fileZip.Substring(xxx.LastIndexOf("\\") + 1);
+		isf=1;
+		fileCur=String.Copy(fileCurrent);
+	}
+	fb=null;
+	fileC=dirCacheName;
+	if (fileC==null || dirCache==null || String.Compare(loadRememberPath,fileC)!=0)
+	{
+		fileCur=null;
+		myFileEnum=myDirInfo.GetFiles("*").GetEnumerator();
+		dirCache=myFileEnum;
+		dirCacheName=loadRememberPath;
+		// A fresh enumeration restarts the position counter. nm=1 lets the scan below count it.
+		filePos=0;
+		nm=1;
+	}
+	else
+	{
+		// With an unchanged folder and the same file name as last time, this returns early and
+		// keeps the fileFwd and fileBack from the previous call. A fileZip name (isf=1) always
+		// forces a rescan.
+		if (isf==0 && String.Compare(fileCurrent,fileCur)==0) {return;}
+		myFileEnum=dirCache;
+		myFileEnum.Reset();
+	}
+	fileFwd=null;
+	fileBack=null;
+	myFileEnum.MoveNext();
+	if (nm==0)
+	{
+		// Skips filePos-1 further entries. With filePos 0 or 1 the loop runs zero times and the
+		// scan starts at the first entry.
+		for (i=0;i<filePos-1;i++) {myFileEnum.MoveNext();}
+	}
+	for (;;)
+	{
+	  myFI = (FileInfo)myFileEnum.Current;
+	  prev=fb;
+	  fb=myFI.FullName;
+	  next=null;
+	  while (myFileEnum.MoveNext()==true)
+	  {
+	    myFI = (FileInfo)myFileEnum.Current;
+		// Attributes are compared for equality, so an entry is skipped only when Directory or
+		// Hidden is its sole attribute. The skip applies only to the candidate "next" entry, never
+		// to the first entry of the scan.
+		if ((myFI.Attributes==System.IO.FileAttributes.Directory) || (myFI.Attributes==System.IO.FileAttributes.Hidden)) {continue;}
+		// The extension test is case-sensitive, so ".INI" or ".LNK" entries are not skipped.
+		if (String.Compare(myFI.Extension,".ini")==0) {continue;}
+		if (String.Compare(myFI.Extension,".lnk")==0) {continue;}
+	    next=myFI.FullName;
+	    break;
+	  }
+	  if (next==null)
+	  {
+		  fin=1;
+		  if (nm!=0) {filePos++;}
+	  }
+	  xxx=String.Copy(fb);
+	  xxx=xxx.Substring(xxx.LastIndexOf("\\") + 1);
+	  if (String.Compare(xxx,fileCurrent)==0) {break;}
+	  // The end of the folder was reached without a match. Clearing fileCur as well makes the next
+	  // call rescan instead of taking the early return.
+	  if (fin!=0)
+	  {
+		fileBack=null;
+		fileFwd=null;
+		fileCur=null;
+		return;
+	  }
+	}
+	// The names are assigned crossed: fileBack gets the entry after the current one in enumeration
+	// order, and fileFwd gets the entry before it.
+	fileBack=next;
+	fileFwd=prev;
+	fileCur=String.Copy(fileCurrent);
+}
+
+
+private unsafe void checkBoxBackFwd_CheckedChanged(object sender, System.EventArgs e)
+{
+	SV_GfxBuffer *gfxb = Module1.SV_GetGfxBuffer();
+
+	if (gfxb!=(SV_GfxBuffer*)0)
+	{
+    UpdateImageInfo(gfxb,null);
+	}
+	if (checkBoxBackFwd.Checked==false) 
+	{
+		labelBackFwd.Text="       "+buttonView.Text+"            "+"<       >"+"        "+"|<      >|";
+	}
+	else 
+	{
+		labelBackFwd.Text="";
+	}
+}
+
+private void checkBoxAlpha_CheckedChanged(object sender, System.EventArgs e)
+{
+  UpdatePreview(0,null);
+}
+
+
+private void aboutToolStripMenuItem_Click(object sender, System.EventArgs e) {
+	{
+		About ab=new About();
+		try
+		{
+			ab.AboutMenu(this.progdir,this.sv_ver,this.sv_dd,this.sv_mm,this.sv_yy);
+			ab.AboutShow(this.progdir,this.sv_ver,this.sv_dd,this.sv_mm,this.sv_yy,1);
+			// The unregistered button is hidden only when _check_ok is exactly 1.
+			if (ab._check_ok==1) {this.buttonUnReg.Visible=false;} else {this.buttonUnReg.Visible=true;}
+		}
+		finally
+		{
+			if (ab != null) ((IDisposable)ab).Dispose();
+		}
+	}
+}
+
+/// <summary>
+/// Arguments and result pass through fields, because a ThreadStart delegate takes no parameters and
+/// returns nothing.
+/// </summary>
+private unsafe void LoadThreadProc() {
+  lt_retval=(int)Module1.SV_Load(lt_name,(uint)lt_checked);
+}
+
+private void toolStripLoad_Click(object sender, System.EventArgs e) {
+	this.openFileLoad.InitialDirectory=loadRememberPath;
+	this.openFileLoad.FileName=loadRememberFile;
+	if(this.openFileLoad.ShowDialog() == DialogResult.OK)
+	{
+	    // The folder is the full name minus the bare file name, keeping the trailing backslash.
+	    // For example, "dir\a.png" minus "a.png" gives "dir\".
+	    this.loadRememberPath=this.openFileLoad.FileName.Substring(0,this.openFileLoad.FileName.Length-this.openFileLoad.SafeFileName.Length);
+	    this.loadRememberFile=this.openFileLoad.SafeFileName;
+		LoadFile(this.openFileLoad.FileName);
+	}
+}
+
+/// <summary>
+/// Same field protocol as LoadThreadProc, using st_name, st_checked, st_info and st_retval.
+/// </summary>
+private unsafe void SaveThreadProc() {
+  st_retval=(int)Module1.SV_Save(st_name,(uint)st_checked,st_info);
+}
+
+private void ProgressBarInvoke()
+{
+   if (progressBar1.InvokeRequired) 
+   {
+      // when send by other thread...
+      progressBar1.Invoke(new MethodInvoker(this.ProgressBarInvoke)); 
+   }
+   else 
+   {
+      // Progress states: 3 resets the bar to 0 and moves to 1, 1 means running, 2 is turned into 0
+      // by the poller, and 0 fills the bar to 100.
+      if (Thread.VolatileRead(ref Module1.sv_update_progress)==3) 
+      {
+        progressBar1.Value=0;
+        Thread.VolatileWrite(ref Module1.sv_update_progress,1);
+      }
+      // The value is only ever raised, so the bar never runs backwards between polls.
+      if (Thread.VolatileRead(ref Module1.sv_value_progress)>progressBar1.Value)
+      {
+        progressBar1.Value=Thread.VolatileRead(ref Module1.sv_value_progress);
+      }
+      if (Thread.VolatileRead(ref Module1.sv_update_progress)==0)
+      {
+        progressBar1.Value=100;
+      }
+   }
+}
+
+private void repeat() {
+        while(true) {
+	        // Polls every 250 ms and never returns. Invoke blocks this thread until the UI thread
+	        // has updated the bar.
+	        if (Thread.VolatileRead(ref Module1.sv_update_progress)>0) 
+	        {
+			    // State 2 becomes 0 here, so exactly one more update runs and fills the bar before
+			    // polling goes idle.
+			    if (Thread.VolatileRead(ref Module1.sv_update_progress)==2) {Thread.VolatileWrite(ref Module1.sv_update_progress,0);}
+		        this.ProgressBarInvoke();
+		    }
+		    Thread.Sleep(250);
+        }
+}
+
+protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
+{
+	if ((modified==1) && (MessageBox.Show(TXT_REQUEST_REALLY_EXIT, TXT_SVIEW5_REQUEST, MessageBoxButtons.YesNo, 
+		MessageBoxIcon.Warning) != DialogResult.Yes)) {e.Cancel = true;}
+  base.OnClosing(e);		
+}
+
+private void exitToolStripMenuItem_Click(object sender, System.EventArgs e) {
+	if (modified==1)
+	{
+		if (MessageBox.Show("Do you really want to exit?", TXT_SVIEW5_REQUEST, MessageBoxButtons.YesNo, 
+					MessageBoxIcon.Warning) == DialogResult.Yes) {Dispose();}
+	}
+	else {Dispose();}
+}
+
+unsafe private void printToolStripMenuItem_Click(object sender, System.EventArgs e) {
+	SV_GfxBuffer *source = Module1.SV_GetGfxBuffer();
+	if (source!=(SV_GfxBuffer*)0)
+	{
+		printDocumentFile.PrintPage +=new PrintPageEventHandler(this.PrintPage);
+		printDocumentFile.PrinterSettings=printDialogSetup.PrinterSettings;
+		printDocumentFile.Print();
+	}
+	else {MessageBox.Show(TXT_NO_FILE_LOADED, TXT_SVIEW5_INFO);}
+}
+
+unsafe private void printSetupToolStripMenuItem_Click(object sender, System.EventArgs e) {
+	DialogResult ask;
+	printDialogSetup.Document=printDocumentFile;
+	printDialogSetup.UseEXDialog=true;
+    ask=printDialogSetup.ShowDialog();
+	if (ask==DialogResult.OK)
+	{
+	  SV_GfxBuffer *source = Module1.SV_GetGfxBuffer();
+	  if (source!=(SV_GfxBuffer*)0)
+	  {
+		if (MessageBox.Show("Print right now?", TXT_SVIEW5_REQUEST, MessageBoxButtons.YesNo, 
+		  MessageBoxIcon.Warning) == DialogResult.Yes) {printToolStripMenuItem_Click(sender,e);}     
+	  }
+	}
+}
+
+unsafe private void printPreviewToolStripMenuItem_Click(object sender, System.EventArgs e) {
+	SV_GfxBuffer *source = Module1.SV_GetGfxBuffer();
+	if (source!=(SV_GfxBuffer*)0)
+	{
+		printDocumentFile.PrintPage +=new PrintPageEventHandler(this.PrintPage);
+		printDocumentFile.PrinterSettings=printDialogSetup.PrinterSettings;
+		printPreviewDialogFile.Document=printDocumentFile;
+		printPreviewDialogFile.ShowDialog();
+	}
+	else {MessageBox.Show(TXT_NO_FILE_LOADED,TXT_SVIEW5_INFO);}
+}
+
+private void markToolStripMenuItem_Click(object sender, System.EventArgs e) {
+		// Unchecking first makes the CheckedChanged handler run even when the box is already
+		// checked, because setting the same value raises no event.
+		checkBoxArea.Checked=false;
+		checkBoxArea.Checked=true;
+}
+unsafe private void copyToClipboard(int keep) {
+
+  View v;
+	IDataObject d;
+	SV_GfxBuffer* xxx,yyy;
+	MemoryStream png;
+	Image cc=null;
+	xxx=Module1.SV_GetGfxBuffer();
+	if (xxx!=(SV_GfxBuffer*)0)
+    {
+		yyy=area;
+		// A marked area takes precedence over the whole image.
+		if (yyy!=(SV_GfxBuffer*)0) {v=new View((SV_GfxBuffer*)yyy,1,(checkBoxAutoCM.Checked)?1:0);}
+		else {v=new View((SV_GfxBuffer*)xxx,1,(checkBoxAutoCM.Checked)?1:0);}
+		if (v!=null) {cc=v._img;v.Dispose();}
+		if (cc!=null)
+		{
+			// keep!=0 (the Alpha menu item) stores a PNG stream under "PNG", which carries the
+			// alpha channel. Otherwise Clipboard.SetImage places a plain bitmap. The false
+			// argument means the data is not left on the clipboard after the program exits.
+			if (keep!=0)
+			{
+				png=new MemoryStream();
+				cc.Save(png,ImageFormat.Png);
+				d = new DataObject();
+				d.SetData("PNG",true,png);
+				Clipboard.SetDataObject(d,false);
+			}
+			else {Clipboard.SetImage(cc);}
+		}
+		if (area!=(SV_GfxBuffer*)0) {labelStatus.Text=TXT_CLIP_COPY_AREA;}
+		else {labelStatus.Text=TXT_CLIP_COPY_IMAGE;}
+    }
+    else {labelStatus.Text=TXT_ERROR+" "+TXT_NO_FILE_LOADED;}
+}
+
+private void copyToClipboardAlphaToolStripMenuItem_Click(object sender, System.EventArgs e) {
+	copyToClipboard(1);
+}
+
+private void copyToClipboardToolStripMenuItem_Click(object sender, System.EventArgs e) {
+	copyToClipboard(0);
+}
+
+private void pasteToolStripAlphaBlendMenuItem_Click(object sender, System.EventArgs e) {
+	pasteFromClipboard(sender,e,1,1);
+}
+
+private void pasteToolStripAlphaMenuItem_Click(object sender, System.EventArgs e) {
+  pasteFromClipboard(sender,e,1,0);
+}
+
+private void pasteToolStripMenuItem_Click(object sender, System.EventArgs e) {
+	pasteFromClipboard(sender,e,0,0);
+}
+
+unsafe private void openFromClipboard(int keep) {
+  IDataObject idat;
+  idat = Clipboard.GetDataObject();
+  SV_GfxBuffer *info;
+  int svret;
+  sbyte* px;
+  Bitmap bmpx=null;
+  MemoryStream tms;
+  // undoskip stays 1 for the whole load and is cleared only at the end.
+  undoskip=1;
+  Cursor.Current = Cursors.WaitCursor;
+  UseWaitCursor=true;
+  if ((idat!=null) && ((idat.GetDataPresent(DataFormats.Bitmap)==true) || (idat.GetDataPresent("PNG")==true)))
+  {
+    // The Bitmap format is tried first. The "PNG" stream is the fallback, written by the alpha
+    // copy.
+    bmpx=(Bitmap)idat.GetData(DataFormats.Bitmap);
+    if (bmpx==null)
+    {
+      tms=(MemoryStream)idat.GetData("PNG");
+      if (tms!=null) {bmpx=(Bitmap) Bitmap.FromStream(tms,true);}
+    }
+    checkBoxArea.Checked=false;
+    // The image goes through svtempfile because SV_Load takes a file name.
+    if (bmpx!=null) {bmpx.Save(svtempfile);}
+    // State 3 with value 0 makes the poller reset the bar before the load starts.
+    Thread.VolatileWrite(ref Module1.sv_update_progress,3);
+    Thread.VolatileWrite(ref Module1.sv_value_progress,0);
+    progressBar1.Value=0;
+    Color tcc=System.Drawing.Color.Yellow;
+    this.buttonStatus.BackColor=tcc;
+    buttonStatus.Refresh();
+    labelStatus.Text=TXT_LOADING_FROM_CLIP;
+    px=Module1._stringtochar(svtempfile);
+    if (px!=null)
+    {
+      svret=(int)Module1.SV_Load(px,0);
+      Module1._freechar(px);
+      // keep=0 drops the alpha channel after loading. The menu passes 1, so clipboard images keep
+      // alpha.
+      if ((svret==0) && (keep==0))
+      {
+        info=(SV_GfxBuffer *)Module1.SV_GetGfxBuffer();
+        if (info!=(SV_GfxBuffer *)0 && (*info).Version>2 && (((*info).img_channels & 2)!=0))
+        {
+          DoOperation(info,20); // alpha off
+        }
+      }
+    }
+    else {svret=3;}
+
+    // Value 100 and state 2 let the poller do one final fill and then stop.
+    Thread.VolatileWrite(ref Module1.sv_value_progress,100);
+    Thread.VolatileWrite(ref Module1.sv_update_progress,2);
+    Color tc=System.Drawing.Color.Green;
+    this.buttonStatus.BackColor=tc;
+    buttonStatus.Refresh();
+    if (svret!=0) 
+    {
+	    labelStatus.Text=TXT_ERROR_LOADING+": "+Module1._chartostring(Module1.SVL_GetErrorString((uint)svret));
+    }
+    else 
+    {
+	    // A clipboard image has no source file, so lastfile is set to the no-file text.
+	    is_virtual=1; //VIRTUAL!!; 
+	    labelStatus.Text=TXT_DONE;
+		UpdatePreview(0,null);
+	    lastfile=TXT_NO_FILE_LOADED;
+    }
+  }
+  else
+  {
+    // The clipboard held neither format, so the handle is reset and the preview is cleared.
+    Module1.SV_ResetHandle((uint)1,(uint)1,(uint)1);
+    labelStatus.Text=TXT_ERROR_LOADING+".";
+    UpdatePreview(1,null);
+  }
+  Cursor.Current = Cursors.Default;
+  UseWaitCursor=false;
+  undoskip=0;
+}
+private void openFromClipboardToolStripMenuItem_Click(object sender, System.EventArgs e) {
+  openFromClipboard(1);
+}
+
+unsafe private void ShowDiaThread() {
+  decimal x=numericDiaTimer.Value;
+  _diaview.ShowDialogDia(_diaval,_dianext,(checkBoxDiaTimer.Checked==true)?1:0,(int)x);
+}
+private void toolStripDiaShow_Click(object sender, System.EventArgs e) {
+	folderBrowserDia.SelectedPath=diaRememberPath;
+	if (folderBrowserDia.ShowDialog()==DialogResult.OK)
+	{
+		DirectoryInfo myDirInfo = new DirectoryInfo(folderBrowserDia.SelectedPath);
+		diaRememberPath=folderBrowserDia.SelectedPath;
+		FileInfo[] files=myDirInfo.GetFiles("*");
+		this.DiaShow(files);
+	}
+}
+
+private void visitAuthorWebsiteToolStripMenuItem_Click(object sender, System.EventArgs e) {
+  Process.Start("http://www.viewer-author.example/");
+}
+
+private void onlineSupportToolStripMenuItem_Click(object sender, System.EventArgs e) {
+  Process.Start("http://tech.groups.yahoo.com/group/sview5/");
+}
+
+private void checkForAddOnsToolStripMenuItem_Click(object sender, System.EventArgs e) {
+  Process.Start("http://www.viewer-author.example/sview5_win_add_e.html");
+}
+
+private void onlineUpdateToolStripMenuItem_Click(object sender, System.EventArgs e) {
+  if (checkVersion==0)
+  {
+    this.labelStatus.Text="...";
+    Cursor.Current = Cursors.WaitCursor;
+    UseWaitCursor=true;
+    trdu = new System.Threading.Thread(new System.Threading.ThreadStart(this.CheckVersionMode1111));
+	trdu.IsBackground=false;
+    trdu.Start();
+    // Join blocks the UI thread until the version check ends, so the wait cursor covers the whole
+    // check.
+    trdu.Join();
+    Cursor.Current = Cursors.Default;
+    UseWaitCursor=false;
+    this.labelStatus.Text=TXT_DONE  ;
+  }
+}
+
+private void contentsToolStripMenuItem_Click(object sender, System.EventArgs e) {
+ Process.Start("http://www.viewer-author.example/sview5_manual/index.html");
+}
+
+unsafe private int CheckCMS() {
+	SVOSpecialInfo *si; 
+	si=(SVOSpecialInfo*)Module1.SV_GetMetaData();
+	if (si!=(SVOSpecialInfo*)0 && (*si).icc_profile!=0) {return(1);}
+	return(0);
+}
+
+unsafe private uint ApplyAndRemoveCMS(SV_GfxBuffer *source, uint force)
+{
+	SVOSpecialInfo *si;
+	uint retval=0;
+	// The metadata must be unlinked before its profile is applied or freed. Codes 0 and 29 count
+	// as success; any other code is shown and returned.
+	if (Module1.SV_IsUnlinkedMetaData()==0)
+	{
+		retval=Module1.SV_UnLinkMetaData();
+		switch (retval)
+		{
+			case 0: case 29: break;
+			default: MessageBox.Show(TXT_ERROR_ICCP_RESOLVE,TXT_SVIEW5_ERROR);goto ende;
+		}
+		// If the data is still linked, nothing is changed and the unlink code is returned.
+		if (Module1.SV_IsUnlinkedMetaData()==0) {goto ende;}
+	}
+	si=(SVOSpecialInfo*)Module1.SV_GetMetaData();
+	if (si!=(SVOSpecialInfo*)0)
+	{
+		// The profile is applied only on request (force) or with automatic colour management on.
+		if (force!=0 || checkBoxAutoCM.Checked==true)
+		{
+			uint iccp_proA,iccp_proB;
+			iccp_proA=(uint)(*si).icc_profile;
+			if (iccp_proA!=0)
+			{
+				retval=Module1.SVSUP_ApplyCMSProfile(source,iccp_proA,(uint)(*si).icc_len,0,0);
+				(*si).spare_x1=0;(*si).spare_x2=0;
+				// icc_profile is read again after applying, and only that value is freed.
+				iccp_proB=(uint)(*si).icc_profile;
+				if (iccp_proB!=0)
+				{
+					// Pointers are zeroed right after FreeVec, so CheckCMS and UpdateMetaStatus
+					// then see no profile, and a second call frees nothing twice.
+					Module1.FreeVec(iccp_proB);
+					(*si).icc_profile=0;
+					(*si).icc_len=0;
+				}
+				iccp_proB=(uint)(*si).FreeArr;
+				if (iccp_proB!=0)
+				{
+					Module1.FreeVec(iccp_proB);
+					(*si).FreeArr=0;
+				}
+			}
+		}
+	}
+	ende:;
+	return(retval);
+}
+
+unsafe private uint RemoveCMS()
+{
+	SVOSpecialInfo *si;
+	uint retval=0;
+	if (Module1.SV_IsUnlinkedMetaData()==0)
+	{
+		retval=Module1.SV_UnLinkMetaData();
+		switch (retval)
+		{
+			case 0: case 29: break;
+			default: MessageBox.Show(TXT_ERROR_ICCP_RESOLVE,TXT_SVIEW5_ERROR);goto ende;
+		}
+		if (Module1.SV_IsUnlinkedMetaData()==0) {goto ende;}
+	}
+	si=(SVOSpecialInfo*)Module1.SV_GetMetaData();
+	if (si!=(SVOSpecialInfo*)0)
+	{
+		uint iccp_proB;
+		uint iccp_pro;
+		iccp_pro=(uint)(*si).icc_profile;
+		if (iccp_pro!=0)
+		{
+			(*si).spare_x1=0;(*si).spare_x2=0;
+			// Unlike ApplyAndRemoveCMS, this frees the profile without applying it. FreeArr is
+			// freed only when a profile was present.
+			Module1.FreeVec(iccp_pro);
+			(*si).icc_profile=0;
+			(*si).icc_len=0;
+			iccp_proB=(uint)(*si).FreeArr;
+			if (iccp_proB!=0)
+			{
+				Module1.FreeVec(iccp_proB);
+				(*si).FreeArr=0;
+			}
+		}
+	}
+	ende:;
+	return(retval);
+}
+
+
+unsafe private uint DoOperation(SV_GfxBuffer *source,int op, SVConfig *config) {return(DoOperation(source,(SV_GfxBuffer **)(0),op,config));}
+unsafe private uint DoOperation(SV_GfxBuffer *source,SV_GfxBuffer **dest,int op) {return(DoOperation(source,dest,op,(SVConfig *)(0)));}
+unsafe private uint DoOperation(SV_GfxBuffer *source,int op) {return(DoOperation(source,(SV_GfxBuffer **)(0),op,(SVConfig *)(0)));}
+
+private void convertTo24BitToolStripMenuItem_Click(object sender, System.EventArgs e) {
+	// The area is cleared first, so the conversion covers the whole image.
+	checkBoxArea.Checked=false;
+	convertTo24BitToolStripMenuItem_Click2(sender,e);
+}
+unsafe private void convertTo24BitToolStripMenuItem_Click2(object sender, System.EventArgs e) {
+	SV_GfxBuffer *source = Module1.SV_GetGfxBuffer();
+	SVConfig *config=null;
+	if (source!=(SV_GfxBuffer*)0)
+	{
+		config=GetConfigAnyToX(24);
+		DoOperation(source,0,config);
+		// The config from GetConfigAnyToX is released with wx after the operation.
+		if (config!=null) {Module1.wx(config);}
+	}
+	else {labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString((uint)9));}
+}
+
+private void convertTo48BitToolStripMenuItem_Click(object sender, System.EventArgs e) {
+	checkBoxArea.Checked=false;
+	convertTo48BitToolStripMenuItem_Click2(sender,e);
+}
+unsafe private void convertTo48BitToolStripMenuItem_Click2(object sender, System.EventArgs e) {
+	SV_GfxBuffer *source = Module1.SV_GetGfxBuffer();
+	SVConfig *config=null;
+	if (source!=(SV_GfxBuffer*)0)
+	{
+		config=GetConfigAnyToX(48);
+		DoOperation(source,1,config);
+		if (config!=null) {Module1.wx(config);} 
+	}
+	else {labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString((uint)9));}
+}
+
+private void convertTo96BitToolStripMenuItem_Click(object sender, System.EventArgs e) {
+	checkBoxArea.Checked=false;
+	convertTo96BitToolStripMenuItem_Click2(sender,e);
+}
+unsafe private void convertTo96BitToolStripMenuItem_Click2(object sender, System.EventArgs e) {
+	SV_GfxBuffer *source = Module1.SV_GetGfxBuffer();
+	SVConfig *config=null;
+	if (source!=(SV_GfxBuffer*)0)
+	{
+		config=GetConfigAnyToX(96);
+		DoOperation(source,63,config);
+		if (config!=null) {Module1.wx(config);}
+	}
+	else {labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString((uint)9));}
+}
+
+private void bitToolStripMenuItem_Click(object sender, System.EventArgs e) {Dither24Bit(1,0);}
+private void bitToolStripMenuItem1_Click(object sender, System.EventArgs e) {Dither24Bit(2,0);}
+private void bitToolStripMenuItem2_Click(object sender, System.EventArgs e) {Dither24Bit(3,0);}
+private void bitToolStripMenuItem3_Click(object sender, System.EventArgs e) {Dither24Bit(4,0);}
+private void bitToolStripMenuItem4_Click(object sender, System.EventArgs e) {Dither24Bit(5,0);}
+private void bitToolStripMenuItem5_Click(object sender, System.EventArgs e) {Dither24Bit(6,0);}
+private void bitToolStripMenuItem6_Click(object sender, System.EventArgs e) {Dither24Bit(7,0);}
+private void bitToolStripMenuItem15_Click(object sender, System.EventArgs e) {Dither24Bit(8,0);}
+private void bitToolStripMenuItem7_Click(object sender, System.EventArgs e) {Dither24Bit(1,1);}
+private void bitToolStripMenuItem8_Click(object sender, System.EventArgs e) {Dither24Bit(2,1);}
+private void bitToolStripMenuItem9_Click(object sender, System.EventArgs e) {Dither24Bit(3,1);}
+private void bitToolStripMenuItem10_Click(object sender, System.EventArgs e) {Dither24Bit(4,1);}
+private void bitToolStripMenuItem11_Click(object sender, System.EventArgs e) {Dither24Bit(5,1);}
+private void bitToolStripMenuItem12_Click(object sender, System.EventArgs e) {Dither24Bit(6,1);}
+private void bitToolStripMenuItem13_Click(object sender, System.EventArgs e) {Dither24Bit(7,1);}
+private void bitToolStripMenuItem14_Click(object sender, System.EventArgs e) {Dither24Bit(8,1);}
+
+
+unsafe private void optimizePalette8BitToolStripMenuItem_Click(object sender, System.EventArgs e) {
+	SV_GfxBuffer *source = Module1.SV_GetGfxBuffer();
+	uint f;
+	if (source!=(SV_GfxBuffer*)0)
+	{
+		f=DoOperation(source,10,null);
+	}
+	else {f=9;}
+	// Without an image, f is 9, and the library's text for that code is shown.
+	if (f!=0)
+	{
+		labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString((uint)f));
+	}
+}
+
+
+private void toolStripButtonScreenshot_Click(object sender, System.EventArgs e) {
+	// one way to take screenshot
+	Bitmap memoryImage;
+  	System.Drawing.Rectangle s;
+	System.Drawing.Size xsize;
+	s=Screen.PrimaryScreen.Bounds;
+	memoryImage=new Bitmap(Screen.PrimaryScreen.Bounds.Width,s.Height);
+	Graphics memoryGraphics=Graphics.FromImage(memoryImage);
+	xsize=Screen.PrimaryScreen.Bounds.Size;
+	// Only the primary screen is captured.
+	memoryGraphics.CopyFromScreen(Screen.PrimaryScreen.Bounds.X,Screen.PrimaryScreen.Bounds.Y,0,0,xsize,CopyPixelOperation.SourceCopy);
+	// This replaces the clipboard contents. The load then takes the clipboard path with alpha
+	// kept.
+	Clipboard.SetImage(memoryImage);
+	openFromClipboardToolStripMenuItem_Click(sender,e);
+}
+
+
+private void checkBoxFullScreen_Click(object sender, System.EventArgs e) {
+	// The three controls are toggled from numericFixWidth's state, not from the checkbox, so they
+	// must stay enabled or disabled together.
+	if (numericFixWidth.Enabled==true)
+	{
+		numericFixWidth.Enabled=false;
+		numericFixHeight.Enabled=false;
+		checkBoxFixedSize.Enabled=false;
+	}
+	else
+	{
+		numericFixWidth.Enabled=true;
+		numericFixHeight.Enabled=true;
+		checkBoxFixedSize.Enabled=true;
+	}
+}
+
+unsafe private void blurToolStripMenuItem_Click(object sender, System.EventArgs e) {
+	SV_GfxBuffer *source = Module1.SV_GetGfxBuffer();
+	uint f;
+	if (source!=(SV_GfxBuffer*)0)
+	{
+		f=DoOperation(source,3);
+	}
+	else {f=9;}
+	if (f!=0)
+	{
+		labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString((uint)f));
+	}
+}
+unsafe private void oilpaintToolStripMenuItem_Click(object sender, System.EventArgs e) {
+	SV_GfxBuffer *source = Module1.SV_GetGfxBuffer();
+	uint f;
+	if (source!=(SV_GfxBuffer*)0)
+	{
+		f=DoOperation(source,42);
+	}
+	else {f=9;}
+	if (f!=0)
+	{
+		labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString((uint)f));
+	}
+}
+
+unsafe private void digipaintToolStripMenuItem_Click(object sender, System.EventArgs e) {
+	SV_GfxBuffer *source = Module1.SV_GetGfxBuffer();
+	uint f;
+	if (source!=(SV_GfxBuffer*)0)
+	{
+		f=DoOperation(source,43);
+	}
+	else {f=9;}
+	if (f!=0)
+	{
+		labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString((uint)f));
+	}
+}
+
+unsafe private void autoBorderToolStripMenuItem_Click(object sender, System.EventArgs e) {
+	SV_GfxBuffer *source = Module1.SV_GetGfxBuffer();
+	uint f;
+	if (source!=(SV_GfxBuffer*)0)
+	{
+		f=DoOperation(source,2);
+	}
+	else {f=9;}
+	if (f!=0)
+	{
+		labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString((uint)f));
+	}
+}
+
+
+}
+}
