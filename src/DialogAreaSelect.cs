@@ -977,5 +977,9 @@ private unsafe void buttonOK_Click(object sender, System.EventArgs e)
 		}
 
 		}
-	}
+	
+	unsafe void UpdatePreview() {}
+	unsafe void UpdateFullPreview() {}
+
+}
 }

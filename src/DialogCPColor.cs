@@ -126,5 +126,10 @@ namespace SView5
             }
             base.Dispose(false);
         }
-    }
+    
+        unsafe void UpdatePreview() {}
+        unsafe void UpdateRGBPeek() {}
+        unsafe void UpdateRGBInfo() {}
+
+}
 }

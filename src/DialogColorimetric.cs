@@ -1018,5 +1018,8 @@ namespace SView5
             return;
         }
         #endregion
-    }
+    
+        unsafe void UpdatePreview() {}
+
+}
 }

@@ -215,5 +215,8 @@ namespace SView5
 					base.Dispose(disposing);
 				}
 		}
-	}
+	
+		private void buttonOK_Click(object sender, System.EventArgs e) {}
+
+}
 }

@@ -193,5 +193,9 @@ namespace SView5
                 buttonSettings_Click(sender, e);
             }
         }
-    }
+    
+        public unsafe void ShowDialogS(string pdir, string edir, string erdir, string appdir, int mode) {}
+        private void listBoxSVO_SelectedIndexChanged(object sender, EventArgs e) {}
+
+}
 }

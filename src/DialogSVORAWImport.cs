@@ -610,5 +610,10 @@ namespace SView5
 				base.Dispose(false);
 			}
 		}
-	}
+	
+        private void buttonSelectFile_Click(object sender, System.EventArgs e) {}
+        private void buttonScan_Click(object sender, System.EventArgs e) {}
+        unsafe void UpdatePreview() {}
+
+}
 }

@@ -546,5 +546,10 @@ namespace SView5
 					base.Dispose(disposing);
 				}
 		}
-	}
+	
+		unsafe public void ShowDialogP(SV_GfxBuffer* src, string pdir, string edir, string erdir, string appdir, sbyte* selval, int areaflag, int areaL, int areaT, int areaW, int areaH) {}
+		private void listBoxSVP_SelectedIndexChanged(object sender, System.EventArgs e) {}
+		unsafe void UpdatePreview(int mode) {}
+
+}
 }

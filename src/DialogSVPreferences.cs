@@ -610,5 +610,13 @@ namespace SView5
             return(0);
         }
 
-    }
+    
+        unsafe void SV_ChangePrefsInit(byte* cpname) {}
+        unsafe List* SV_GetCPSectionList(SV_ControlPad* cpinfo, SV_ControlPad* cp) { return null; }
+        unsafe int SV_DelCP(CPSection* sect, SV_ControlPad* cp) { return 1; }
+        private void listBoxCP_DoubleClick(object sender, EventArgs e) {}
+        private void buttonOK_Click(object sender, EventArgs e) {}
+        private void buttonOKGlobal_Click(object sender, EventArgs e) {}
+
+}
 }

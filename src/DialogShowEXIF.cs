@@ -1149,9 +1149,9 @@ namespace SView5
             // as null.
             dnm.ShowDialogP(_info, 
                 Module1.SV_GetGfxBuffer(), 
-                (SVGfxBuffer*)0,
-                (SVGfxBuffer*)0,
-                (SVGfxBuffer*)0,
+                (SV_GfxBuffer*)0,
+                (SV_GfxBuffer*)0,
+                (SV_GfxBuffer*)0,
                 _cmsactive, _progdir);
         }
 
@@ -1632,5 +1632,12 @@ namespace SView5
             }
         }
         
-    }
+    
+        private unsafe void UpdateContent() {}
+        private void buttonSaveGPX_Click(object sender, EventArgs e) {}
+        private void buttonSaveXMP_Click(object sender, EventArgs e) {}
+        private void buttonLoadXMP_Click(object sender, EventArgs e) {}
+        private void buttonSaveGeoTIFF_Click(object sender, EventArgs e) {}
+
+}
 }

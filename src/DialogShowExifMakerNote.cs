@@ -252,5 +252,8 @@ namespace SView5
                 Clipboard.SetText(textBoxTag.Text);
             }
         }
-    }
+    
+        unsafe void UpdateContent(SVOSpecialInfo* info, _ExifData* exifData, _ExifMnoteData* md) {}
+
+}
 }

@@ -405,5 +405,13 @@ namespace SView5
         private unsafe void buttonAdd_Click(object sender, EventArgs e)
         {
         }
-    }
+    
+        public unsafe void ShowDialogP(SVOSpecialInfo* info) {}
+        private void listBoxTags_SelectedValueChanged(object sender, EventArgs e) {}
+        private void buttonUpdate_Click(object sender, EventArgs e) {}
+        private void buttonRemove_Click(object sender, EventArgs e) {}
+        private void buttonViewMakerNote_Click(object sender, EventArgs e) {}
+        private void buttonLoadBin_Click(object sender, EventArgs e) {}
+
+}
 }

@@ -831,5 +831,283 @@ unsafe private void autoBorderToolStripMenuItem_Click(object sender, System.Even
 }
 
 
+
+// ---- fields ----
+public string progdir;
+public string envdir;
+public string envarcdir;
+public string svtempfile;
+public string sv_ver="5.0";
+public string sv_dd="13";
+public string sv_mm="12";
+public string sv_yy="2013";
+private string loadRememberPath;
+private string loadRememberFile;
+private string diaRememberPath;
+private string lastfile;
+private string fileCur,fileFirst,fileLast,fileFwd,fileBack,fileZip;
+private int filePos;
+private IEnumerator dirCache;
+private string dirCacheName;
+unsafe private SV_GfxBuffer* area=null;
+unsafe private SV_GfxBuffer* undobuf=null;
+private int modified=0;
+private int undoskip=0;
+private int is_virtual=0;
+private int checkVersion=0;
+private Thread trdu;
+private Thread trdp;
+unsafe private sbyte* lt_name;
+private int lt_checked;
+private int lt_retval;
+unsafe private sbyte* st_name;
+private int st_checked;
+unsafe private sbyte* st_info;
+private int st_retval;
+private View _diaview;
+private FileInfo[] _diaval;
+private int _dianext;
+
+// ---- messages ----
+private string TXT_DONE="Done.";
+private string TXT_ERROR="Error:";
+private string TXT_ERROR_LOADING="Error loading";
+private string TXT_ERROR_ICCP_RESOLVE="The metadata could not be unlinked; the ICC profile stays unchanged.";
+private string TXT_LOADING_FROM_CLIP="Loading from clipboard...";
+private string TXT_NO_FILE_LOADED="No file loaded.";
+private string TXT_REQUEST_REALLY_EXIT="The image is modified. Do you really want to exit?";
+private string TXT_SVIEW5_REQUEST="SView5 Request";
+private string TXT_SVIEW5_INFO="SView5 Info";
+private string TXT_SVIEW5_ERROR="SView5 Error";
+private string TXT_CLIP_COPY_AREA="Area copied to clipboard.";
+private string TXT_CLIP_COPY_IMAGE="Image copied to clipboard.";
+
+public Main()
+{
+	InitializeComponent();
+	progdir=AppDomain.CurrentDomain.BaseDirectory;
+	envdir=Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),"SView5");
+	envarcdir=Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),"SView5");
+	try {Directory.CreateDirectory(envarcdir);} catch (Exception) {envarcdir=Path.Combine(envdir,"global");Directory.CreateDirectory(envarcdir);}
+	Directory.CreateDirectory(envdir);
+	svtempfile=Path.Combine(Path.GetTempPath(),"sview5_"+Environment.UserName+".png");
+	loadRememberPath=Environment.GetFolderPath(Environment.SpecialFolder.Personal)+Path.DirectorySeparatorChar;
+	loadRememberFile="";
+	diaRememberPath=loadRememberPath;
+	lastfile=TXT_NO_FILE_LOADED;
+	labelStatus.Text=TXT_DONE;
+	// The poller calls Invoke, so it starts once the window handle exists.
+	HandleCreated+=delegate(object s,EventArgs ev)
+	{
+		trdp=new Thread(new ThreadStart(this.repeat));
+		trdp.IsBackground=true;
+		trdp.Start();
+	};
+}
+
+protected override void Dispose(bool disposing)
+{
+	if (disposing && components!=null) {components.Dispose();}
+	base.Dispose(disposing);
+}
+
+private void Main_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+{
+	if (e.Alt && e.KeyCode==Keys.Escape) {toolStripButtonScreenshot_Click(sender,e);}
+}
+
+protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+{
+	// The designer sets no KeyPreview, so Alt+Esc is caught here for every focused control.
+	if (keyData==(Keys.Alt|Keys.Escape)) {Main_KeyDown(this,new KeyEventArgs(keyData));return(true);}
+	return(base.ProcessCmdKey(ref msg,keyData));
+}
+
+/// <summary>
+/// Loads a file on a thread with the progress protocol of openFromClipboard, then updates the
+/// window. Returns 0 or the library's error code.
+/// </summary>
+unsafe public int LoadFile(string name)
+{
+	Thread trdl;
+	undoskip=1;
+	Cursor.Current=Cursors.WaitCursor;
+	UseWaitCursor=true;
+	checkBoxArea.Checked=false;
+	Thread.VolatileWrite(ref Module1.sv_update_progress,3);
+	Thread.VolatileWrite(ref Module1.sv_value_progress,0);
+	progressBar1.Value=0;
+	this.buttonStatus.BackColor=System.Drawing.Color.Yellow;
+	buttonStatus.Refresh();
+	labelStatus.Text="Loading "+name+"...";
+	lt_name=Module1._stringtochar(name);
+	lt_checked=(checkBoxMetaLoad.Checked)?1:0;
+	trdl=new Thread(new ThreadStart(this.LoadThreadProc));
+	trdl.Start();
+	while (!trdl.Join(50)) {Application.DoEvents();}
+	Module1._freechar(lt_name);
+	lt_name=null;
+	Thread.VolatileWrite(ref Module1.sv_value_progress,100);
+	Thread.VolatileWrite(ref Module1.sv_update_progress,2);
+	this.buttonStatus.BackColor=System.Drawing.Color.Green;
+	buttonStatus.Refresh();
+	if (lt_retval!=0)
+	{
+		labelStatus.Text=TXT_ERROR_LOADING+": "+Module1._chartostring(Module1.SVL_GetErrorString((uint)lt_retval));
+	}
+	else
+	{
+		SV_GfxBuffer *gfxb=Module1.SV_GetGfxBuffer();
+		is_virtual=0;
+		modified=0;
+		lastfile=name;
+		labelFileName.Text=Path.GetFileName(name);
+		loadRememberPath=Path.GetDirectoryName(Path.GetFullPath(name))+Path.DirectorySeparatorChar;
+		loadRememberFile=Path.GetFileName(name);
+		GetFwdBackFile(Path.GetFileName(name));
+		GetFirstLastFile();
+		labelStatus.Text=TXT_DONE;
+		UpdateMetaStatus(gfxb);
+		UpdateImageInfo(gfxb,null);
+		UpdatePreview(0,null);
+	}
+	Cursor.Current=Cursors.Default;
+	UseWaitCursor=false;
+	undoskip=0;
+	return(lt_retval);
+}
+
+/// <summary>
+/// Mode 0 shows img (null: the current image) in the preview, with alpha when the Alpha box is
+/// checked; mode 1 clears the preview.
+/// </summary>
+unsafe private void UpdatePreview(int mode, Image img)
+{
+	Image old=pictureBoxPreview.Image;
+	SV_GfxBuffer *gfxb=Module1.SV_GetGfxBuffer();
+	if (mode==1 || (gfxb==null && img==null)) {pictureBoxPreview.Image=null;}
+	else if (img!=null) {pictureBoxPreview.Image=img;}
+	else {pictureBoxPreview.Image=Module1.SV_GfxBufferToBitmap(gfxb,(checkBoxAlpha.Checked)?1:0);}
+	if (old!=null && old!=img) {old.Dispose();}
+}
+
+/// <summary>
+/// Size, depth and flags of gfxb into the info labels, as DialogSVPList.UpdateImageInfo does;
+/// with sizeref, the size shown is that buffer's.
+/// </summary>
+unsafe private void UpdateImageInfo(SV_GfxBuffer *gfxb, SV_GfxBuffer *sizeref)
+{
+	string flags="";
+	bool nav;
+	if (gfxb==null)
+	{
+		labelFileInfo.Text="No picture information.";
+		labelFileFlags.Text="No special flags.";
+		return;
+	}
+	if (sizeref==null) {sizeref=gfxb;}
+	labelFileInfo.Text=""+(*sizeref).width+" x "+(*sizeref).height+" x "+(*gfxb).depth;
+	if (Module1.IsHamBuffer(gfxb)!=0) {flags+=((*gfxb).depth==6)?" HAM6":" HAM8";}
+	if (Module1.IsEhbBuffer(gfxb)!=0) {flags+=" EHB";}
+	if ((*gfxb).Version>2)
+	{
+		if (((*gfxb).img_channels & 2)!=0) {flags+=" 8 Bit Alpha";}
+		if (((*gfxb).img_channels & 8)!=0) {flags+=" 16 Bit Alpha";}
+		if (((*gfxb).img_channels & 16)!=0) {flags+=" 32 Bit Alpha";}
+		if (((*gfxb).img_channels & 4)!=0) {flags+=" 8 Bit AlphaMap";}
+		if (((*gfxb).img_channels & 1)!=0) {flags+=" Transparent Color ("+(*gfxb).transcolor+")";}
+	}
+	if (Module1.SV_GetMetaData()!=null && buttonMeta.Visible) {flags+=" Meta";}
+	labelFileFlags.Text=(flags.Length==0)?"No special flags.":flags.Trim();
+	labelFileFormat.Text=Module1.SV_GetFormatName();
+	labelSubType.Text="Subtype: "+(((*gfxb).depth<=8)?"Palette "+(*gfxb).palnum+" colors":"True color "+(*gfxb).depth+" Bit");
+	nav=checkBoxBackFwd.Checked && is_virtual==0;
+	buttonBackward.Visible=nav && fileBack!=null;
+	buttonForward.Visible=nav && fileFwd!=null;
+	buttonFullBackward.Visible=nav && fileFirst!=null;
+	buttonFullForward.Visible=nav && fileLast!=null;
+}
+
+/// <summary>
+/// Runs a library operation on source; the result replaces the image, or with dest goes into a
+/// new buffer. Returns 0 or the library's error code.
+/// </summary>
+unsafe private uint DoOperation(SV_GfxBuffer *source,SV_GfxBuffer **dest,int op,SVConfig *config)
+{
+	uint ret;
+	if (source==(SV_GfxBuffer*)0) {return(9);}
+	if (undoskip==0 && checkBoxUndo.Checked && dest==(SV_GfxBuffer**)0)
+	{
+		if (undobuf!=null) {Module1.SV_FreeGfxBuffer(undobuf);}
+		undobuf=Module1.SV_CopyGfxBuffer(source);
+	}
+	Thread.VolatileWrite(ref Module1.sv_update_progress,3);
+	Thread.VolatileWrite(ref Module1.sv_value_progress,0);
+	this.buttonStatus.BackColor=System.Drawing.Color.Yellow;
+	buttonStatus.Refresh();
+	ret=Module1.SV_Operation(source,dest,op,config);
+	Thread.VolatileWrite(ref Module1.sv_value_progress,100);
+	Thread.VolatileWrite(ref Module1.sv_update_progress,2);
+	this.buttonStatus.BackColor=System.Drawing.Color.Green;
+	buttonStatus.Refresh();
+	if (ret==0 && dest==(SV_GfxBuffer**)0)
+	{
+		modified=1;
+		UpdatePreview(0,null);
+		UpdateImageInfo(source,null);
+		UpdateMetaStatus(source);
+		labelStatus.Text=TXT_DONE;
+	}
+	return(ret);
+}
+
+/// <summary>
+/// The pattern of blurToolStripMenuItem_Click for any operation code: the error text of a failed
+/// operation, or of a missing image, goes to the status line.
+/// </summary>
+unsafe private uint RunOperation(int op, SVConfig *config)
+{
+	SV_GfxBuffer *source = Module1.SV_GetGfxBuffer();
+	uint f;
+	if (source!=(SV_GfxBuffer*)0)
+	{
+		f=DoOperation(source,op,config);
+	}
+	else {f=9;}
+	if (f!=0)
+	{
+		labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString((uint)f));
+	}
+	return(f);
+}
+/// <summary>The library's text for an error code, in the status line.</summary>
+unsafe private void ShowError(uint code)
+{
+	labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString(code));
+}
+unsafe private uint RunOperation(int op) {return(RunOperation(op,(SVConfig*)0));}
+unsafe private uint RunOperationValues(int op, params int[] values)
+{
+	SVConfig *config=Module1.SV_NewConfig(values);
+	uint f=RunOperation(op,config);
+	Module1.wx(config);
+	return(f);
+}
+
+/// <summary>The parameters for converting to 24, 48 or 96 bit; freed with Module1.wx.</summary>
+unsafe private SVConfig* GetConfigAnyToX(int bits)
+{
+	return(Module1.SV_NewConfig(bits));
+}
+
+/// <summary>
+/// Converts the image to an 8-bit palette image of 2^bits colours; mode 0 "Best Pen", mode 1
+/// Floyd-Steinberg, in the pattern of convertTo24BitToolStripMenuItem_Click2.
+/// </summary>
+unsafe private void Dither24Bit(int bits, int mode)
+{
+	RunOperationValues(22,bits,mode);
+}
+
 }
 }
