@@ -58,25 +58,25 @@ namespace SView5
         }
 
         /// <summary>
-        /// Builds a 16-byte list head whose first word points at the tail node at offset 4. That
-        /// node's first word is zero, and offset 8 points back to the head, so an empty list
-        /// satisfies first == head+4.
+        /// Builds a list head whose lh_Head points at its own lh_Tail field, the end marker. That
+        /// field is zero, and lh_TailPred points back to the head, so an empty list satisfies
+        /// lh_Head == &lh_Tail.
         /// </summary>
         private unsafe List* SV_WizCPList(List* mlist)
         {
-            List* ptr = (List*)AllocVec(16U, 1U);
+            List* ptr = (List*)AllocVec((uint)sizeof(List), 1U);
             if (ptr != null)
             {
                 this.listBoxCP.Items.Clear();
-                List* ptr2 = (List*)((byte*)ptr + 4);
-                *(List**)ptr = ptr2;
-                *(int*)ptr2 = 0;
-                *(List**)((byte*)ptr + 8) = ptr;
+                List* ptr2 = (List*)&ptr->lh_Tail;
+                ptr->lh_Head = (Node*)ptr2;
+                ptr->lh_Tail = null;
+                ptr->lh_TailPred = (Node*)ptr;
                 uint num = this.SV_CountListEntries(mlist);
                 uint num2 = 0U;
                 uint num3 = num;
-                // Nodes are 20 bytes, with the source section pointer at offset 16. Its display
-                // string is read from offset 12 of the section. A failed allocation skips that
+                // Each node holds the source section pointer in cpsect. Its display string is the
+                // section's cps_Name. A failed allocation skips that
                 // entry, so the list box and node list can differ in length.
                 if (num > 0U)
                 {
@@ -85,11 +85,11 @@ namespace SView5
                         // Each lookup walks from the start, so filling the list costs time
                         // quadratic in the entry count.
                         CPSection* cpsectionEntry = this.SV_GetCPSectionEntry(mlist, (int)num2);
-                        WizCPNode* ptr3 = (WizCPNode*)AllocVec(20U, 1U);
+                        WizCPNode* ptr3 = (WizCPNode*)AllocVec((uint)sizeof(WizCPNode), 1U);
                         if (ptr3 != null)
                         {
-                            *(CPSection**)((byte*)ptr3 + 16) = cpsectionEntry;
-                            sbyte* ptr4 = *(sbyte**)((byte*)cpsectionEntry + 12);
+                            ptr3->cpsect = cpsectionEntry;
+                            sbyte* ptr4 = cpsectionEntry->cps_Name;
                             this.listBoxCP.Items.Add(_chartostring(ptr4));
                             AddTail(ptr, (Node *)ptr3);
                         }
@@ -109,15 +109,15 @@ namespace SView5
         {
             if (WizList != null)
             {
-                Node* ptr = *(Node**)WizList;
+                Node* ptr = WizList->lh_Head;
                 if (ptr != null)
                 {
-                    Node* ptr2 = (Node*)((byte*)WizList + 4);
+                    Node* ptr2 = (Node*)&WizList->lh_Tail;
                     while (ptr != ptr2)
                     {
                         Remove(ptr);
                         FreeVec((void*)ptr);
-                        ptr = *(Node**)WizList;
+                        ptr = WizList->lh_Head;
                         if (ptr == null)
                         {
                             break;
@@ -129,7 +129,7 @@ namespace SView5
         }
 
         /// <summary>
-        /// Follows next pointers from the head until the sentinel at head+4 or a null link. A null
+        /// Follows next pointers from the head until the sentinel at &lh_Tail or a null link. A null
         /// list counts as 0.
         /// </summary>
         private unsafe uint SV_CountListEntries(List* mlist)
@@ -138,14 +138,14 @@ namespace SView5
             {
                 return 0U;
             }
-            CPSection* ptr1 = *(CPSection**)mlist;
+            CPSection* ptr1 = (CPSection*)mlist->lh_Head;
             uint result = 0U;
             if (ptr1 != null)
             {
-                Node* ptr2 = (Node*)((byte*)mlist + 4);
+                Node* ptr2 = (Node*)&mlist->lh_Tail;
                 while ((void*)ptr1 != (void*)ptr2)
                 {
-                    ptr1 = *(CPSection**)ptr1;
+                    ptr1 = ptr1->cps_SuccMain;
                     result += 1U;
                     if (ptr1 == null)
                     {
@@ -166,12 +166,12 @@ namespace SView5
             {
                 return null;
             }
-            CPSection* ptr1 = *(CPSection**)CPSectionList;
+            CPSection* ptr1 = (CPSection*)CPSectionList->lh_Head;
             uint num = 0U;
             CPSection* result = null;
             if (ptr1 != null)
             {
-                Node* ptr2 = (Node*)((byte*)CPSectionList + 4);
+                Node* ptr2 = (Node*)&CPSectionList->lh_Tail;
                 while ((void*)ptr1 != (void*)ptr2)
                 {
                     if ((int)num == entrynum)
@@ -179,7 +179,7 @@ namespace SView5
                         result = ptr1;
                         break;
                     }
-                    ptr1 = *(CPSection**)ptr1;
+                    ptr1 = ptr1->cps_SuccMain;
                     num += 1U;
                     if (ptr1 == null)
                     {

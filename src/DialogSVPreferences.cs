@@ -253,7 +253,7 @@ namespace SView5
         }
 
         /// <summary>
-        /// The list is circular around a header, so its end is the sentinel at offset 4 in the
+        /// The list is circular around a header, so its end is the sentinel at lh_Tail in the
         /// List, not null. Nodes are always taken from the head, so removing one never leaves the
         /// walk holding a stale pointer.
         /// </summary>
@@ -264,7 +264,7 @@ namespace SView5
                 Node* myentry = NodeList->lh_Head;      
                 if (myentry != null)
                 {
-                    while (myentry != (Node*)((byte*)NodeList + 4))
+                    while (myentry != (Node*)&NodeList->lh_Tail)
                     {
                         Module1.Remove(myentry);
                         Module1.FreeVec(myentry);
@@ -291,7 +291,7 @@ namespace SView5
             myentry = NodeList->lh_Head;
             if (myentry != null)                       
             {
-                while (myentry != (Node*)((byte*)NodeList + 4))
+                while (myentry != (Node*)&NodeList->lh_Tail)
                 {
                     if (entry == entrynum) break; 
 
@@ -301,7 +301,7 @@ namespace SView5
                     if (myentry == null) break;
                 }
 
-                if (myentry != (Node*)((byte*)NodeList + 4))
+                if (myentry != (Node*)&NodeList->lh_Tail)
                     return (myentry);
             }   
             return (null);
@@ -323,7 +323,7 @@ namespace SView5
             myentry = NodeList->lh_Head;
             if (myentry != null)                            
             {
-                while (myentry != (Node*)((byte*)NodeList + 4))
+                while (myentry != (Node*)&NodeList->lh_Tail)
                 {
                     if (Module1.stricmp(myentry->ln_Name2, (sbyte*)content) == 0) break;
 
@@ -333,14 +333,14 @@ namespace SView5
                     if (myentry == null) break;
                 }
 
-                if (myentry != null && myentry != (Node*)((byte*)NodeList + 4))
+                if (myentry != null && myentry != (Node*)&NodeList->lh_Tail)
                     ret = entry;
             }
             return (ret);
         }
 
         /// <summary>
-        /// Walks a zero-terminated array of 4-byte string pointers. As with SV_GetNodeNum, a miss
+        /// Walks a zero-terminated array of string pointers. As with SV_GetNodeNum, a miss
         /// and a hit at index 0 both return 0.
         /// </summary>
         unsafe uint SV_GetArrayNum(uint* array, byte* content)
@@ -353,19 +353,19 @@ namespace SView5
 
             myentry = array;
 
-            if (*myentry != 0)
+            if (*(sbyte**)myentry != null)
             {
                 do
                 {
-                    if (Module1.stricmp((sbyte*)*myentry, (sbyte*)content) == 0) break;
+                    if (Module1.stricmp(*(sbyte**)myentry, (sbyte*)content) == 0) break;
                     entry++; 
-                    // A fixed 4-byte stride means the entries are 32-bit pointers.
-                    myentry = (uint*)((byte*)array + 4 * entry);
+                    // The stride is the size of a pointer.
+                    myentry = (uint*)((byte*)array + sizeof(sbyte*) * entry);
 
                 }
-                while (*myentry != 0);
+                while (*(sbyte**)myentry != null);
 
-                if (*myentry != 0) ret = entry;
+                if (*(sbyte**)myentry != null) ret = entry;
             }
 
             return (ret);
@@ -375,22 +375,22 @@ namespace SView5
 
 
         /// <summary>
-        /// Builds a wizard list of 20-byte nodes that each point at a CPSection in mlist, and
+        /// Builds a wizard list of WizCPNodes that each point at a CPSection in mlist, and
         /// refills the list box in the same order. The nodes borrow the sections, so mlist must
         /// outlive the returned list.
         /// </summary>
         unsafe List* SV_WizCPList(List* mlist)
         {
-            List* nlist = (List*)Module1.AllocVec(16, 1);
+            List* nlist = (List*)Module1.AllocVec((uint)sizeof(List), 1);
             if (nlist != null)
             {
                 listBoxCP.Items.Clear();
 
                 uint numlistentries = SV_CountListEntries(mlist);
 
-                // Sets up an empty header: the head points at the tail sentinel at offset 4, and
+                // Sets up an empty header: the head points at the tail sentinel lh_Tail, and
                 // TailPred points back at the list itself.
-                nlist->lh_Head = (Node*)((byte*)nlist + 4);
+                nlist->lh_Head = (Node*)&nlist->lh_Tail;
                 nlist->lh_Tail = null;
                 nlist->lh_TailPred = (Node*)nlist;
 
@@ -401,7 +401,7 @@ namespace SView5
                     {
                         CPSection* myentry = SV_GetCPSectionEntry(mlist, (int)listnum);
                         WizCPNode* wiznode =
-                            (WizCPNode*)(Module1.AllocVec(20, 1));
+                            (WizCPNode*)(Module1.AllocVec((uint)sizeof(WizCPNode), 1));
 
                         // A failed node allocation drops both the node and its list-box row, so
                         // the two views stay in step.
@@ -428,7 +428,7 @@ namespace SView5
                 Node* myentry = WizList->lh_Head;        
                 if (myentry != null)
                 {
-                    while (myentry != (Node*)((byte*)WizList + 4))
+                    while (myentry != (Node*)&WizList->lh_Tail)
                     {
                         Module1.Remove(myentry);
                         Module1.FreeVec(myentry);
@@ -456,7 +456,7 @@ namespace SView5
             myentry = (CPSection*)mlist->lh_Head;
             if (myentry != null)                        
             {
-                while (myentry != (CPSection*)((byte*)mlist + 4))
+                while (myentry != (CPSection*)&mlist->lh_Tail)
                 {
                     myentry = myentry->cps_SuccMain;
                     numentry++;
@@ -487,7 +487,7 @@ namespace SView5
                 CPSection* myentry = (CPSection*)CPSectionList->lh_Head;  
                 if (myentry != null)
                 {
-                    while (myentry != (CPSection*)((byte*)CPSectionList + 4))
+                    while (myentry != (CPSection*)&CPSectionList->lh_Tail)
                     {
                         Module1.Remove((Node*)myentry);
 
@@ -511,7 +511,7 @@ namespace SView5
             myentry = (CPSection*)CPSectionList->lh_Head;
             if (myentry != null)                       
             {
-                while (myentry != (CPSection*)((byte*)CPSectionList + 4))
+                while (myentry != (CPSection*)&CPSectionList->lh_Tail)
                 {
                     if (entry == entrynum) break; 
 
@@ -521,7 +521,7 @@ namespace SView5
                     if (myentry == null) break;
                 }
 
-                if (myentry != (CPSection*)((byte*)CPSectionList + 4))
+                if (myentry != (CPSection*)&CPSectionList->lh_Tail)
                     return (myentry);
             }
             return (null);
@@ -541,7 +541,7 @@ namespace SView5
             myentry = (CPSection*)CPSectionList->lh_Head;
             if (myentry != null)                            
             {
-                while (myentry != (CPSection*)((byte*)CPSectionList + 4))
+                while (myentry != (CPSection*)&CPSectionList->lh_Tail)
                 {
                     if (Module1.stricmp(entryname, myentry->cps_Name) == 0) break;
 
@@ -550,7 +550,7 @@ namespace SView5
                     if (myentry == null) break;
                 }
 
-                if (myentry != (CPSection*)((byte*)CPSectionList + 4))
+                if (myentry != (CPSection*)&CPSectionList->lh_Tail)
                     return (myentry);
             }
             return (null);

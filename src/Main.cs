@@ -21,7 +21,6 @@ public partial class Main : System.Windows.Forms.Form
 unsafe private void UpdateMetaStatus(SV_GfxBuffer* gfxb)
 {
 	SVOSpecialInfo *si;
-	int* words;
 	buttonMeta.Visible=false;
 	buttonCM.Enabled=false;
 	buttonCMApply.Enabled=false;
@@ -32,12 +31,11 @@ unsafe private void UpdateMetaStatus(SV_GfxBuffer* gfxb)
 		si=(SVOSpecialInfo*)Module1.SV_GetMetaData();
 		if (si!=(SVOSpecialInfo*)0)
 		{
-			words=(int*)si;
-			// The record is read as an int array. Any nonzero slot in this set, a profile or
-			// FreeArr makes the metadata button visible.
-			if (words[6]!=0 || words[7]!=0 || words[30]!=0 || words[8]!=0 || words[14]!=0 || words[15]!=0 ||
-			    words[10]!=0 || words[11]!=0 || words[12]!=0 || words[13]!=0 || words[9]!=0 || words[31]!=0 ||
-			    words[16]!=0 || words[17]!=0 || words[18]!=0 || (*si).icc_profile!=0 || (*si).FreeArr!=0)
+			// Any blob or text of the record, an orientation, a profile or FreeArr makes the
+			// metadata button visible.
+			if ((*si).Exif!=null || (*si).Iptc!=null || (*si).Xmp!=null || (*si).EmbeddedXmp!=null || (*si).GeoTIFF!=null ||
+			    (*si).CompDetails!=null || (*si).Anno!=null || (*si).Auth!=null || (*si).Copy!=null || (*si).Name!=null ||
+			    (*si).More1!=null || (*si).More2!=null || (*si).More3!=null || (*si).More4!=null || (*si).Orient!=0 || (*si).icc_profile!=0 || (*si).FreeArr!=0)
 			{
 				buttonMeta.Visible=true; /* meta info found! */
 			}

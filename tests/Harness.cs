@@ -1,0 +1,66 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SView5.Tests
+{
+    /// <summary>Starts Main as Program does and reaches its members the way its own handlers do.</summary>
+    public sealed class Harness : IDisposable
+    {
+        public readonly Main Win;
+        public readonly string Dir;
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        public Harness()
+        {
+            Dir = Path.Combine(Path.GetTempPath(), "sview5test_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Dir);
+            for (int i = Module1.LAYERS - 1; i >= 0; i--) { Module1.SV_SetLayer(i); Module1.SV_ResetHandle(1, 1, 1); }
+            Win = new Main();
+            Win.Show();
+            Application.DoEvents();
+        }
+
+        public object Call(string name, params object[] args)
+        {
+            foreach (MethodInfo m in typeof(Main).GetMethods(All))
+                if (m.Name == name && m.GetParameters().Length == args.Length) return m.Invoke(Win, args);
+            throw new MissingMethodException(name);
+        }
+
+        /// <summary>Runs a menu or button handler.</summary>
+        public void Click(string handler) { Call(handler, Win, EventArgs.Empty); Application.DoEvents(); }
+
+        public T Get<T>(string field) { return (T)typeof(Main).GetField(field, All).GetValue(Win); }
+        public void Set(string field, object v) { typeof(Main).GetField(field, All).SetValue(Win, v); }
+
+        public string Status { get { return Get<Label>("labelStatus").Text; } }
+
+        /// <summary>Writes a w x h image: red left half, blue right half.</summary>
+        public string WriteImage(string name, int w, int h, ImageFormat f)
+        {
+            string p = Path.Combine(Dir, name);
+            using (Bitmap b = new Bitmap(w, h, PixelFormat.Format24bppRgb))
+            {
+                for (int y = 0; y < h; y++)
+                    for (int x = 0; x < w; x++) b.SetPixel(x, y, x < w / 2 ? Color.Red : Color.Blue);
+                b.Save(p, f);
+            }
+            return p;
+        }
+
+        public unsafe SV_GfxBuffer* Current { get { return Module1.SV_GetGfxBuffer(); } }
+
+        public void Dispose()
+        {
+            Win.Dispose();
+            try { Directory.Delete(Dir, true); } catch (IOException) { }
+        }
+    }
+}
