@@ -139,12 +139,14 @@ unsafe private string AskStringValue(string name, string desc, string cont)
 	sbyte *n=Module1._stringtochar(name);
 	sbyte *ds=Module1._stringtochar(desc);
 	sbyte *c=Module1._stringtochar(cont);
+	sbyte *m=Module1._stringtochar("");
 	sbyte *t=Module1._stringtochar("Text");
-	d.ShowDialogP(1,1024,c,n,ds,t,t);
+	d.ShowDialogP(1,1024,c,n,ds,m,t);
 	string s=(d._exit==0)?Module1._chartostring(d._result):null;
 	Module1._freechar(n);
 	Module1._freechar(ds);
 	Module1._freechar(c);
+	Module1._freechar(m);
 	Module1._freechar(t);
 	d.Dispose();
 	return(s);
