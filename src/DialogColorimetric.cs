@@ -1019,7 +1019,40 @@ namespace SView5
         }
         #endregion
     
-        unsafe void UpdatePreview() {}
+        /// <summary>
+        /// The values of the fields as an RGB profile (tone curve gamma _ig, white point and
+        /// primaries as xyY): a handle to its bytes and their number, 0 when the values give none.
+        /// </summary>
+        unsafe public uint CreateProfile(out int len)
+        {
+            return Module1.SVSUP_CreateCMSProfile(_ig, new double[] { _wpx, _wpy, _wpy2, _rpx, _rpy, _rpy2,
+                _gpx, _gpy, _gpy2, _bpx, _bpy, _bpy2 }, out len);
+        }
+
+        /// <summary>
+        /// The image as Apply would make it with the current fields: the original profile first
+        /// when _applyiccp, then the colorimetry to sRGB.
+        /// </summary>
+        unsafe void UpdatePreview()
+        {
+            int len;
+            uint icc;
+            if (initimg == 0 || gfxb == null) return;
+            SV_GfxBuffer* work = Module1.SV_CopyGfxBuffer(gfxb);
+            if (_applyiccp != 0 && svi != null && svi->icc_profile != 0)
+                Module1.SVSUP_ApplyCMSProfile(work, svi->icc_profile, (uint)svi->icc_len, 0, 0);
+            icc = CreateProfile(out len);
+            if (icc != 0)
+            {
+                Module1.SVSUP_ApplyCMSProfile(work, icc, (uint)len, 0, 0);
+                Module1.FreeVec(icc);
+            }
+            Image old = img;
+            img = Module1.SV_GfxBufferToBitmap(work, 0);
+            Module1.SV_FreeGfxBuffer(work);
+            pictureBoxPreview.Image = img;
+            if (old != null) old.Dispose();
+        }
 
 }
 }

@@ -2343,7 +2343,7 @@ namespace SView5
             this.stripICCPToolStripMenuItem.Name = "stripICCPToolStripMenuItem";
             this.stripICCPToolStripMenuItem.Size = new System.Drawing.Size(238, 22);
             this.stripICCPToolStripMenuItem.Text = "Strip ICC Profile";
-            this.stripICCPToolStripMenuItem.Click += new System.EventHandler(this.stripMetaInformationToolStripMenuItem_Click);
+            this.stripICCPToolStripMenuItem.Click += new System.EventHandler(this.stripColorSpaceInformationToolStripMenuItem_Click);
             // 
             // stripApplyICCCMSToolStripMenuItem
             // 

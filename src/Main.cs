@@ -22,6 +22,7 @@ unsafe private void UpdateMetaStatus(SV_GfxBuffer* gfxb)
 {
 	SVOSpecialInfo *si;
 	buttonMeta.Visible=false;
+	buttonICCInfo.Visible=false;
 	buttonCM.Enabled=false;
 	buttonCMApply.Enabled=false;
   buttonCMStrip.Enabled=false;
@@ -965,6 +966,7 @@ unsafe public int LoadFile(string name)
 		GetFwdBackFile(Path.GetFileName(name));
 		GetFirstLastFile();
 		labelStatus.Text=TXT_DONE;
+		uint cmsret=ApplyAndRemoveCMS(gfxb,0); if (cmsret!=0) {ShowError(cmsret);}
 		UpdateMetaStatus(gfxb);
 		UpdateImageInfo(gfxb,null);
 		UpdatePreview(0,null);
@@ -985,7 +987,7 @@ unsafe private void UpdatePreview(int mode, Image img)
 	SV_GfxBuffer *gfxb=Module1.SV_GetGfxBuffer();
 	if (mode==1 || (gfxb==null && img==null)) {pictureBoxPreview.Image=null;}
 	else if (img!=null) {pictureBoxPreview.Image=img;}
-	else {pictureBoxPreview.Image=Module1.SV_GfxBufferToBitmap(gfxb,(checkBoxAlpha.Checked)?1:0);}
+	else {pictureBoxPreview.Image=(checkBoxAutoCM.Checked)?Module1.SV_GfxBufferToBitmapCMS(gfxb,(checkBoxAlpha.Checked)?1:0):Module1.SV_GfxBufferToBitmap(gfxb,(checkBoxAlpha.Checked)?1:0);}
 	if (old!=null && old!=img) {old.Dispose();}
 }
 

@@ -292,6 +292,7 @@ namespace SView5
             catch (Exception) { return 4; }
             b->filename = _stringtochar(file);
             SV_SetGfxBuffer(b);
+            if ((flags & 1) != 0) LoadICCProfile(bytes);
             formats[cur_slot] = format;
             Progress(90);
             return 0;
@@ -312,6 +313,7 @@ namespace SView5
             {
                 using (Bitmap bmp = SV_GfxBufferToBitmap(b, f == ImageFormat.Png || f == ImageFormat.Tiff ? 1 : 0))
                     bmp.Save(file, f);
+                if ((flags & 1) != 0) SaveICCProfile(file);
             }
             catch (Exception) { return 5; }
             Progress(90);
@@ -400,9 +402,6 @@ namespace SView5
             FreeVec(c->Text);
             FreeVec(c);
         }
-
-        /// <summary>Transforms the image from an ICC profile (a handle) to sRGB.</summary>
-        public static uint SVSUP_ApplyCMSProfile(SV_GfxBuffer* b, uint profile, uint length, int intent, int flags) { return 16; }
 
         /// <summary>Frees a control pad.</summary>
         public static void SVSUP_FreeControlPad(SV_ControlPad* pad) { FreeVec(pad); }
