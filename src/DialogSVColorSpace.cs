@@ -108,6 +108,8 @@ namespace SView5
             // 
             // DialogSVColorSpace
             // 
+            this.AcceptButton = this.buttonOK;
+            this.CancelButton = this.buttonOK;
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(604, 241);
