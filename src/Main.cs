@@ -74,6 +74,7 @@ private unsafe void GetFirstLastFile()
 		myFileEnum=dirCache;
 		myFileEnum.Reset();
 	}
+	fileLast=null;
 	myFileEnum.MoveNext();
 	do 
 	{
@@ -81,15 +82,15 @@ private unsafe void GetFirstLastFile()
 	  i++;
 	  if (i==1) {fileFirst=myFI.FullName;} else {fileLast=myFI.FullName;}
 	} while (myFileEnum.MoveNext());
-	// Names are compared by the part after the last backslash. When the current file is itself the
-	// first or the last entry, that name is cleared.
+	// Names are compared by the part after the last directory separator. When the current file is
+	// itself the first or the last entry, that name is cleared (fileLast is null in a one-file folder).
 	if (fileCur!=null)
 	{
 		xxx=String.Copy(fileFirst);
-		xxx=xxx.Substring(xxx.LastIndexOf("\\") + 1);
+		xxx=xxx.Substring(xxx.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 		if (String.Compare(fileCur,xxx)==0) {fileFirst=null;}
-		xxx=String.Copy(fileLast);
-		xxx=xxx.Substring(xxx.LastIndexOf("\\") + 1);
+		xxx=String.Copy(fileLast??"");
+		xxx=xxx.Substring(xxx.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 		if (String.Compare(fileCur,xxx)==0) {fileLast=null;}
 	}
 }
@@ -106,9 +107,9 @@ private unsafe void GetFwdBackFile(string fileCurrent)
 	xxx=fileZip;
 	if (xxx!=null)
 	{
-		// For an archive, the current name is the part of fileZip after the last backslash, and
+		// For an archive, the current name is the part of fileZip after the last separator, and
 		// fileCur is set to it before the cache test.
-		fileCurrent=fileZip.Substring(xxx.LastIndexOf("\\") + 1);
+		fileCurrent=fileZip.Substring(xxx.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 		isf=1;
 		fileCur=String.Copy(fileCurrent);
 	}
@@ -167,7 +168,7 @@ private unsafe void GetFwdBackFile(string fileCurrent)
 		  if (nm!=0) {filePos++;}
 	  }
 	  xxx=String.Copy(fb);
-	  xxx=xxx.Substring(xxx.LastIndexOf("\\") + 1);
+	  xxx=xxx.Substring(xxx.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 	  if (String.Compare(xxx,fileCurrent)==0) {break;}
 	  // The end of the folder was reached without a match. Clearing fileCur as well makes the next
 	  // call rescan instead of taking the early return.
@@ -319,6 +320,7 @@ unsafe private void printToolStripMenuItem_Click(object sender, System.EventArgs
 	SV_GfxBuffer *source = Module1.SV_GetGfxBuffer();
 	if (source!=(SV_GfxBuffer*)0)
 	{
+		printDocumentFile.PrintPage -=new PrintPageEventHandler(this.PrintPage);
 		printDocumentFile.PrintPage +=new PrintPageEventHandler(this.PrintPage);
 		printDocumentFile.PrinterSettings=printDialogSetup.PrinterSettings;
 		printDocumentFile.Print();
@@ -346,6 +348,7 @@ unsafe private void printPreviewToolStripMenuItem_Click(object sender, System.Ev
 	SV_GfxBuffer *source = Module1.SV_GetGfxBuffer();
 	if (source!=(SV_GfxBuffer*)0)
 	{
+		printDocumentFile.PrintPage -=new PrintPageEventHandler(this.PrintPage);
 		printDocumentFile.PrintPage +=new PrintPageEventHandler(this.PrintPage);
 		printDocumentFile.PrinterSettings=printDialogSetup.PrinterSettings;
 		printPreviewDialogFile.Document=printDocumentFile;
@@ -883,6 +886,7 @@ private string TXT_CLIP_COPY_IMAGE="Image copied to clipboard.";
 public Main()
 {
 	InitializeComponent();
+	FillFormats();
 	progdir=AppDomain.CurrentDomain.BaseDirectory;
 	envdir=Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),"SView5");
 	envarcdir=Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),"SView5");
@@ -968,6 +972,7 @@ unsafe public int LoadFile(string name)
 		UpdateMetaStatus(gfxb);
 		UpdateImageInfo(gfxb,null);
 		UpdatePreview(0,null);
+		if (checkBoxAutoView.Checked) {toolStripView_Click(this,EventArgs.Empty);}
 	}
 	Cursor.Current=Cursors.Default;
 	UseWaitCursor=false;

@@ -297,23 +297,21 @@ namespace SView5
             return 0;
         }
 
-        /// <summary>Saves the current image. info names the saver ("PNG", "JPEG", ...; null: by the
-        /// file's extension).</summary>
+        /// <summary>Saves the current image. info names the saver and, after a ';', one of its
+        /// sub-formats (SVObject.SubNames): "PNG", "JPEG;Quality 75", ...; null: the saver by the
+        /// file's extension with its default sub-format. flags bit 0: write the metadata.</summary>
         public static uint SV_Save(sbyte* name, uint flags, sbyte* info)
         {
             SV_GfxBuffer* b = SV_GetGfxBuffer();
             if (b == null) return 9;
             string file = _chartostring(name);
-            string saver = info != null ? _chartostring(info) : Path.GetExtension(file).TrimStart('.');
-            ImageFormat f = FormatOf(saver);
+            string[] saver = (info != null ? _chartostring(info) : Path.GetExtension(file).TrimStart('.')).Split(new[] { ';' }, 2);
+            ImageFormat f = FormatOf(saver[0]);
             if (f == null) return 22;
             Progress(10);
-            try
-            {
-                using (Bitmap bmp = SV_GfxBufferToBitmap(b, f == ImageFormat.Png || f == ImageFormat.Tiff ? 1 : 0))
-                    bmp.Save(file, f);
-            }
-            catch (Exception) { return 5; }
+            uint r = WriteImage(b, file, f, saver.Length > 1 ? saver[1] : null);
+            if (r != 0) return r;
+            SaveMetaData(file, flags);
             Progress(90);
             return 0;
         }
