@@ -170,6 +170,7 @@ unsafe private void recoveryToolStripMenuItem_Click(object sender, System.EventA
 		is_virtual=1;
 		modified=0;
 		lastfile=TXT_NO_FILE_LOADED;
+		labelFileName.Text=lastfile;
 		labelStatus.Text=TXT_DONE;
 		UpdateMetaStatus(gfxb);
 		UpdateImageInfo(gfxb,null);

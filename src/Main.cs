@@ -887,6 +887,7 @@ public Main()
 {
 	InitializeComponent();
 	FillFormats();
+	checkBoxBackFwd_CheckedChanged(this,EventArgs.Empty);
 	progdir=AppDomain.CurrentDomain.BaseDirectory;
 	envdir=Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),"SView5");
 	envarcdir=Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),"SView5");
@@ -1025,6 +1026,7 @@ unsafe private void UpdateImageInfo(SV_GfxBuffer *gfxb, SV_GfxBuffer *sizeref)
 	labelFileFormat.Text=Module1.SV_GetFormatName();
 	labelSubType.Text="Subtype: "+(((*gfxb).depth<=8)?"Palette "+(*gfxb).palnum+" colors":"True color "+(*gfxb).depth+" Bit");
 	nav=checkBoxBackFwd.Checked && is_virtual==0;
+	buttonView.Visible=checkBoxBackFwd.Checked;
 	buttonBackward.Visible=nav && fileBack!=null;
 	buttonForward.Visible=nav && fileFwd!=null;
 	buttonFullBackward.Visible=nav && fileFirst!=null;
