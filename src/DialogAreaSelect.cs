@@ -978,8 +978,41 @@ private unsafe void buttonOK_Click(object sender, System.EventArgs e)
 
 		}
 	
-	unsafe void UpdatePreview() {}
-	unsafe void UpdateFullPreview() {}
+	// The whole image as a Bitmap, made once for both previews.
+	Bitmap fullimg;
+
+	/// <summary>
+	/// The marked part (from the four margins) stretched into pictureBoxPreview.
+	/// </summary>
+	unsafe void UpdatePreview()
+	{
+		int l = (int)numericUpDownL.Value;
+		int t = (int)numericUpDownT.Value;
+		int cw = gfxb->width - (int)numericUpDownW.Value - l;
+		int ch = gfxb->height - (int)numericUpDownH.Value - t;
+		Image old = pictureBoxPreview.Image;
+
+		if (fullimg == null)
+			fullimg = Module1.SV_GfxBufferToBitmap(gfxb, 0);
+		pictureBoxPreview.Image = fullimg.Clone(new Rectangle(l, t, cw, ch), PixelFormat.Format32bppArgb);
+		if (old != null)
+			old.Dispose();
+	}
+
+	/// <summary>
+	/// A fresh thumbnail of the whole image in pictureBoxFull. It is not indexed, so buttonToggle_Click
+	/// can draw into it.
+	/// </summary>
+	unsafe void UpdateFullPreview()
+	{
+		Image old = pictureBoxFull.Image;
+
+		if (fullimg == null)
+			fullimg = Module1.SV_GfxBufferToBitmap(gfxb, 0);
+		pictureBoxFull.Image = new Bitmap(fullimg, pictureBoxFull.ClientSize);
+		if (old != null)
+			old.Dispose();
+	}
 
 }
 }

@@ -481,6 +481,7 @@ unsafe private void openFromClipboard(int keep) {
     {
 	    // A clipboard image has no source file, so lastfile is set to the no-file text.
 	    is_virtual=1; //VIRTUAL!!; 
+	    FreeUndo();
 	    labelStatus.Text=TXT_DONE;
 		UpdatePreview(0,null);
 	    lastfile=TXT_NO_FILE_LOADED;
@@ -957,6 +958,7 @@ unsafe public int LoadFile(string name)
 	{
 		SV_GfxBuffer *gfxb=Module1.SV_GetGfxBuffer();
 		is_virtual=0;
+		FreeUndo();
 		modified=0;
 		lastfile=name;
 		labelFileName.Text=Path.GetFileName(name);
