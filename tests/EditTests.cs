@@ -1,0 +1,199 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SView5.Tests
+{
+    public class EditTests
+    {
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        /// <summary>Answers the next area dialog: margins left, top, right, bottom, then OK or Cancel.</summary>
+        static void AnswerArea(int l, int t, int r, int b, bool ok)
+        {
+            EventHandler idle = null;
+            idle = delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (!(f is DialogAreaSelect) || !f.Visible) continue;
+                    Application.Idle -= idle;
+                    string[] names = { "numericUpDownL", "numericUpDownT", "numericUpDownW", "numericUpDownH" };
+                    int[] v = { l, t, r, b };
+                    for (int i = 0; i < 4; i++) ((NumericUpDown)typeof(DialogAreaSelect).GetField(names[i], All).GetValue(f)).Value = v[i];
+                    typeof(DialogAreaSelect).GetMethod(ok ? "buttonOK_Click" : "buttonCancel_Click", All).Invoke(f, new object[] { f, EventArgs.Empty });
+                    return;
+                }
+            };
+            Application.Idle += idle;
+        }
+
+        static void ClipPng(Bitmap b)
+        {
+            MemoryStream ms = new MemoryStream();
+            b.Save(ms, ImageFormat.Png);
+            DataObject d = new DataObject();
+            d.SetData("PNG", true, ms);
+            Clipboard.SetDataObject(d, false);
+        }
+
+        static Bitmap ClipImage()
+        {
+            return new Bitmap((MemoryStream)Clipboard.GetDataObject().GetData("PNG"));
+        }
+
+        static unsafe int[] Px(SV_GfxBuffer* b, int x, int y)
+        {
+            int r, g, bl;
+            Module1.GetRGB(b, x, y, out r, out g, out bl);
+            return new[] { r, g, bl, b->alpha != null ? b->alpha[y * b->width + x] : -1 };
+        }
+
+        [Fact]
+        public unsafe void PasteWithEachAlphaMode()
+        {
+            using (Harness h = new Harness())
+            using (Bitmap clip = new Bitmap(2, 1, PixelFormat.Format32bppArgb))
+            {
+                clip.SetPixel(0, 0, Color.FromArgb(255, 0, 255, 0));
+                clip.SetPixel(1, 0, Color.FromArgb(128, 0, 255, 0));
+                ClipPng(clip);
+                h.Click("pasteToolStripMenuItem_Click");
+                Assert.Equal(2, h.Current->width);
+                string f = h.WriteImage("a.png", 4, 2, ImageFormat.Png);
+                h.Call("LoadFile", f);
+                h.Click("pasteToolStripMenuItem_Click");
+                Assert.Equal(new[] { 0, 255, 0, -1 }, Px(h.Current, 1, 0));
+                Assert.Equal(new[] { 255, 0, 0, -1 }, Px(h.Current, 0, 1));
+                h.Call("LoadFile", f);
+                h.Click("pasteToolStripAlphaMenuItem_Click");
+                Assert.Equal(new[] { 0, 255, 0, 128 }, Px(h.Current, 1, 0));
+                Assert.Equal(255, Px(h.Current, 2, 0)[3]);
+                h.Call("LoadFile", f);
+                h.Click("pasteToolStripAlphaBlendMenuItem_Click");
+                Assert.Equal(new[] { 127, 128, 0, -1 }, Px(h.Current, 1, 0));
+            }
+        }
+
+        [Fact]
+        public unsafe void AreaOkMarksThePartAndCancelOrNoImageLeavesNone()
+        {
+            using (Harness h = new Harness())
+            {
+                CheckBox box = h.Get<CheckBox>("checkBoxArea");
+                box.Checked = true;
+                Assert.False(box.Checked);
+                Assert.Contains("No image loaded", h.Status);
+                h.Call("LoadFile", h.WriteImage("a.png", 6, 4, ImageFormat.Png));
+                AnswerArea(1, 1, 1, 1, true);
+                box.Checked = true;
+                Assert.True(box.Checked);
+                h.Click("copyToClipboardAlphaToolStripMenuItem_Click");
+                using (Bitmap c = ClipImage())
+                {
+                    Assert.Equal(new Size(4, 2), c.Size);
+                    Assert.Equal(Color.Blue.ToArgb(), c.GetPixel(3, 0).ToArgb());
+                }
+                Assert.Equal("4 x 2", h.Get<Label>("labelArea").Text);
+                Assert.True(h.Get<Button>("buttonToggle").Visible);
+                h.Click("buttonToggle_Click");
+                Assert.Equal(Color.Red.ToArgb(), ((Bitmap)h.Get<PictureBox>("pictureBoxPreview").Image).GetPixel(1, 1).ToArgb());
+                AnswerArea(0, 0, 0, 0, false);
+                h.Click("markToolStripMenuItem_Click");
+                Assert.False(box.Checked);
+                Assert.False(h.Get<Button>("buttonArea").Visible);
+            }
+        }
+
+        [Fact]
+        public unsafe void CropAsksForTheAreaAndCropsToIt()
+        {
+            using (Harness h = new Harness())
+            {
+                h.Call("LoadFile", h.WriteImage("a.png", 6, 4, ImageFormat.Png));
+                AnswerArea(2, 1, 1, 0, true);
+                h.Click("cropToolStripMenuItem1_Click");
+                Assert.Equal("3 x 3 x 24", h.Get<Label>("labelFileInfo").Text);
+                Assert.Equal(new[] { 0, 0, 255, -1 }, Px(h.Current, 1, 0));
+                Assert.Equal(new[] { 255, 0, 0, -1 }, Px(h.Current, 0, 2));
+                Assert.False(h.Get<CheckBox>("checkBoxArea").Checked);
+            }
+        }
+
+        [Fact]
+        public unsafe void CutCopiesAndErasesTheAreaAndUndoBringsItBack()
+        {
+            using (Harness h = new Harness())
+            {
+                h.Click("undoToolStripMenuItem_Click");
+                Assert.Contains("No image loaded", h.Status);
+                h.Call("LoadFile", h.WriteImage("a.png", 6, 4, ImageFormat.Png));
+                h.Click("cutToolStripMenuItem1_Click");
+                Assert.Contains("No area marked", h.Status);
+                h.Click("undoToolStripMenuItem_Click");
+                Assert.Contains("Nothing to undo", h.Status);
+                AnswerArea(2, 1, 1, 1, true);
+                h.Get<CheckBox>("checkBoxArea").Checked = true;
+                h.Click("cutToolStripMenuItem_Click");
+                using (Bitmap c = ClipImage())
+                {
+                    Assert.Equal(new Size(3, 2), c.Size);
+                    Assert.Equal(Color.Red.ToArgb(), c.GetPixel(0, 0).ToArgb());
+                }
+                Assert.Equal(new[] { 0, 0, 0, -1 }, Px(h.Current, 2, 1));
+                Assert.Equal(new[] { 255, 0, 0, -1 }, Px(h.Current, 2, 0));
+                h.Click("cutInverseToolStripMenuItem_Click");
+                Assert.Equal(new[] { 0, 0, 0, -1 }, Px(h.Current, 0, 0));
+                h.Click("undoToolStripMenuItem_Click");
+                Assert.Equal(new[] { 255, 0, 0, -1 }, Px(h.Current, 0, 0));
+                Assert.Equal(new[] { 0, 0, 0, -1 }, Px(h.Current, 2, 1));
+            }
+        }
+
+        [Fact]
+        public unsafe void AlphaCutAndPasteRoundTrip()
+        {
+            using (Harness h = new Harness())
+            {
+                string f = Path.Combine(h.Dir, "alpha.png");
+                using (Bitmap b = new Bitmap(3, 1, PixelFormat.Format32bppArgb))
+                {
+                    for (int x = 0; x < 3; x++) b.SetPixel(x, 0, Color.FromArgb(60 * x + 10, 200, 100, 50));
+                    b.Save(f, ImageFormat.Png);
+                }
+                h.Call("LoadFile", f);
+                foreach (string m in new[] { "Image", "" })
+                {
+                    h.Click("cutAlpha" + m + "ToolStripMenuItem_Click");
+                    Assert.True(h.Current->alpha == null);
+                    h.Click("copyAlpha" + m + "ToolStripMenuItem_Click");
+                    Assert.Contains("no alpha channel", h.Status);
+                    h.Click("pasteAlpha" + m + "ToolStripMenuItem_Click");
+                    Assert.Equal(new[] { 200, 100, 50, 130 }, Px(h.Current, 2, 0));
+                }
+            }
+        }
+
+        [Fact]
+        public unsafe void EachLayerKeepsItsOwnImage()
+        {
+            using (Harness h = new Harness())
+            {
+                h.Call("LoadFile", h.WriteImage("a.png", 6, 4, ImageFormat.Png));
+                h.Click("Layer1_Click");
+                Assert.True(h.Current == null);
+                Assert.Null(h.Get<PictureBox>("pictureBoxPreview").Image);
+                h.Call("LoadFile", h.WriteImage("b.png", 2, 2, ImageFormat.Png));
+                h.Click("Layer0_Click");
+                Assert.Equal(6, h.Current->width);
+                Assert.Equal(FlatStyle.Flat, h.Get<Button>("Layer0").FlatStyle);
+                Assert.Equal(FlatStyle.Standard, h.Get<Button>("Layer1").FlatStyle);
+                Assert.Equal(2, Module1.SV_GetLayerBuffer(1)->width);
+            }
+        }
+    }
+}
