@@ -12,8 +12,8 @@ public partial class Main : System.Windows.Forms.Form
 // The marked area: area holds its pixels, areaL/areaT its top-left corner in the image.
 private int areaL=0;
 private int areaT=0;
-// 1 while buttonToggle shows the area's frame in the preview.
-private int areashow=0;
+// The preview image with the area's frame that buttonToggle shows (off once the preview changes).
+private Image areaframe=null;
 
 /// <summary>The clipboard's image as openFromClipboard reads it: Bitmap first, then the "PNG" stream.</summary>
 private Bitmap ClipboardImage()
@@ -199,7 +199,7 @@ unsafe private void checkBoxArea_CheckedChanged(object sender, System.EventArgs 
 	}
 	Module1.SV_FreeGfxBuffer(area);
 	area=(SV_GfxBuffer*)0;
-	if (areashow!=0) {areashow=0;UpdatePreview(0,null);}
+	if (areaframe!=null && pictureBoxPreview.Image==areaframe) {UpdatePreview(0,null);}
 	labelArea.Visible=false;
 	labelAreaPos.Visible=false;
 	buttonArea.Visible=false;
@@ -212,8 +212,7 @@ private void buttonArea_Click(object sender, System.EventArgs e) {SelectArea();}
 unsafe private void buttonToggle_Click(object sender, System.EventArgs e) {
 	SV_GfxBuffer *source=Module1.SV_GetGfxBuffer();
 	Bitmap bmp;
-	areashow=1-areashow;
-	if (areashow==0 || area==(SV_GfxBuffer*)0 || source==(SV_GfxBuffer*)0) {areashow=0;UpdatePreview(0,null);return;}
+	if (pictureBoxPreview.Image==areaframe || area==(SV_GfxBuffer*)0 || source==(SV_GfxBuffer*)0) {areaframe=null;UpdatePreview(0,null);return;}
 	bmp=Module1.SV_GfxBufferToBitmap(source,(checkBoxAlpha.Checked)?1:0);
 	// The preview is stretched, so the pen is as wide in image pixels as 3 preview pixels.
 	using (Pen pen=new Pen(Color.Red,3f*Math.Max(1f,(float)(*source).width/pictureBoxPreview.Width)))
@@ -223,6 +222,7 @@ unsafe private void buttonToggle_Click(object sender, System.EventArgs e) {
 		g.DrawRectangle(pen,areaL,areaT,(*area).width,(*area).height);
 	}
 	UpdatePreview(0,bmp);
+	areaframe=bmp;
 }
 
 /// <summary>Crops the image to the area; with select, or with none marked, the area is asked first.</summary>

@@ -101,7 +101,9 @@ namespace SView5.Tests
                 Assert.Equal("4 x 2", h.Get<Label>("labelArea").Text);
                 Assert.True(h.Get<Button>("buttonToggle").Visible);
                 h.Click("buttonToggle_Click");
-                Assert.Equal(Color.Red.ToArgb(), ((Bitmap)h.Get<PictureBox>("pictureBoxPreview").Image).GetPixel(1, 1).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), ((Bitmap)h.Get<PictureBox>("pictureBoxPreview").Image).GetPixel(4, 1).ToArgb());
+                h.Click("buttonToggle_Click");
+                Assert.Equal(Color.Blue.ToArgb(), ((Bitmap)h.Get<PictureBox>("pictureBoxPreview").Image).GetPixel(4, 1).ToArgb());
                 AnswerArea(0, 0, 0, 0, false);
                 h.Click("markToolStripMenuItem_Click");
                 Assert.False(box.Checked);
