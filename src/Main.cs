@@ -848,6 +848,8 @@ private int filePos;
 private IEnumerator dirCache;
 private string dirCacheName;
 unsafe private SV_GfxBuffer* area=null;
+// The marked area's top left corner in the image; area is a copy of the marked part.
+private int areaL=0,areaT=0;
 unsafe private SV_GfxBuffer* undobuf=null;
 private int modified=0;
 private int undoskip=0;
@@ -879,6 +881,7 @@ private string TXT_SVIEW5_INFO="SView5 Info";
 private string TXT_SVIEW5_ERROR="SView5 Error";
 private string TXT_CLIP_COPY_AREA="Area copied to clipboard.";
 private string TXT_CLIP_COPY_IMAGE="Image copied to clipboard.";
+private string TXT_NO_ORIENTATION="The image has no orientation information.";
 
 public Main()
 {
@@ -1028,11 +1031,18 @@ unsafe private void UpdateImageInfo(SV_GfxBuffer *gfxb, SV_GfxBuffer *sizeref)
 
 /// <summary>
 /// Runs a library operation on source; the result replaces the image, or with dest goes into a
-/// new buffer. Returns 0 or the library's error code.
+/// new buffer. With a marked area (area, at areaL/areaT) and no dest, an operation that keeps the
+/// size works on the marked part only. Auto 24/48/96 converts a palette image to 24 bit first for
+/// an operation that needs true colour, Auto 8 then converts the result back to 8 bit.
+/// Returns 0 or the library's error code.
 /// </summary>
 unsafe private uint DoOperation(SV_GfxBuffer *source,SV_GfxBuffer **dest,int op,SVConfig *config)
 {
 	uint ret;
+	SV_GfxBuffer *work;
+	SV_GfxBuffer *res;
+	SVConfig *c8;
+	int flags,conv=0,inarea=0;
 	if (source==(SV_GfxBuffer*)0) {return(9);}
 	if (undoskip==0 && checkBoxUndo.Checked && dest==(SV_GfxBuffer**)0)
 	{
@@ -1041,9 +1051,42 @@ unsafe private uint DoOperation(SV_GfxBuffer *source,SV_GfxBuffer **dest,int op,
 	}
 	Thread.VolatileWrite(ref Module1.sv_update_progress,3);
 	Thread.VolatileWrite(ref Module1.sv_value_progress,0);
+	progressBar1.Value=0;
 	this.buttonStatus.BackColor=System.Drawing.Color.Yellow;
 	buttonStatus.Refresh();
-	ret=Module1.SV_Operation(source,dest,op,config);
+	flags=Module1.SV_OperationFlags(op);
+	work=source;
+	if (dest==(SV_GfxBuffer**)0 && checkBoxArea.Checked && area!=(SV_GfxBuffer*)0 && (flags & 1)==0)
+	{
+		work=Module1.SV_AreaCopy(source,areaL,areaT,(*area).width,(*area).height);
+		inarea=1;
+	}
+	if (checkBoxAutoConv.Checked && Module1.SV_TakesDepth(op,(*work).depth)==7)
+	{
+		if (work==source) {work=Module1.SV_CopyGfxBuffer(source);}
+		Module1.ConvertDepth(work,24);
+		conv=1;
+	}
+	if (work==source) {ret=Module1.SV_Operation(source,dest,op,config);}
+	else
+	{
+		ret=Module1.SV_Operation(work,(SV_GfxBuffer**)0,op,config);
+		if (ret==0 && inarea!=0)
+		{
+			Module1.SV_AreaPaste(source,work,areaL,areaT);
+			Module1.SV_SwapContent(area,work);
+		}
+		else if (ret==0 && dest!=(SV_GfxBuffer**)0) {*dest=work;work=null;}
+		else if (ret==0) {Module1.SV_SwapContent(source,work);}
+		if (work!=null) {Module1.SV_FreeGfxBuffer(work);}
+	}
+	res=(dest!=(SV_GfxBuffer**)0)?*dest:source;
+	if (ret==0 && conv!=0 && checkBoxAutoConv8.Checked && (*res).depth>8)
+	{
+		c8=Module1.SV_NewConfig(8,0);
+		Module1.SV_Operation(res,(SV_GfxBuffer**)0,22,c8);
+		Module1.wx(c8);
+	}
 	Thread.VolatileWrite(ref Module1.sv_value_progress,100);
 	Thread.VolatileWrite(ref Module1.sv_update_progress,2);
 	this.buttonStatus.BackColor=System.Drawing.Color.Green;
@@ -1104,7 +1147,16 @@ unsafe private SVConfig* GetConfigAnyToX(int bits)
 /// </summary>
 unsafe private void Dither24Bit(int bits, int mode)
 {
-	RunOperationValues(22,bits,mode);
+	SV_GfxBuffer *source = Module1.SV_GetGfxBuffer();
+	SVConfig *config=null;
+	uint f=9;
+	if (source!=(SV_GfxBuffer*)0)
+	{
+		config=Module1.SV_NewConfig(bits,mode);
+		f=DoOperation(source,22,config);
+		if (config!=null) {Module1.wx(config);}
+	}
+	if (f!=0) {ShowError(f);}
 }
 
 }

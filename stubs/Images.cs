@@ -12,7 +12,7 @@ using System.Runtime.InteropServices;
 namespace SView5
 {
     /// <summary>Marks a library operation: its code, menu name, info text, flags
-    /// (1 changes size, 2 needs true colour) and the control pad holding its settings.</summary>
+    /// (1 changes size, 2 needs true colour, 4 needs a palette) and the control pad holding its settings.</summary>
     [AttributeUsage(AttributeTargets.Method)]
     public class SVOpAttribute : Attribute
     {
@@ -368,13 +368,16 @@ namespace SView5
         public static Dictionary<int, SVOpAttribute> SV_Operations() { FindOperations(); return opinfo; }
 
         /// <summary>Runs operation op on src. With dest the result is a new buffer in *dest and src
-        /// stays; without, src takes the result. Returns 0 or an error code (6 unknown op).</summary>
+        /// stays; without, src takes the result. Returns 0 or an error code (6 unknown op, 7/8 the
+        /// operation does not take src's depth).</summary>
         public static uint SV_Operation(SV_GfxBuffer* src, SV_GfxBuffer** dest, int op, SVConfig* config)
         {
             FindOperations();
             if (src == null) return 9;
             SVOpFunc f;
             if (!ops.TryGetValue(op, out f)) return 6;
+            uint d = SV_TakesDepth(op, src->depth);
+            if (d != 0) return d;
             SV_GfxBuffer* work = SV_CopyGfxBuffer(src);
             uint r = f(work, config);
             if (r != 0) { SV_FreeGfxBuffer(work); return r; }

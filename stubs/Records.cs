@@ -137,7 +137,7 @@ namespace SView5
         public sbyte* Name;
         public sbyte* Info;
         public sbyte* CPName;
-        public int Flags;           // 1 changes size, 2 needs true colour
+        public int Flags;           // 1 changes size, 2 needs true colour, 4 needs a palette
         public int Op;
     }
 
