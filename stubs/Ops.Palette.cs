@@ -138,7 +138,7 @@ namespace SView5
             return Replace(b, n);
         }
 
-        [SVOp(22, "Convert to 8 Bit", Info = "A palette image of 2^bits colours (value 0: bits 1..8) chosen from the image; value 1: 0 Best Pen, 1 Floyd-Steinberg.", CPName = "Convert8Bit")]
+        [SVOp(22, "Convert to 8 Bit", Info = "A palette image of 2^bits colours (value 0: bits 1..8) chosen from the image; value 1: 0 Best Pen, 1 Floyd-Steinberg.", CPName = "svp_to8bit")]
         static uint OpTo8Bit(SV_GfxBuffer* b, SVConfig* c)
         {
             int bits = Value(c, 0, 8), mode = Value(c, 1, 1);
