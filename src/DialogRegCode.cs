@@ -216,7 +216,18 @@ namespace SView5
 				}
 		}
 	
-		private void buttonOK_Click(object sender, System.EventArgs e) {}
+		/// <summary>
+		/// Stores the pasted code in the registration file; an empty code is not stored. About
+		/// verifies it.
+		/// </summary>
+		private void buttonOK_Click(object sender, System.EventArgs e)
+		{
+			string code = codeBox.Text.Trim();
+			if (code.Length == 0) { return; }
+			System.IO.File.WriteAllText(_regfile, code);
+			_exit = 0;
+			Close();
+		}
 
 }
 }

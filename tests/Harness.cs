@@ -55,6 +55,26 @@ namespace SView5.Tests
             return p;
         }
 
+        /// <summary>When a form of the named type opens (a modal dialog or a MessageBox), runs act
+        /// on it once, from a timer of the waiting message loop.</summary>
+        public void WhenOpen(string typeName, Action<Form> act)
+        {
+            Timer t = new Timer();
+            t.Interval = 100;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.GetType().Name == typeName) { t.Stop(); act(f); return; }
+            };
+            t.Start();
+        }
+
+        /// <summary>Sets a control's property on a dialog by the control's field name.</summary>
+        public static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, All).GetValue(form);
+        }
+
         public unsafe SV_GfxBuffer* Current { get { return Module1.SV_GetGfxBuffer(); } }
 
         public void Dispose()
