@@ -511,6 +511,19 @@ namespace SView5
             InitializeComponent();
         }
 
+        /// <summary>
+        /// Shows lines in the list, one item each, under the given window title; max_index is their
+        /// count, as the copy-all handler expects.
+        /// </summary>
+        public void ShowDialogP(string title, string[] lines)
+        {
+            this.Text = title;
+            this.listBoxTags.Items.Clear();
+            this.listBoxTags.Items.AddRange(lines);
+            max_index = lines.Length;
+            ShowDialog();
+        }
+
         #region Windows Form Designer generated code
         private System.ComponentModel.Container components = null;
         private void InitializeComponent()
