@@ -361,7 +361,7 @@ namespace SView5
 			this.pictureBoxPreview.SizeMode = PictureBoxSizeMode.Zoom;
 			this.pictureBoxPreview.TabIndex = 306;
 			this.pictureBoxPreview.TabStop = false;
-			this.openFileDialog.DefaultExt = "controlpad";
+			this.openFileDialog.DefaultExt = "raw";
 			this.openFileDialog.Filter = "RAW-Files|*.raw";
 			this.label7.AutoSize = true;
 			this.label7.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Italic, GraphicsUnit.Point, 0);
@@ -410,7 +410,7 @@ namespace SView5
 			this.numericEndOffset.Margin = new Padding(4);
 			this.numericEndOffset.Maximum = new decimal(new int[]
 			{
-				int.MinValue,
+				int.MaxValue,
 				0,
 				0,
 				0
@@ -430,7 +430,7 @@ namespace SView5
 			this.numericStartOffset.Margin = new Padding(4);
 			this.numericStartOffset.Maximum = new decimal(new int[]
 			{
-				int.MinValue,
+				int.MaxValue,
 				0,
 				0,
 				0
@@ -611,9 +611,88 @@ namespace SView5
 			}
 		}
 	
-        private void buttonSelectFile_Click(object sender, System.EventArgs e) {}
-        private void buttonScan_Click(object sender, System.EventArgs e) {}
-        unsafe void UpdatePreview() {}
+		/// <summary>
+		/// Opens the wizard. Closing the window by any route but OK leaves _exit at 1.
+		/// </summary>
+		public void ShowDialogP(string pdir, string ldir)
+		{
+			this.progdir = pdir;
+			this.loaddir = ldir;
+			this._exit = 1;
+			base.ShowDialog();
+		}
+
+		/// <summary>
+		/// Chooses the file; a first line of plain text in it (a header comment) is shown.
+		/// </summary>
+		private void buttonSelectFile_Click(object sender, System.EventArgs e)
+		{
+			this.openFileDialog.InitialDirectory = this.loaddir;
+			if (this.openFileDialog.ShowDialog() != DialogResult.OK) return;
+			this._loadname = this.openFileDialog.FileName;
+			this._filechange = 1;
+			this.labelFileName.Text = Path.GetFileName(this._loadname);
+			byte[] head = new byte[80];
+			int n;
+			using (FileStream fs = File.OpenRead(this._loadname)) { n = fs.Read(head, 0, head.Length); }
+			int len = 0;
+			while (len < n && head[len] >= 32 && head[len] < 127) len++;
+			if (len > 0 && len < n && (head[len] == 10 || head[len] == 13)) this.labelComment.Text = System.Text.Encoding.ASCII.GetString(head, 0, len);
+			else this.labelComment.Text = "No file comment available.";
+			this.numericUpDown_ValueChanged(sender, e);
+		}
+
+		/// <summary>
+		/// Suggests where the data starts and a width and height that fit the file's size for the
+		/// chosen format: with a width set, the rows that fit, the data ending at the file's end;
+		/// without, the most square size that the data after the start offset fills exactly.
+		/// </summary>
+		private void buttonScan_Click(object sender, System.EventArgs e)
+		{
+			if (this._loadname == null) { this.labelSuggest.Text = "No file selected."; return; }
+			int bpp = Module1.RawBytesPerPixel(this._format);
+			long size = new FileInfo(this._loadname).Length;
+			long start = this._offset_start, w = this._width, h = 0;
+			if (bpp == 0) { this.labelSuggest.Text = "None."; return; }
+			if (w > 0)
+			{
+				h = (size - start) / (w * bpp);
+				if (h > 0) start = size - w * h * bpp;
+			}
+			else
+			{
+				long pixels = (size - start) / bpp;
+				for (long d = (long)Math.Sqrt(pixels); d > 0 && h == 0; d--) if (pixels % d == 0) { w = pixels / d; h = d; }
+				start = size - w * h * bpp;
+			}
+			if (h <= 0 || w > 65535 || h > 65535) { this.labelSuggest.Text = "None."; return; }
+			this.labelSuggest.Text = "Start " + start + ", " + w + " x " + h;
+			this.numericStartOffset.Value = start;
+			this.numericWidth.Value = w;
+			this.numericHeight.Value = h;
+		}
+
+		/// <summary>
+		/// Decodes the file with the current fields through the library's RAW loader into the
+		/// preview; the library's error text (a short file, a wrong size) goes to the status.
+		/// </summary>
+		unsafe void UpdatePreview()
+		{
+			SV_GfxBuffer* gfxb;
+			if (this._loadname == null) return;
+			uint err = Module1.SV_DecodeRaw(this._loadname, this._format, this._offset_start, this._offset_end, this._width, this._height, this._endian, this._layout, this._cm, out gfxb);
+			Image old = this.pictureBoxPreview.Image;
+			this.pictureBoxPreview.Image = null;
+			if (err == 0)
+			{
+				this.pictureBoxPreview.SizeMode = PictureBoxSizeMode.Zoom;
+				this.pictureBoxPreview.Image = Module1.SV_GfxBufferToBitmap(gfxb, 1);
+				Module1.SV_FreeGfxBuffer(gfxb);
+				this.labelStatus.Text = "No error.";
+			}
+			else this.labelStatus.Text = Module1._chartostring(Module1.SVL_GetErrorString(err));
+			if (old != null) old.Dispose();
+		}
 
 }
 }

@@ -1020,6 +1020,8 @@ unsafe private void UpdateImageInfo(SV_GfxBuffer *gfxb, SV_GfxBuffer *sizeref)
 	labelFileFlags.Text=(flags.Length==0)?"No special flags.":flags.Trim();
 	labelFileFormat.Text=Module1.SV_GetFormatName();
 	labelSubType.Text="Subtype: "+(((*gfxb).depth<=8)?"Palette "+(*gfxb).palnum+" colors":"True color "+(*gfxb).depth+" Bit");
+	buttonCrop.Enabled=(is_virtual==0 && Module1.SV_GetFormatName()=="JPEG");
+	buttonTransform.Enabled=buttonCrop.Enabled;
 	nav=checkBoxBackFwd.Checked && is_virtual==0;
 	buttonBackward.Visible=nav && fileBack!=null;
 	buttonForward.Visible=nav && fileFwd!=null;

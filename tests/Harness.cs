@@ -69,6 +69,18 @@ namespace SView5.Tests
             t.Start();
         }
 
+        /// <summary>Answers the next open or save file dialog with path, as a user types it.</summary>
+        public void AnswerFileDialog(string path)
+        {
+            WhenOpen("DialogForm", f =>
+            {
+                foreach (Control c in f.Controls)
+                    if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) c.Text = path;
+                foreach (Control c in f.Controls)
+                    if (c is Button && (c.Text == "Save" || c.Text == "Open")) { ((Button)c).PerformClick(); return; }
+            });
+        }
+
         /// <summary>Sets a control's property on a dialog by the control's field name.</summary>
         public static T Field<T>(object form, string name)
         {
