@@ -287,6 +287,10 @@ namespace SView5
                     Progress(50);
                     b = SV_BitmapToGfxBuffer(bmp);
                     format = FormatName(bmp.RawFormat);
+                    // GDI+ hands every PNG over as ARGB: a PNG of colour type grey or RGB without
+                    // a tRNS chunk has no alpha.
+                    if (format == "PNG" && bytes.Length > 25 && (bytes[25] & 4) == 0 && b->alpha != null &&
+                        System.Text.Encoding.ASCII.GetString(bytes).IndexOf("tRNS", StringComparison.Ordinal) < 0) SV_FreeAlpha(b);
                 }
             }
             catch (Exception) { return 4; }
