@@ -9,9 +9,6 @@ namespace SView5
 {
 public partial class Main : System.Windows.Forms.Form
 {
-// The marked area: area holds its pixels, areaL/areaT its top-left corner in the image.
-private int areaL=0;
-private int areaT=0;
 // The preview image with the area's frame that buttonToggle shows (off once the preview changes).
 private Image areaframe=null;
 

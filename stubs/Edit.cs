@@ -12,23 +12,9 @@ namespace SView5
             int l, t, w, h;
             uint r = AreaOf(b, c, out l, out t, out w, out h);
             if (r != 0) return r;
-            int bpp = BytesPerPixel(b->depth);
-            SV_GfxBuffer* n = SV_AllocGfxBuffer(w, h, b->depth);
-            for (int y = 0; y < h; y++)
-                Buffer.MemoryCopy(b->data + (t + y) * b->bytesperline + l * bpp, n->data + y * n->bytesperline, n->bytesperline, n->bytesperline);
-            if (b->palette != null) { Buffer.MemoryCopy(b->palette, n->palette, 1024, 1024); n->palnum = b->palnum; }
-            if (b->alpha != null)
-            {
-                SV_AddAlpha(n, 255);
-                for (int y = 0; y < h; y++) Buffer.MemoryCopy(b->alpha + (t + y) * b->width + l, n->alpha + y * w, w, w);
-            }
-            n->img_channels = b->img_channels;
-            n->transcolor = b->transcolor;
-            n->flags = b->flags;
+            SV_GfxBuffer* n = SV_AreaCopy(b, l, t, w, h);
             n->filename = b->filename; b->filename = null;
-            SV_SwapContent(b, n);
-            SV_FreeGfxBuffer(n);
-            return 0;
+            return Replace(b, n);
         }
 
         [SVOp(28, "Cut (Erase)", Info = "Fills the area L,T,W,H with black (transparent where the image has alpha).")]
@@ -87,7 +73,7 @@ namespace SView5
                         GetRGBF(b, x0 + x, y0 + y, out r2, out g2, out b2);
                         r = (r * a + r2 * (255 - a)) / 255; g = (g * a + g2 * (255 - a)) / 255; bl = (bl * a + b2 * (255 - a)) / 255;
                     }
-                    PutRGBF(b, x0 + x, y0 + y, r, g, bl);
+                    SetRGBF(b, x0 + x, y0 + y, r, g, bl);
                     if (b->alpha != null && mode != 2) b->alpha[(y0 + y) * b->width + x0 + x] = (mode == 1) ? a : (byte)255;
                 }
         }
@@ -116,15 +102,6 @@ namespace SView5
             for (int i = 0; i < 256; i++) { n->palette[4 * i] = n->palette[4 * i + 1] = n->palette[4 * i + 2] = (byte)i; n->palette[4 * i + 3] = 255; }
             Buffer.MemoryCopy(b->alpha, n->data, n->size, n->size);
             return n;
-        }
-
-        /// <summary>Writes a pixel of a true-colour buffer from R, G, B in 0..1.</summary>
-        static void PutRGBF(SV_GfxBuffer* b, int x, int y, double r, double g, double bl)
-        {
-            byte* p = b->data + y * b->bytesperline + x * BytesPerPixel(b->depth);
-            if (b->depth == 24) { p[0] = (byte)Clamp8(r * 255); p[1] = (byte)Clamp8(g * 255); p[2] = (byte)Clamp8(bl * 255); }
-            else if (b->depth == 48) { ushort* q = (ushort*)p; q[0] = Clamp16(r); q[1] = Clamp16(g); q[2] = Clamp16(bl); }
-            else { float* f = (float*)p; f[0] = (float)r; f[1] = (float)g; f[2] = (float)bl; }
         }
     }
 }
