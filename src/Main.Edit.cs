@@ -65,7 +65,6 @@ unsafe private void EditDone(SV_GfxBuffer *source, SV_GfxBuffer *before, uint f)
 }
 
 private void cutToolStripMenuItem_Click(object sender, System.EventArgs e) {
-	RefreshArea();
 	copyToClipboard(1);
 	AreaOperation(28);
 }
@@ -100,7 +99,6 @@ unsafe private uint CopyAlpha(int png)
 	MemoryStream pngs;
 	DataObject d;
 	if (source==(SV_GfxBuffer*)0) {ShowError(9);return(9);}
-	RefreshArea();
 	if (area!=(SV_GfxBuffer*)0) {source=area;}
 	if (((*source).img_channels & 2)==0) {ShowError(10);return(10);}
 	if (png!=0) {copyToClipboard(1);return(0);}
