@@ -95,7 +95,11 @@ private void JpegTran(string args)
 	LoadFile(saveFileSave.FileName);
 }
 
-private void buttonCrop_Click(object sender, System.EventArgs e) {ShowError(6);}
+/// <summary>Cuts the marked area out of the JPEG file without re-encoding.</summary>
+unsafe private void buttonCrop_Click(object sender, System.EventArgs e) {
+	if (area==(SV_GfxBuffer*)0) {ShowError(19);return;}
+	JpegTran("-crop "+(*area).width+"x"+(*area).height+"+"+areaL+"+"+areaT);
+}
 
 private void buttonTransform_Click(object sender, System.EventArgs e) {
 	string[] names={"Rotate 90","Rotate 180","Rotate 270","Flip Horizontal","Flip Vertical","Transpose","Transverse"};

@@ -1007,6 +1007,8 @@ unsafe private void UpdateImageInfo(SV_GfxBuffer *gfxb, SV_GfxBuffer *sizeref)
 	{
 		labelFileInfo.Text="No picture information.";
 		labelFileFlags.Text="No special flags.";
+		labelFileFormat.Text="...";
+		labelSubType.Text="Subtype: N/A";
 		return;
 	}
 	if (sizeref==null) {sizeref=gfxb;}

@@ -12,26 +12,6 @@ namespace SView5.Tests
     {
         const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-        /// <summary>Answers the next area dialog: margins left, top, right, bottom, then OK or Cancel.</summary>
-        static void AnswerArea(int l, int t, int r, int b, bool ok)
-        {
-            EventHandler idle = null;
-            idle = delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (!(f is DialogAreaSelect) || !f.Visible) continue;
-                    Application.Idle -= idle;
-                    string[] names = { "numericUpDownL", "numericUpDownT", "numericUpDownW", "numericUpDownH" };
-                    int[] v = { l, t, r, b };
-                    for (int i = 0; i < 4; i++) ((NumericUpDown)typeof(DialogAreaSelect).GetField(names[i], All).GetValue(f)).Value = v[i];
-                    typeof(DialogAreaSelect).GetMethod(ok ? "buttonOK_Click" : "buttonCancel_Click", All).Invoke(f, new object[] { f, EventArgs.Empty });
-                    return;
-                }
-            };
-            Application.Idle += idle;
-        }
-
         static void ClipPng(Bitmap b)
         {
             MemoryStream ms = new MemoryStream();
@@ -89,7 +69,7 @@ namespace SView5.Tests
                 Assert.False(box.Checked);
                 Assert.Contains("No image loaded", h.Status);
                 h.Call("LoadFile", h.WriteImage("a.png", 6, 4, ImageFormat.Png));
-                AnswerArea(1, 1, 1, 1, true);
+                Harness.AnswerArea(1, 1, 1, 1, true);
                 box.Checked = true;
                 Assert.True(box.Checked);
                 h.Click("copyToClipboardAlphaToolStripMenuItem_Click");
@@ -104,7 +84,7 @@ namespace SView5.Tests
                 Assert.Equal(Color.Red.ToArgb(), ((Bitmap)h.Get<PictureBox>("pictureBoxPreview").Image).GetPixel(4, 1).ToArgb());
                 h.Click("buttonToggle_Click");
                 Assert.Equal(Color.Blue.ToArgb(), ((Bitmap)h.Get<PictureBox>("pictureBoxPreview").Image).GetPixel(4, 1).ToArgb());
-                AnswerArea(0, 0, 0, 0, false);
+                Harness.AnswerArea(0, 0, 0, 0, false);
                 h.Click("markToolStripMenuItem_Click");
                 Assert.False(box.Checked);
                 Assert.False(h.Get<Button>("buttonArea").Visible);
@@ -117,7 +97,7 @@ namespace SView5.Tests
             using (Harness h = new Harness())
             {
                 h.Call("LoadFile", h.WriteImage("a.png", 6, 4, ImageFormat.Png));
-                AnswerArea(2, 1, 1, 0, true);
+                Harness.AnswerArea(2, 1, 1, 0, true);
                 h.Click("cropToolStripMenuItem1_Click");
                 Assert.Equal("3 x 3 x 24", h.Get<Label>("labelFileInfo").Text);
                 Assert.Equal(new[] { 0, 0, 255, -1 }, Px(h.Current, 1, 0));
@@ -138,7 +118,7 @@ namespace SView5.Tests
                 Assert.Contains("No area marked", h.Status);
                 h.Click("undoToolStripMenuItem_Click");
                 Assert.Contains("Nothing to undo", h.Status);
-                AnswerArea(2, 1, 1, 1, true);
+                Harness.AnswerArea(2, 1, 1, 1, true);
                 h.Get<CheckBox>("checkBoxArea").Checked = true;
                 h.Click("cutToolStripMenuItem_Click");
                 using (Bitmap c = ClipImage())

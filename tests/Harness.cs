@@ -69,6 +69,26 @@ namespace SView5.Tests
             t.Start();
         }
 
+        /// <summary>Answers the next area dialog: margins left, top, right, bottom, then OK or Cancel.</summary>
+        public static void AnswerArea(int l, int t, int r, int b, bool ok)
+        {
+            EventHandler idle = null;
+            idle = delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (!(f is DialogAreaSelect) || !f.Visible) continue;
+                    Application.Idle -= idle;
+                    string[] names = { "numericUpDownL", "numericUpDownT", "numericUpDownW", "numericUpDownH" };
+                    int[] v = { l, t, r, b };
+                    for (int i = 0; i < 4; i++) ((NumericUpDown)typeof(DialogAreaSelect).GetField(names[i], All).GetValue(f)).Value = v[i];
+                    typeof(DialogAreaSelect).GetMethod(ok ? "buttonOK_Click" : "buttonCancel_Click", All).Invoke(f, new object[] { f, EventArgs.Empty });
+                    return;
+                }
+            };
+            Application.Idle += idle;
+        }
+
         /// <summary>Answers the next open or save file dialog with path, as a user types it.</summary>
         public void AnswerFileDialog(string path)
         {

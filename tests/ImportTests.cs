@@ -84,5 +84,27 @@ namespace SView5.Tests
                 Assert.Contains("no.cr2", h.Status);
             }
         }
+    
+        [Fact]
+        public unsafe void LosslessCropCutsTheMarkedAreaOutOfTheJpegFile()
+        {
+            using (Harness h = new Harness())
+            {
+                h.Call("LoadFile", h.WriteImage("a.png", 64, 48, ImageFormat.Png));
+                Assert.False(h.Get<Button>("buttonCrop").Enabled);
+                h.Call("LoadFile", h.WriteImage("a.jpg", 64, 48, ImageFormat.Jpeg));
+                Assert.True(h.Get<Button>("buttonCrop").Enabled);
+                h.Click("buttonCrop_Click");
+                Assert.Equal("Error: No area marked.", h.Status);
+                Harness.AnswerArea(16, 16, 16, 0, true);
+                h.Get<CheckBox>("checkBoxArea").Checked = true;
+                string outf = Path.Combine(h.Dir, "crop.jpg");
+                h.AnswerFileDialog(outf);
+                h.Click("buttonCrop_Click");
+                Assert.Equal(32, h.Current->width);
+                Assert.Equal(32, h.Current->height);
+                Assert.Equal(outf, h.Get<string>("lastfile"));
+            }
+        }
     }
 }
