@@ -195,14 +195,16 @@ namespace SView5
             return null;
         }
 
-        /// <summary>Writes the current record's profile into the JPEG or PNG file just saved.</summary>
-        static void SaveICCProfile(string file)
+        /// <summary>Writes the current record's profile into the JPEG or PNG file just saved: 0, or 5
+        /// when the file cannot be rewritten.</summary>
+        static uint SaveICCProfile(string file)
         {
             SVOSpecialInfo* si = metas[cur_slot];
-            if (si == null || si->icc_profile == 0) return;
+            if (si == null || si->icc_profile == 0) return 0;
             byte[] icc = new byte[si->icc_len];
             Marshal.Copy((IntPtr)HandleToPtr(si->icc_profile), icc, 0, icc.Length);
-            byte[] f = File.ReadAllBytes(file);
+            byte[] f;
+            try { f = File.ReadAllBytes(file); } catch (Exception) { return 5; }
             MemoryStream ms = new MemoryStream();
             int at;
             if (f[0] == 0xFF && f[1] == 0xD8)
@@ -238,9 +240,10 @@ namespace SView5
                 ms.Write(chunk, 0, chunk.Length);
                 ms.Write(BE(Crc32(chunk)), 0, 4);
             }
-            else return;
+            else return 0;
             ms.Write(f, at, f.Length - at);
-            File.WriteAllBytes(file, ms.ToArray());
+            try { File.WriteAllBytes(file, ms.ToArray()); } catch (Exception) { return 5; }
+            return 0;
         }
 
         static byte[] Sub(byte[] f, int o, int n) { byte[] r = new byte[n]; Array.Copy(f, o, r, 0, n); return r; }
