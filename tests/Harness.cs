@@ -64,7 +64,7 @@ namespace SView5.Tests
             t.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms)
-                    if (f.GetType().Name == typeName) { t.Stop(); act(f); return; }
+                    if (f.GetType().Name == typeName && f.Visible) { t.Stop(); act(f); return; }
             };
             t.Start();
         }
@@ -89,16 +89,29 @@ namespace SView5.Tests
             Application.Idle += idle;
         }
 
-        /// <summary>Answers the next open or save file dialog with path, as a user types it.</summary>
+        /// <summary>Answers the next open or save file dialog with path, as a user types it;
+        /// tries again until the dialog has closed.</summary>
         public void AnswerFileDialog(string path)
         {
-            WhenOpen("DialogForm", f =>
+            Timer t = new Timer();
+            bool seen = false;
+            int ticks = 0;
+            t.Interval = 200;
+            t.Tick += delegate
             {
-                foreach (Control c in f.Controls)
-                    if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) c.Text = path;
-                foreach (Control c in f.Controls)
-                    if (c is Button && (c.Text == "Save" || c.Text == "Open")) { ((Button)c).PerformClick(); return; }
-            });
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.GetType().Name != "DialogForm" || !f.Visible) continue;
+                    seen = true;
+                    foreach (Control c in f.Controls)
+                        if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) c.Text = path;
+                    foreach (Control c in f.Controls)
+                        if (c is Button && (c.Text == "Save" || c.Text == "Open")) ((Button)c).PerformClick();
+                    return;
+                }
+                if (seen || ++ticks > 100) t.Stop();
+            };
+            t.Start();
         }
 
         /// <summary>Sets a control's property on a dialog by the control's field name.</summary>
