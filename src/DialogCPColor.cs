@@ -127,9 +127,53 @@ namespace SView5
             base.Dispose(false);
         }
     
-        unsafe void UpdatePreview() {}
-        unsafe void UpdateRGBPeek() {}
-        unsafe void UpdateRGBInfo() {}
+        /// <summary>
+        /// Shows the image with its alpha in the preview; without an image the preview is empty.
+        /// </summary>
+        unsafe void UpdatePreview()
+        {
+            System.Drawing.Image old = this.pictureBoxPreview.Image;
+            this.pictureBoxPreview.Image = (this.initimg != 0) ? SV_GfxBufferToBitmap(this._gfxb, 1) : null;
+            if (old != null) old.Dispose();
+        }
+
+        /// <summary>
+        /// Reads the pixel at _x0, _y0: _R, _G, _B (8 bit), _RW, _GW, _BW (the image's own
+        /// precision: 8 bit, or 16 bit for 48 and 96 bit images), _A and the palette index _I
+        /// (-1 for true colour).
+        /// </summary>
+        unsafe void UpdateRGBPeek()
+        {
+            SV_GfxBuffer* b = this._gfxb;
+            if (this.initimg == 0) return;
+            GetRGB(b, this._x0, this._y0, out this._R, out this._G, out this._B);
+            this._RW = this._R; this._GW = this._G; this._BW = this._B;
+            if (b->depth > 24)
+            {
+                double r, g, bl;
+                GetRGBF(b, this._x0, this._y0, out r, out g, out bl);
+                this._RW = (int)(Math.Max(0, Math.Min(1, r)) * 65535 + 0.5);
+                this._GW = (int)(Math.Max(0, Math.Min(1, g)) * 65535 + 0.5);
+                this._BW = (int)(Math.Max(0, Math.Min(1, bl)) * 65535 + 0.5);
+            }
+            this._I = (b->depth <= 8) ? b->data[this._y0 * b->bytesperline + this._x0] : -1;
+            this._A = (b->alpha != null) ? b->alpha[this._y0 * b->width + this._x0] : 255;
+            if ((b->img_channels & 1) != 0 && this._I == b->transcolor) this._A = 0;
+        }
+
+        /// <summary>
+        /// The picked pixel into the labels: "x, y (width, height)", "index (0..palette entries-1)",
+        /// "R, G, B (#RR, #GG, #BB)" and "alpha (0..255)".
+        /// </summary>
+        unsafe void UpdateRGBInfo()
+        {
+            SV_GfxBuffer* b = this._gfxb;
+            int w = (this.initimg != 0) ? b->width : 0, h = (this.initimg != 0) ? b->height : 0;
+            this.labelPixel.Text = this._x0 + ", " + this._y0 + " (" + w + ", " + h + ")";
+            this.labelColorIndex.Text = (this._I < 0) ? "- (true colour)" : this._I + " (0.." + (b->palnum - 1) + ")";
+            this.labelColorRGB.Text = this._R + ", " + this._G + ", " + this._B + " (#" + this._R.ToString("X2") + ", #" + this._G.ToString("X2") + ", #" + this._B.ToString("X2") + ")";
+            this.labelTransparency.Text = this._A + " (0..255)";
+        }
 
 }
 }

@@ -194,8 +194,60 @@ namespace SView5
             }
         }
     
-        public unsafe void ShowDialogS(string pdir, string edir, string erdir, string appdir, int mode) {}
-        private void listBoxSVO_SelectedIndexChanged(object sender, EventArgs e) {}
+        /// <summary>
+        /// Lists the library's loaders, savers and device readers (mode 0: all; otherwise those
+        /// whose flags share a bit with mode), one line a name, reselects lastsel and shows the
+        /// dialog.
+        /// </summary>
+        public unsafe void ShowDialogS(string pdir, string edir, string erdir, string appdir, int mode)
+        {
+            int i;
+            progdir = pdir;
+            envdir = edir;
+            envarcdir = erdir;
+            _flag = mode;
+            _exit = 0;
+            _SVClass2 = Module1.SV_GetSVClass();
+            svoRead = _SVClass2->Loaders;
+            svoWrite = _SVClass2->Savers;
+            svoDevRead = _SVClass2->DevReaders;
+            listBoxSVO.Items.Clear();
+            foreach (IntPtr a in new IntPtr[] { (IntPtr)svoRead, (IntPtr)svoWrite, (IntPtr)svoDevRead })
+                for (SVObject** o = (SVObject**)a; *o != null; o++)
+                {
+                    string name = Module1._chartostring((*o)->Name);
+                    if ((mode == 0 || ((*o)->Flags & mode) != 0) && !listBoxSVO.Items.Contains(name)) listBoxSVO.Items.Add(name);
+                }
+            _svpnum = listBoxSVO.Items.Count;
+            i = (lastsel != null) ? listBoxSVO.FindStringExact(lastsel) : -1;
+            if (i < 0 && _svpnum > 0) i = 0;
+            listBoxSVO.SelectedIndex = i;
+            buttonSettings.Enabled = buttonSettings.Enabled && i >= 0;
+            this.ShowDialog();
+        }
+
+        /// <summary>
+        /// Info and flags of the objects of the selected name (a format read and written shows
+        /// both); Settings only when one of them has settings.
+        /// </summary>
+        private unsafe void listBoxSVO_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            int flags = 0;
+            string info = "", cp = null;
+            if (listBoxSVO.SelectedItem == null) return;
+            string name = listBoxSVO.SelectedItem.ToString();
+            foreach (IntPtr a in new IntPtr[] { (IntPtr)svoRead, (IntPtr)svoWrite, (IntPtr)svoDevRead })
+                for (SVObject** o = (SVObject**)a; *o != null; o++)
+                    if (Module1._chartostring((*o)->Name) == name)
+                    {
+                        flags |= (*o)->Flags;
+                        info += " " + Module1._chartostring((*o)->Info);
+                        if ((*o)->CPName != null) cp = Module1._chartostring((*o)->CPName);
+                    }
+            labelInfo.Text = info.Trim();
+            labelFlags.Text = (((flags & 1) != 0) ? "Read " : "") + (((flags & 2) != 0) ? "Write " : "") + (((flags & 4) != 0) ? "Device " : "") + ((cp != null) ? "Settings" : "");
+            buttonSettings.Enabled = cp != null;
+        }
 
 }
 }

@@ -547,9 +547,133 @@ namespace SView5
 				}
 		}
 	
-		unsafe public void ShowDialogP(SV_GfxBuffer* src, string pdir, string edir, string erdir, string appdir, sbyte* selval, int areaflag, int areaL, int areaT, int areaW, int areaH) {}
-		private void listBoxSVP_SelectedIndexChanged(object sender, System.EventArgs e) {}
-		unsafe void UpdatePreview(int mode) {}
+		//the image or area the preview works on (reduced with Fast Preview), built when initimg is 0
+		unsafe private SV_GfxBuffer* _prevsrc = null;
+
+		/// <summary>
+		/// Lists the library's operators and shows the dialog. With src, the selected operator's
+		/// result on a copy of src (or of its area L,T,W,H when areaflag is set) is previewed.
+		/// selval (else lastsel) is selected first. Apply leaves _exit 0 and the name in lastsel.
+		/// </summary>
+		unsafe public void ShowDialogP(SV_GfxBuffer* src, string pdir, string edir, string erdir, string appdir, sbyte* selval, int areaflag, int areaL, int areaT, int areaW, int areaH)
+		{
+			int i;
+			progdir = pdir;
+			envdir = edir;
+			envarcdir = erdir;
+			_exit = 1;
+			_gfxb = src;
+			_areaflag = areaflag;
+			_areaL = areaL; _areaT = areaT; _areaW = areaW; _areaH = areaH;
+			initimg = 0;
+			_SVClass2 = Module1.SV_GetSVClass();
+			svpAction = _SVClass2->Operators;
+			listBoxSVP.Items.Clear();
+			for (i = 0; svpAction[i] != null; i++)
+			{
+				string name = Module1._chartostring(svpAction[i]->Name);
+				if (!listBoxSVP.Items.Contains(name)) listBoxSVP.Items.Add(name);
+			}
+			_svpnum = listBoxSVP.Items.Count;
+			i = listBoxSVP.FindStringExact((selval != null) ? Module1._chartostring(selval) : (lastsel ?? ""));
+			listBoxSVP.SelectedIndex = (i < 0 && _svpnum > 0) ? 0 : i;
+			this.ShowDialog();
+			if (pictureBoxPreview.Image != null) pictureBoxPreview.Image.Dispose();
+			pictureBoxPreview.Image = null;
+			Module1.SV_FreeGfxBuffer(_prevsrc);
+			_prevsrc = null;
+		}
+
+		/// <summary>
+		/// Info and flags of the selected operator; Settings only when it has settings; the
+		/// preview follows.
+		/// </summary>
+		unsafe private void listBoxSVP_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			if (listBoxSVP.SelectedItem == null) return;
+			SVOperator* op = Module1.SV_FindOperator(listBoxSVP.SelectedItem.ToString());
+			labelInfo.Text = Module1._chartostring(op->Info);
+			labelFlags.Text = (((op->Flags & 1) != 0) ? "Changes size. " : "") + (((op->Flags & 2) != 0) ? "Needs true colour. " : "") + ((op->CPName != null) ? "Settings." : "");
+			if (labelFlags.Text.Length == 0) labelFlags.Text = "None.";
+			buttonSettings.Enabled = op->CPName != null;
+			UpdatePreview(0);
+		}
+
+		/// <summary>
+		/// Runs the selected operator on a copy of the image or area (Fast Preview: reduced to the
+		/// preview's size) and shows the result, its error text and its image info. Auto-convert
+		/// retries an operator refusing the depth (error 7) on 24, 48 and 96 bit copies. The copy
+		/// is rebuilt from the image in mode 1 and when Fast Preview changes its size.
+		/// </summary>
+		unsafe void UpdatePreview(int mode)
+		{
+			SV_GfxBuffer* work = null;
+			SV_GfxBuffer* conv;
+			SV_GfxBuffer size;
+			int[] depths = { 24, 48, 96 };
+			int x = 0, y = 0, w, h, nw, nh, i;
+			uint ret;
+			if (_gfxb == null || listBoxSVP.SelectedItem == null)
+			{
+				labelStatus.Text = Module1._chartostring(Module1.SVL_GetErrorString(9));
+				UpdateImageInfo(null, null, 0);
+				return;
+			}
+			w = (*_gfxb).width; h = (*_gfxb).height;
+			if (_areaflag != 0) { x = _areaL; y = _areaT; w = _areaW; h = _areaH; }
+			nw = w; nh = h;
+			if (checkBoxFastPreview.Checked && (w > pictureBoxPreview.Width || h > pictureBoxPreview.Height))
+			{
+				double f = Math.Min((double)pictureBoxPreview.Width / w, (double)pictureBoxPreview.Height / h);
+				nw = Math.Max(1, (int)(w * f)); nh = Math.Max(1, (int)(h * f));
+			}
+			if (mode == 1 || initimg == 0 || (*_prevsrc).width != nw || (*_prevsrc).height != nh)
+			{
+				Module1.SV_FreeGfxBuffer(_prevsrc);
+				_prevsrc = CutScale(_gfxb, x, y, w, h, nw, nh);
+				initimg = 1;
+			}
+			SVOperator* op = Module1.SV_FindOperator(listBoxSVP.SelectedItem.ToString());
+			ret = Module1.SV_Operation(_prevsrc, &work, op->Op, null);
+			for (i = 0; ret == 7 && checkBoxAutoConv.Checked && i < depths.Length; i++)
+			{
+				conv = Module1.SV_CopyGfxBuffer(_prevsrc);
+				Module1.ConvertDepth(conv, depths[i]);
+				ret = Module1.SV_Operation(conv, &work, op->Op, null);
+				Module1.SV_FreeGfxBuffer(conv);
+			}
+			labelStatus.Text = Module1._chartostring(Module1.SVL_GetErrorString(ret));
+			img = Module1.SV_GfxBufferToBitmap((ret == 0) ? work : _prevsrc, 1);
+			if (pictureBoxPreview.Image != null) pictureBoxPreview.Image.Dispose();
+			pictureBoxPreview.Image = img;
+			size.width = w; size.height = h;
+			UpdateImageInfo((ret == 0) ? work : _prevsrc, &size, (ret == 0) ? (op->Flags & 1) : 0);
+			Module1.SV_FreeGfxBuffer(work);
+		}
+
+		/// <summary>
+		/// A copy of the part x,y,w,h of src scaled to nw x nh (nearest pixel), at src's depth with
+		/// its palette, alpha and transparent colour.
+		/// </summary>
+		unsafe private static SV_GfxBuffer* CutScale(SV_GfxBuffer* src, int x, int y, int w, int h, int nw, int nh)
+		{
+			SV_GfxBuffer* n = Module1.SV_AllocGfxBuffer(nw, nh, (*src).depth);
+			int bpp = Module1.BytesPerPixel((*src).depth);
+			if ((*src).palette != null) Buffer.MemoryCopy((*src).palette, (*n).palette, 1024, 1024);
+			(*n).palnum = (*src).palnum;
+			(*n).flags = (*src).flags;
+			(*n).img_channels = (*src).img_channels;
+			(*n).transcolor = (*src).transcolor;
+			if ((*src).alpha != null) Module1.SV_AddAlpha(n, 255);
+			for (int j = 0; j < nh; j++)
+				for (int i = 0; i < nw; i++)
+				{
+					int sx = x + i * w / nw, sy = y + j * h / nh;
+					Buffer.MemoryCopy((*src).data + sy * (*src).bytesperline + sx * bpp, (*n).data + j * (*n).bytesperline + i * bpp, bpp, bpp);
+					if ((*src).alpha != null) (*n).alpha[j * nw + i] = (*src).alpha[sy * (*src).width + sx];
+				}
+			return n;
+		}
 
 }
 }

@@ -611,12 +611,157 @@ namespace SView5
         }
 
     
-        unsafe void SV_ChangePrefsInit(byte* cpname) {}
-        unsafe List* SV_GetCPSectionList(SV_ControlPad* cpinfo, SV_ControlPad* cp) { return null; }
-        unsafe int SV_DelCP(CPSection* sect, SV_ControlPad* cp) { return 1; }
-        private void listBoxCP_DoubleClick(object sender, EventArgs e) {}
-        private void buttonOK_Click(object sender, EventArgs e) {}
-        private void buttonOKGlobal_Click(object sender, EventArgs e) {}
+        string _padname;  // the pad behind _cpname; null for an object without settings
+
+        /// <summary>
+        /// Loads the definition of the pad behind cpname (an operator's, loader's or saver's name,
+        /// or a pad's own name) and its values, the user's over the global ones, and fills the list.
+        /// Without settings the list stays empty and Modify/Disable are off.
+        /// </summary>
+        unsafe void SV_ChangePrefsInit(byte* cpname)
+        {
+            this.Text = "SView5 Preferences (" + Module1._chartostring(cpname) + ")";
+            _padname = Module1.SV_GetCPNameOf(Module1._chartostring(cpname));
+            listBoxCP.Items.Clear();
+            Module1.SV_SetCPDirs(progdir, envdir, envarcdir);
+            if (_padname != null)
+            {
+                CPInfoFile = Module1.SVSUP_LoadControlPad(_padname, Module1.SV_CPInfoFile(_padname));
+                CPFile = Module1.SVSUP_LoadCPValues(_padname);
+            }
+            UpdateLV();
+            buttonModify.Enabled = buttonDisable.Enabled = CPList != null;
+        }
+
+        /// <summary>
+        /// The sections of the definition with their current values from cp; the entries borrow
+        /// the texts of both pads. Null when the definition is missing or empty.
+        /// </summary>
+        unsafe List* SV_GetCPSectionList(SV_ControlPad* cpinfo, SV_ControlPad* cp)
+        {
+            if (cpinfo == null || cpinfo->cp_Sections->lh_Head == (Node*)&cpinfo->cp_Sections->lh_Tail) return (null);
+            List* list = (List*)Module1.AllocVec((uint)sizeof(List), 1);
+            Module1.NewList(list);
+            for (CPSection* s = (CPSection*)cpinfo->cp_Sections->lh_Head; s != (CPSection*)&cpinfo->cp_Sections->lh_Tail; s = s->cps_SuccMain)
+            {
+                CPSection* n = (CPSection*)Module1.AllocVec((uint)sizeof(CPSection), 1);
+                *n = *s;
+                CPSection* v = Module1.SVSUP_FindCPSection(cp, Module1._chartostring(s->cps_Name));
+                if (v != null)
+                {
+                    n->cps_String = v->cps_String;
+                    n->cps_Value = Module1.SV_ParseCPNumber(Module1._chartostring(v->cps_String), s->cps_Default);
+                }
+                Module1.AddTail(list, (Node*)n);
+            }
+            return (list);
+        }
+
+        /// <summary>
+        /// Removes the value of sect from cp, so the default applies again. Returns 0 when that was
+        /// the last value and the pad is freed (or there was none), 1 otherwise.
+        /// </summary>
+        unsafe int SV_DelCP(CPSection* sect, SV_ControlPad* cp)
+        {
+            if (cp == null) return (0);
+            if (Module1.SVSUP_DelCPValue(cp, Module1._chartostring(sect->cps_Name)) > 0) return (1);
+            Module1.SVSUP_FreeControlPad(cp);
+            return (0);
+        }
+
+        /// <summary>
+        /// Modify: edits the selected entry in the dialog for its type and keeps the new value.
+        /// </summary>
+        unsafe private void listBoxCP_DoubleClick(object sender, EventArgs e)
+        {
+            if (this.listBoxCP.SelectedItem == null || CPList == null) return;
+            selindex = this.listBoxCP.SelectedIndex;
+            sbyte* cp = Module1._stringtochar(this.listBoxCP.SelectedItem.ToString());
+            actcpsect = SV_GetCPSectionName(CPList, cp);
+            Module1._freechar((void*)cp);
+            if (actcpsect == null) return;
+            string value = EditCPSection(actcpsect);
+            if (value != null)
+            {
+                CPFile = Module1.SVSUP_SetCPValue(CPFile, _padname, Module1._chartostring(actcpsect->cps_Name), value);
+                UpdateLV();
+            }
+        }
+
+        /// <summary>
+        /// Opens DialogCPBool, DialogCPSlider, DialogCPString, DialogCPListView or the colour choice
+        /// for the entry's type; returns the value as the pad stores it, or null when cancelled.
+        /// </summary>
+        unsafe string EditCPSection(CPSection* s)
+        {
+            string r = null;
+            switch (s->cps_Type)
+            {
+                case 0:
+                    DialogCPBool db = new DialogCPBool();
+                    db.ShowDialogP(s->cps_Value, s->cps_Name, s->cps_Desc);
+                    if (db._exit == 0) r = "" + db._result;
+                    db.Dispose();
+                    break;
+                case 1:
+                    DialogCPSlider dn = new DialogCPSlider();
+                    dn.ShowDialogP(s->cps_Min, s->cps_Max, Math.Max(s->cps_Min, Math.Min(s->cps_Max, s->cps_Value)), s->cps_Name, s->cps_Desc);
+                    if (dn._exit == 0) r = "" + dn._result;
+                    dn.Dispose();
+                    break;
+                case 2:
+                    DialogCPString ds = new DialogCPString();
+                    sbyte* type = Module1._stringtochar("string");
+                    ds.ShowDialogP(s->cps_Min, s->cps_Max, s->cps_String, s->cps_Name, s->cps_Desc, s->cps_Mask, type);
+                    if (ds._exit == 0) r = Module1._chartostring(ds._result);
+                    Module1._freechar((void*)ds._result);
+                    Module1._freechar((void*)type);
+                    ds.Dispose();
+                    break;
+                case 3:
+                    DialogCPListView dl = new DialogCPListView();
+                    Node* cur = SV_GetNodeEntry(s->cps_Choices, s->cps_Value);
+                    dl.ShowDialogP(s->cps_Choices, (cur != null) ? s->cps_Value : 0, (cur != null) ? cur->ln_Name2 : null, s->cps_Name, s->cps_Desc);
+                    if (dl._exit == 0) r = "" + SV_GetNodeNum(s->cps_Choices, (byte*)dl._result);
+                    Module1._freechar((void*)dl._result);
+                    dl.Dispose();
+                    break;
+                case 4:
+                    int R, G, B, A, I;
+                    if (checkBoxGfxRef.Checked && _gfxb != null)
+                    {
+                        if (ColorSelect(_gfxb, &R, &G, &B, &A, &I) == 0) break;
+                    }
+                    else
+                    {
+                        colorDialog.Color = Color.FromArgb(s->cps_Value);
+                        if (colorDialog.ShowDialog() != DialogResult.OK) break;
+                        R = colorDialog.Color.R; G = colorDialog.Color.G; B = colorDialog.Color.B; A = 255;
+                    }
+                    r = "#" + ((A << 24) | (R << 16) | (G << 8) | B).ToString("X8");
+                    break;
+            }
+            return (r);
+        }
+
+        private void buttonOK_Click(object sender, EventArgs e) { SaveCP(0); }
+        private void buttonOKGlobal_Click(object sender, EventArgs e) { SaveCP(1); }
+
+        /// <summary>
+        /// Saves the values for the user (envdir) or globally (envarcdir) and closes with _exit 0.
+        /// </summary>
+        unsafe void SaveCP(int global)
+        {
+            uint ret = 0;
+            if (CPInfoFile != null) ret = Module1.SVSUP_SaveControlPad(CPFile, Module1.SV_CPFile(_padname, global));
+            if (ret != 0)
+            {
+                MessageBox.Show(Module1._chartostring(Module1.SVL_GetErrorString(ret)), "SView5 Error");
+                return;
+            }
+            _exit = 0;
+            this.Close();
+        }
 
 }
 }

@@ -894,6 +894,7 @@ public Main()
 	diaRememberPath=loadRememberPath;
 	lastfile=TXT_NO_FILE_LOADED;
 	labelStatus.Text=TXT_DONE;
+	ReadProgramSettings();
 	// The poller calls Invoke, so it starts once the window handle exists.
 	HandleCreated+=delegate(object s,EventArgs ev)
 	{

@@ -311,7 +311,7 @@ namespace SView5
             try
             {
                 using (Bitmap bmp = SV_GfxBufferToBitmap(b, f == ImageFormat.Png || f == ImageFormat.Tiff ? 1 : 0))
-                    bmp.Save(file, f);
+                    SaveBitmap(bmp, file, f);
             }
             catch (Exception) { return 5; }
             Progress(90);
@@ -403,9 +403,6 @@ namespace SView5
 
         /// <summary>Transforms the image from an ICC profile (a handle) to sRGB.</summary>
         public static uint SVSUP_ApplyCMSProfile(SV_GfxBuffer* b, uint profile, uint length, int intent, int flags) { return 16; }
-
-        /// <summary>Frees a control pad.</summary>
-        public static void SVSUP_FreeControlPad(SV_ControlPad* pad) { FreeVec(pad); }
 
         // ---- depth conversions: 0 to 24, 1 to 48, 63 to 96 bit; 20 alpha off ----
         [SVOp(0, "Convert to 24 Bit", Info = "Converts the image to 24 bit true colour.", Flags = 0)]

@@ -44,6 +44,7 @@ namespace SView5
                 o->Info = _stringtochar(names[i] + (flags == 1 ? " loader (System.Drawing)." : " saver (System.Drawing)."));
                 o->Ext = _stringtochar(names[i] == "JPEG" ? "jpg" : names[i] == "TIFF" ? "tif" : names[i].ToLowerInvariant());
                 o->Flags = flags;
+                if (flags == 2 && names[i] == "JPEG") o->CPName = _stringtochar("svo_jpeg");
                 arr[i] = o;
             }
             return arr;
