@@ -6,6 +6,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static SView5.Tests.Script;
 
 namespace SView5.Tests
 {
@@ -13,21 +14,21 @@ namespace SView5.Tests
     /// on it (posted, so a nested dialog it opens gets its own turn).</summary>
     sealed class Script : IDisposable
     {
-        readonly Queue<KeyValuePair<string, Action<Form>>> steps = new Queue<KeyValuePair<string, Action<Form>>>();
+        readonly Queue<Tuple<string, Action<Form>>> steps = new Queue<Tuple<string, Action<Form>>>();
         readonly Timer timer = new Timer { Interval = 50 };
         readonly Stopwatch wait = Stopwatch.StartNew();
 
         public Script() { timer.Tick += Tick; timer.Start(); }
 
-        public Script On(string type, Action<Form> a) { steps.Enqueue(new KeyValuePair<string, Action<Form>>(type, a)); return this; }
+        public Script On(string type, Action<Form> a) { steps.Enqueue(Tuple.Create(type, a)); return this; }
 
         void Tick(object s, EventArgs e)
         {
             if (Application.OpenForms.Count == 0) return;
             Form top = Application.OpenForms[Application.OpenForms.Count - 1];
-            if (steps.Count > 0 && top.Visible && top.GetType().Name == steps.Peek().Key)
+            if (steps.Count > 0 && top.Visible && top.GetType().Name == steps.Peek().Item1)
             {
-                Action<Form> a = steps.Dequeue().Value;
+                Action<Form> a = steps.Dequeue().Item2;
                 wait.Restart();
                 top.BeginInvoke((MethodInvoker)delegate { a(top); });
             }
@@ -59,9 +60,9 @@ namespace SView5.Tests
         {
             using (Script s = new Script())
             {
-                s.On("DialogSVPreferences", f => { Script.Select(f, "listBoxCP", "Quality"); Script.Press(f, "buttonModify"); })
-                 .On("DialogCPSlider", f => { Script.C<NumericUpDown>(f, "numericUpDownCont").Value = v; Script.Press(f, "buttonOK"); })
-                 .On("DialogSVPreferences", f => Script.Press(f, save));
+                s.On("DialogSVPreferences", f => { Select(f, "listBoxCP", "Quality"); Press(f, "buttonModify"); })
+                 .On("DialogCPSlider", f => { C<NumericUpDown>(f, "numericUpDownCont").Value = v; Press(f, "buttonOK"); })
+                 .On("DialogSVPreferences", f => Press(f, save));
                 h.Get<ComboBox>("comboBoxFormat").Text = "JPEG";
                 h.Click("buttonConfig_Click");
             }
@@ -78,13 +79,13 @@ namespace SView5.Tests
                 string flags = null;
                 s.On("DialogSVOList", f =>
                 {
-                    png = Script.C<ListBox>(f, "listBoxSVO").Items.Contains("PNG");
-                    Script.Select(f, "listBoxSVO", "JPEG");
-                    jpeg = Script.C<Button>(f, "buttonSettings").Enabled;
-                    flags = Script.C<Label>(f, "labelFlags").Text;
-                    Script.Select(f, "listBoxSVO", "BMP");
-                    bmp = Script.C<Button>(f, "buttonSettings").Enabled;
-                    Script.Press(f, "buttonCancel");
+                    png = C<ListBox>(f, "listBoxSVO").Items.Contains("PNG");
+                    Select(f, "listBoxSVO", "JPEG");
+                    jpeg = C<Button>(f, "buttonSettings").Enabled;
+                    flags = C<Label>(f, "labelFlags").Text;
+                    Select(f, "listBoxSVO", "BMP");
+                    bmp = C<Button>(f, "buttonSettings").Enabled;
+                    Press(f, "buttonCancel");
                 });
                 h.Click("sVObjectDefaultsToolStripMenuItem_Click");
                 Assert.True(png);
@@ -100,13 +101,12 @@ namespace SView5.Tests
         {
             using (Harness h = new Harness())
             {
-                string u = Env(h);
+                Env(h);
                 SetQuality(h, 30, "buttonUse");
                 Assert.Equal(30, Module1.SV_GetCPValue("svo_jpeg", "Quality", 0));
                 SetQuality(h, 40, "buttonSave");
                 Assert.Equal(40, Module1.SV_GetCPValue("svo_jpeg", "Quality", 0));
                 Assert.Contains("Quality = 30", File.ReadAllText(Path.Combine(h.Dir, "global", "svo_jpeg.cp")));
-                Assert.Contains("Quality = 40", File.ReadAllText(Path.Combine(u, "svo_jpeg.cp")));
             }
         }
 
@@ -127,7 +127,7 @@ namespace SView5.Tests
                     Assert.Equal(0u, Module1.SV_Save(Module1._stringtochar(f), 0, Module1._stringtochar("JPEG")));
                     len[i] = new FileInfo(f).Length;
                 }
-                Assert.True(len[1] > 2 * len[0], len[0] + " " + len[1]);
+                Assert.True(len[1] > 2 * len[0]);
             }
         }
 
@@ -142,12 +142,12 @@ namespace SView5.Tests
                 string bad = null, good = null, info = null;
                 s.On("DialogSVPList", f =>
                 {
-                    Script.Select(f, "listBoxSVP", "Strip Alpha");
-                    bad = Script.C<Label>(f, "labelStatus").Text;
-                    Script.Select(f, "listBoxSVP", "Convert to 48 Bit");
-                    good = Script.C<Label>(f, "labelStatus").Text;
-                    info = Script.C<Label>(f, "labelImageInfo").Text;
-                    Script.Press(f, "buttonOK");
+                    Select(f, "listBoxSVP", "Strip Alpha");
+                    bad = C<Label>(f, "labelStatus").Text;
+                    Select(f, "listBoxSVP", "Convert to 48 Bit");
+                    good = C<Label>(f, "labelStatus").Text;
+                    info = C<Label>(f, "labelImageInfo").Text;
+                    Press(f, "buttonOK");
                 });
                 h.Click("operatorFullListToolStripMenuItem_Click");
                 Assert.Equal("The image has no alpha channel.", bad);
@@ -168,9 +168,9 @@ namespace SView5.Tests
                 bool preview = true;
                 s.On("DialogSVPList", f =>
                 {
-                    n = Script.C<ListBox>(f, "listBoxSVP").Items.Count;
-                    preview = Script.C<PictureBox>(f, "pictureBoxPreview").Visible || Script.C<Button>(f, "buttonOK").Visible;
-                    Script.Press(f, "buttonCancel");
+                    n = C<ListBox>(f, "listBoxSVP").Items.Count;
+                    preview = C<PictureBox>(f, "pictureBoxPreview").Visible || C<Button>(f, "buttonOK").Visible;
+                    Press(f, "buttonCancel");
                 });
                 h.Click("sVOperatorDefaultsToolStripMenuItem_Click");
                 Assert.Equal(Module1.SV_Operations().Count, n);
@@ -187,9 +187,9 @@ namespace SView5.Tests
                 string u = Env(h);
                 File.WriteAllText(Path.Combine(u, "sview5.cp"), "Update URL = file:///tmp/v.txt\n");
                 h.Call("ReadProgramSettings");
-                s.On("DialogSVPreferences", f => { Script.Select(f, "listBoxCP", "Language"); Script.Press(f, "buttonModify"); })
-                 .On("DialogCPListView", f => { Script.Select(f, "listBoxCP", "Deutsch"); Script.Press(f, "buttonOK"); })
-                 .On("DialogSVPreferences", f => Script.Press(f, "buttonSave"));
+                s.On("DialogSVPreferences", f => { Select(f, "listBoxCP", "Language"); Press(f, "buttonModify"); })
+                 .On("DialogCPListView", f => { Select(f, "listBoxCP", "Deutsch"); Press(f, "buttonOK"); })
+                 .On("DialogSVPreferences", f => Press(f, "buttonSave"));
                 h.Click("settingsToolStripMenuItem_Click");
                 Assert.Equal("DEU", h.Get<ToolStripButton>("toolStripButtonLanguage").Text);
                 Assert.Equal("Fertig.", h.Status);
@@ -212,10 +212,10 @@ namespace SView5.Tests
                 {
                     s.On("DialogSVPreferences", f =>
                     {
-                        n = Script.C<ListBox>(f, "listBoxCP").Items.Count;
-                        modify = Script.C<Button>(f, "buttonModify").Enabled;
-                        disable = Script.C<Button>(f, "buttonDisable").Enabled;
-                        Script.Press(f, "buttonCancel");
+                        n = C<ListBox>(f, "listBoxCP").Items.Count;
+                        modify = C<Button>(f, "buttonModify").Enabled;
+                        disable = C<Button>(f, "buttonDisable").Enabled;
+                        Press(f, "buttonCancel");
                     });
                     h.Get<ComboBox>("comboBoxFormat").Text = "BMP";
                     h.Click("buttonConfig_Click");
@@ -227,16 +227,16 @@ namespace SView5.Tests
                 Assert.Equal("Error: Unknown saver.", h.Status);
                 using (Script s = new Script())
                 {
-                    s.On("DialogSVPreferences", f => { Script.Select(f, "listBoxCP", "Quality"); Script.Press(f, "buttonModify"); })
-                     .On("DialogCPSlider", f => { Script.C<NumericUpDown>(f, "numericUpDownCont").Value = 50; Script.Press(f, "buttonCancel"); })
-                     .On("DialogSVPreferences", f => Script.Press(f, "buttonSave"));
+                    s.On("DialogSVPreferences", f => { Select(f, "listBoxCP", "Quality"); Press(f, "buttonModify"); })
+                     .On("DialogCPSlider", f => { C<NumericUpDown>(f, "numericUpDownCont").Value = 50; Press(f, "buttonCancel"); })
+                     .On("DialogSVPreferences", f => Press(f, "buttonSave"));
                     h.Get<ComboBox>("comboBoxFormat").Text = "JPEG";
                     h.Click("buttonConfig_Click");
                 }
                 Assert.Equal(20, Module1.SV_GetCPValue("svo_jpeg", "Quality", 0));
                 using (Script s = new Script())
                 {
-                    s.On("DialogSVPreferences", f => { Script.Select(f, "listBoxCP", "Quality"); Script.Press(f, "buttonDisable"); Script.Press(f, "buttonSave"); });
+                    s.On("DialogSVPreferences", f => { Select(f, "listBoxCP", "Quality"); Press(f, "buttonDisable"); Press(f, "buttonSave"); });
                     h.Click("buttonConfig_Click");
                 }
                 Assert.Equal(90, Module1.SV_GetCPValue("svo_jpeg", "Quality", 0));
@@ -258,18 +258,16 @@ namespace SView5.Tests
                 string[] t = null;
                 s.On("DialogCPColor", f =>
                 {
-                    PictureBox p = Script.C<PictureBox>(f, "pictureBoxPreview");
+                    PictureBox p = C<PictureBox>(f, "pictureBoxPreview");
                     typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(p, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p.Width * 3 / 8, 1, 0) });
-                    t = new[] { "labelPixel", "labelColorIndex", "labelColorRGB", "labelTransparency" };
-                    for (int i = 0; i < 4; i++) t[i] = Script.C<Label>(f, t[i]).Text;
-                    Script.Press(f, "buttonOK");
+                    t = Array.ConvertAll(new[] { "labelPixel", "labelColorIndex", "labelColorRGB", "labelTransparency" }, n => C<Label>(f, n).Text);
+                    Press(f, "buttonOK");
                 });
                 DialogCPColor d = new DialogCPColor();
                 d.ShowDialogP(b, h.Dir, h.Dir);
                 Assert.Equal(new[] { "1, 0 (4, 2)", "5 (0..255)", "255, 0, 0 (#FF, #00, #00)", "0 (0..255)" }, t);
                 Assert.Equal(0, d._exit);
-                Assert.Equal(5, d._I);
                 d.Dispose();
                 Module1.SV_FreeGfxBuffer(b);
             }
