@@ -10,8 +10,7 @@ namespace SView5
 public partial class Main : System.Windows.Forms.Form
 {
 // The program's own settings pad (data/sview5.cpinfo): the language of the TXT_* messages and
-// the address of the version file that the update check reads.
-public string update_url="http://www.viewer-author.example/sview5_version.txt";
+// the address of the version file that the update check reads (update_url, Main.Help.cs).
 public int language=0;
 private string svo_lastsel;
 private string svp_lastsel;
@@ -28,7 +27,10 @@ private static readonly Dictionary<string,string> TXT_DEU=new Dictionary<string,
 	{"TXT_SVIEW5_INFO","SView5 Info"},
 	{"TXT_SVIEW5_ERROR","SView5 Fehler"},
 	{"TXT_CLIP_COPY_AREA","Bereich in die Zwischenablage kopiert."},
-	{"TXT_CLIP_COPY_IMAGE","Bild in die Zwischenablage kopiert."}
+	{"TXT_CLIP_COPY_IMAGE","Bild in die Zwischenablage kopiert."},
+	{"TXT_NO_ORIENTATION","Das Bild hat keine Angabe zur Ausrichtung."},
+	{"TXT_NO_RECOVERY","Es gibt kein temporäres Bild zum Wiederherstellen."},
+	{"TXT_REQUEST_RECOVERY","Das letzte temporäre Bild neu laden?"}
 };
 
 private void sVOperatorDefaultsToolStripMenuItem_Click(object sender, System.EventArgs e) {

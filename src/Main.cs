@@ -74,6 +74,7 @@ private unsafe void GetFirstLastFile()
 		myFileEnum=dirCache;
 		myFileEnum.Reset();
 	}
+	fileLast=null;
 	myFileEnum.MoveNext();
 	do 
 	{
@@ -81,15 +82,15 @@ private unsafe void GetFirstLastFile()
 	  i++;
 	  if (i==1) {fileFirst=myFI.FullName;} else {fileLast=myFI.FullName;}
 	} while (myFileEnum.MoveNext());
-	// Names are compared by the part after the last backslash. When the current file is itself the
-	// first or the last entry, that name is cleared.
+	// Names are compared by the part after the last directory separator. When the current file is
+	// itself the first or the last entry, that name is cleared (fileLast is null in a one-file folder).
 	if (fileCur!=null)
 	{
 		xxx=String.Copy(fileFirst);
-		xxx=xxx.Substring(xxx.LastIndexOf("\\") + 1);
+		xxx=xxx.Substring(xxx.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 		if (String.Compare(fileCur,xxx)==0) {fileFirst=null;}
-		xxx=String.Copy(fileLast);
-		xxx=xxx.Substring(xxx.LastIndexOf("\\") + 1);
+		xxx=String.Copy(fileLast??"");
+		xxx=xxx.Substring(xxx.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 		if (String.Compare(fileCur,xxx)==0) {fileLast=null;}
 	}
 }
@@ -106,9 +107,9 @@ private unsafe void GetFwdBackFile(string fileCurrent)
 	xxx=fileZip;
 	if (xxx!=null)
 	{
-		// For an archive, the current name is the part of fileZip after the last backslash, and
+		// For an archive, the current name is the part of fileZip after the last separator, and
 		// fileCur is set to it before the cache test.
-		fileCurrent=fileZip.Substring(xxx.LastIndexOf("\\") + 1);
+		fileCurrent=fileZip.Substring(xxx.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 		isf=1;
 		fileCur=String.Copy(fileCurrent);
 	}
@@ -167,7 +168,7 @@ private unsafe void GetFwdBackFile(string fileCurrent)
 		  if (nm!=0) {filePos++;}
 	  }
 	  xxx=String.Copy(fb);
-	  xxx=xxx.Substring(xxx.LastIndexOf("\\") + 1);
+	  xxx=xxx.Substring(xxx.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 	  if (String.Compare(xxx,fileCurrent)==0) {break;}
 	  // The end of the folder was reached without a match. Clearing fileCur as well makes the next
 	  // call rescan instead of taking the early return.
@@ -319,6 +320,7 @@ unsafe private void printToolStripMenuItem_Click(object sender, System.EventArgs
 	SV_GfxBuffer *source = Module1.SV_GetGfxBuffer();
 	if (source!=(SV_GfxBuffer*)0)
 	{
+		printDocumentFile.PrintPage -=new PrintPageEventHandler(this.PrintPage);
 		printDocumentFile.PrintPage +=new PrintPageEventHandler(this.PrintPage);
 		printDocumentFile.PrinterSettings=printDialogSetup.PrinterSettings;
 		printDocumentFile.Print();
@@ -346,6 +348,7 @@ unsafe private void printPreviewToolStripMenuItem_Click(object sender, System.Ev
 	SV_GfxBuffer *source = Module1.SV_GetGfxBuffer();
 	if (source!=(SV_GfxBuffer*)0)
 	{
+		printDocumentFile.PrintPage -=new PrintPageEventHandler(this.PrintPage);
 		printDocumentFile.PrintPage +=new PrintPageEventHandler(this.PrintPage);
 		printDocumentFile.PrinterSettings=printDialogSetup.PrinterSettings;
 		printPreviewDialogFile.Document=printDocumentFile;
@@ -481,6 +484,7 @@ unsafe private void openFromClipboard(int keep) {
     {
 	    // A clipboard image has no source file, so lastfile is set to the no-file text.
 	    is_virtual=1; //VIRTUAL!!; 
+	    FreeUndo();
 	    labelStatus.Text=TXT_DONE;
 		UpdatePreview(0,null);
 	    lastfile=TXT_NO_FILE_LOADED;
@@ -848,6 +852,8 @@ private int filePos;
 private IEnumerator dirCache;
 private string dirCacheName;
 unsafe private SV_GfxBuffer* area=null;
+// The marked area's top left corner in the image; area is a copy of the marked part.
+private int areaL=0,areaT=0;
 unsafe private SV_GfxBuffer* undobuf=null;
 private int modified=0;
 private int undoskip=0;
@@ -879,10 +885,13 @@ private string TXT_SVIEW5_INFO="SView5 Info";
 private string TXT_SVIEW5_ERROR="SView5 Error";
 private string TXT_CLIP_COPY_AREA="Area copied to clipboard.";
 private string TXT_CLIP_COPY_IMAGE="Image copied to clipboard.";
+private string TXT_NO_ORIENTATION="The image has no orientation information.";
 
 public Main()
 {
 	InitializeComponent();
+	FillFormats();
+	checkBoxBackFwd_CheckedChanged(this,EventArgs.Empty);
 	progdir=AppDomain.CurrentDomain.BaseDirectory;
 	envdir=Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),"SView5");
 	envarcdir=Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),"SView5");
@@ -895,6 +904,7 @@ public Main()
 	lastfile=TXT_NO_FILE_LOADED;
 	labelStatus.Text=TXT_DONE;
 	ReadProgramSettings();
+	CheckRegistration();
 	// The poller calls Invoke, so it starts once the window handle exists.
 	HandleCreated+=delegate(object s,EventArgs ev)
 	{
@@ -958,6 +968,7 @@ unsafe public int LoadFile(string name)
 	{
 		SV_GfxBuffer *gfxb=Module1.SV_GetGfxBuffer();
 		is_virtual=0;
+		FreeUndo();
 		modified=0;
 		lastfile=name;
 		labelFileName.Text=Path.GetFileName(name);
@@ -969,6 +980,7 @@ unsafe public int LoadFile(string name)
 		UpdateMetaStatus(gfxb);
 		UpdateImageInfo(gfxb,null);
 		UpdatePreview(0,null);
+		if (checkBoxAutoView.Checked) {toolStripView_Click(this,EventArgs.Empty);}
 	}
 	Cursor.Current=Cursors.Default;
 	UseWaitCursor=false;
@@ -1002,6 +1014,8 @@ unsafe private void UpdateImageInfo(SV_GfxBuffer *gfxb, SV_GfxBuffer *sizeref)
 	{
 		labelFileInfo.Text="No picture information.";
 		labelFileFlags.Text="No special flags.";
+		labelFileFormat.Text="...";
+		labelSubType.Text="Subtype: N/A";
 		return;
 	}
 	if (sizeref==null) {sizeref=gfxb;}
@@ -1020,7 +1034,10 @@ unsafe private void UpdateImageInfo(SV_GfxBuffer *gfxb, SV_GfxBuffer *sizeref)
 	labelFileFlags.Text=(flags.Length==0)?"No special flags.":flags.Trim();
 	labelFileFormat.Text=Module1.SV_GetFormatName();
 	labelSubType.Text="Subtype: "+(((*gfxb).depth<=8)?"Palette "+(*gfxb).palnum+" colors":"True color "+(*gfxb).depth+" Bit");
+	buttonCrop.Enabled=(is_virtual==0 && Module1.SV_GetFormatName()=="JPEG");
+	buttonTransform.Enabled=buttonCrop.Enabled;
 	nav=checkBoxBackFwd.Checked && is_virtual==0;
+	buttonView.Visible=checkBoxBackFwd.Checked;
 	buttonBackward.Visible=nav && fileBack!=null;
 	buttonForward.Visible=nav && fileFwd!=null;
 	buttonFullBackward.Visible=nav && fileFirst!=null;
@@ -1029,11 +1046,18 @@ unsafe private void UpdateImageInfo(SV_GfxBuffer *gfxb, SV_GfxBuffer *sizeref)
 
 /// <summary>
 /// Runs a library operation on source; the result replaces the image, or with dest goes into a
-/// new buffer. Returns 0 or the library's error code.
+/// new buffer. With a marked area (area, at areaL/areaT) and no dest, an operation that keeps the
+/// size works on the marked part only. Auto 24/48/96 converts a palette image to 24 bit first for
+/// an operation that needs true colour, Auto 8 then converts the result back to 8 bit.
+/// Returns 0 or the library's error code.
 /// </summary>
 unsafe private uint DoOperation(SV_GfxBuffer *source,SV_GfxBuffer **dest,int op,SVConfig *config)
 {
 	uint ret;
+	SV_GfxBuffer *work;
+	SV_GfxBuffer *res;
+	SVConfig *c8;
+	int flags,conv=0,inarea=0;
 	if (source==(SV_GfxBuffer*)0) {return(9);}
 	if (undoskip==0 && checkBoxUndo.Checked && dest==(SV_GfxBuffer**)0)
 	{
@@ -1042,9 +1066,42 @@ unsafe private uint DoOperation(SV_GfxBuffer *source,SV_GfxBuffer **dest,int op,
 	}
 	Thread.VolatileWrite(ref Module1.sv_update_progress,3);
 	Thread.VolatileWrite(ref Module1.sv_value_progress,0);
+	progressBar1.Value=0;
 	this.buttonStatus.BackColor=System.Drawing.Color.Yellow;
 	buttonStatus.Refresh();
-	ret=Module1.SV_Operation(source,dest,op,config);
+	flags=Module1.SV_OperationFlags(op);
+	work=source;
+	if (dest==(SV_GfxBuffer**)0 && checkBoxArea.Checked && area!=(SV_GfxBuffer*)0 && (flags & 1)==0)
+	{
+		work=Module1.SV_AreaCopy(source,areaL,areaT,(*area).width,(*area).height);
+		inarea=1;
+	}
+	if (checkBoxAutoConv.Checked && Module1.SV_TakesDepth(op,(*work).depth)==7)
+	{
+		if (work==source) {work=Module1.SV_CopyGfxBuffer(source);}
+		Module1.ConvertDepth(work,24);
+		conv=1;
+	}
+	if (work==source) {ret=Module1.SV_Operation(source,dest,op,config);}
+	else
+	{
+		ret=Module1.SV_Operation(work,(SV_GfxBuffer**)0,op,config);
+		if (ret==0 && inarea!=0)
+		{
+			Module1.SV_AreaPaste(source,work,areaL,areaT);
+			Module1.SV_SwapContent(area,work);
+		}
+		else if (ret==0 && dest!=(SV_GfxBuffer**)0) {*dest=work;work=null;}
+		else if (ret==0) {Module1.SV_SwapContent(source,work);}
+		if (work!=null) {Module1.SV_FreeGfxBuffer(work);}
+	}
+	res=(dest!=(SV_GfxBuffer**)0)?*dest:source;
+	if (ret==0 && conv!=0 && checkBoxAutoConv8.Checked && (*res).depth>8)
+	{
+		c8=Module1.SV_NewConfig(8,0);
+		Module1.SV_Operation(res,(SV_GfxBuffer**)0,22,c8);
+		Module1.wx(c8);
+	}
 	Thread.VolatileWrite(ref Module1.sv_value_progress,100);
 	Thread.VolatileWrite(ref Module1.sv_update_progress,2);
 	this.buttonStatus.BackColor=System.Drawing.Color.Green;
@@ -1105,7 +1162,16 @@ unsafe private SVConfig* GetConfigAnyToX(int bits)
 /// </summary>
 unsafe private void Dither24Bit(int bits, int mode)
 {
-	RunOperationValues(22,bits,mode);
+	SV_GfxBuffer *source = Module1.SV_GetGfxBuffer();
+	SVConfig *config=null;
+	uint f=9;
+	if (source!=(SV_GfxBuffer*)0)
+	{
+		config=Module1.SV_NewConfig(bits,mode);
+		f=DoOperation(source,22,config);
+		if (config!=null) {Module1.wx(config);}
+	}
+	if (f!=0) {ShowError(f);}
 }
 
 }

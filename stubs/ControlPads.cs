@@ -13,8 +13,6 @@
 //   values:      Name = v          outside any section: the value of setting Name
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
 using System.Text;
@@ -276,18 +274,6 @@ namespace SView5
                         found = true;
                     }
             return found ? null : name;
-        }
-
-        /// <summary>Saves a Bitmap as f; the JPEG saver takes its quality from its pad.</summary>
-        static void SaveBitmap(Bitmap bmp, string file, ImageFormat f)
-        {
-            if (f.Guid != ImageFormat.Jpeg.Guid) { bmp.Save(file, f); return; }
-            ImageCodecInfo ci = Array.Find(ImageCodecInfo.GetImageEncoders(), e => e.FormatID == ImageFormat.Jpeg.Guid);
-            using (EncoderParameters ep = new EncoderParameters(1))
-            {
-                ep.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)SV_GetCPValue("svo_jpeg", "Quality", 90));
-                bmp.Save(file, ci, ep);
-            }
         }
     }
 }

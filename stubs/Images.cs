@@ -12,7 +12,7 @@ using System.Runtime.InteropServices;
 namespace SView5
 {
     /// <summary>Marks a library operation: its code, menu name, info text, flags
-    /// (1 changes size, 2 needs true colour) and the control pad holding its settings.</summary>
+    /// (1 changes size, 2 needs true colour, 4 needs a palette) and the control pad holding its settings.</summary>
     [AttributeUsage(AttributeTargets.Method)]
     public class SVOpAttribute : Attribute
     {
@@ -287,6 +287,10 @@ namespace SView5
                     Progress(50);
                     b = SV_BitmapToGfxBuffer(bmp);
                     format = FormatName(bmp.RawFormat);
+                    // GDI+ hands every PNG over as ARGB: a PNG of colour type grey or RGB without
+                    // a tRNS chunk has no alpha.
+                    if (format == "PNG" && bytes.Length > 25 && (bytes[25] & 4) == 0 && b->alpha != null &&
+                        System.Text.Encoding.ASCII.GetString(bytes).IndexOf("tRNS", StringComparison.Ordinal) < 0) SV_FreeAlpha(b);
                 }
             }
             catch (Exception) { return 4; }
@@ -297,23 +301,21 @@ namespace SView5
             return 0;
         }
 
-        /// <summary>Saves the current image. info names the saver ("PNG", "JPEG", ...; null: by the
-        /// file's extension).</summary>
+        /// <summary>Saves the current image. info names the saver and, after a ';', one of its
+        /// sub-formats (SVObject.SubNames): "PNG", "JPEG;Quality 75", ...; null: the saver by the
+        /// file's extension with its default sub-format. flags bit 0: write the metadata.</summary>
         public static uint SV_Save(sbyte* name, uint flags, sbyte* info)
         {
             SV_GfxBuffer* b = SV_GetGfxBuffer();
             if (b == null) return 9;
             string file = _chartostring(name);
-            string saver = info != null ? _chartostring(info) : Path.GetExtension(file).TrimStart('.');
-            ImageFormat f = FormatOf(saver);
+            string[] saver = (info != null ? _chartostring(info) : Path.GetExtension(file).TrimStart('.')).Split(new[] { ';' }, 2);
+            ImageFormat f = FormatOf(saver[0]);
             if (f == null) return 22;
             Progress(10);
-            try
-            {
-                using (Bitmap bmp = SV_GfxBufferToBitmap(b, f == ImageFormat.Png || f == ImageFormat.Tiff ? 1 : 0))
-                    SaveBitmap(bmp, file, f);
-            }
-            catch (Exception) { return 5; }
+            uint r = WriteImage(b, file, f, saver.Length > 1 ? saver[1] : null);
+            if (r != 0) return r;
+            SaveMetaData(file, flags);
             Progress(90);
             return 0;
         }
@@ -368,13 +370,16 @@ namespace SView5
         public static Dictionary<int, SVOpAttribute> SV_Operations() { FindOperations(); return opinfo; }
 
         /// <summary>Runs operation op on src. With dest the result is a new buffer in *dest and src
-        /// stays; without, src takes the result. Returns 0 or an error code (6 unknown op).</summary>
+        /// stays; without, src takes the result. Returns 0 or an error code (6 unknown op, 7/8 the
+        /// operation does not take src's depth).</summary>
         public static uint SV_Operation(SV_GfxBuffer* src, SV_GfxBuffer** dest, int op, SVConfig* config)
         {
             FindOperations();
             if (src == null) return 9;
             SVOpFunc f;
             if (!ops.TryGetValue(op, out f)) return 6;
+            uint d = SV_TakesDepth(op, src->depth);
+            if (d != 0) return d;
             SV_GfxBuffer* work = SV_CopyGfxBuffer(src);
             uint r = f(work, config);
             if (r != 0) { SV_FreeGfxBuffer(work); return r; }

@@ -45,6 +45,7 @@ namespace SView5
                 o->Ext = _stringtochar(names[i] == "JPEG" ? "jpg" : names[i] == "TIFF" ? "tif" : names[i].ToLowerInvariant());
                 o->Flags = flags;
                 if (flags == 2 && names[i] == "JPEG") o->CPName = _stringtochar("svo_jpeg");
+                if (flags == 2) SetSubNames(o, names[i]);
                 arr[i] = o;
             }
             return arr;
