@@ -49,7 +49,7 @@ private void sVObjectDefaultsToolStripMenuItem_Click(object sender, System.Event
 }
 
 /// <summary>
-/// The operator list on the current image (the marked area when there is one); Apply runs the
+/// The operator list on the current image and its marked area; Apply runs the
 /// chosen operator as its menu item does.
 /// </summary>
 unsafe private void operatorFullListToolStripMenuItem_Click(object sender, System.EventArgs e) {
@@ -57,7 +57,8 @@ unsafe private void operatorFullListToolStripMenuItem_Click(object sender, Syste
 	SVOperator *op;
 	DialogSVPList dlg=new DialogSVPList();
 	sbyte *sel=(svp_lastsel!=null)?Module1._stringtochar(svp_lastsel):null;
-	dlg.ShowDialogP((area!=(SV_GfxBuffer*)0)?area:source,progdir,envdir,envarcdir,progdir,sel,0,0,0,0,0);
+	if (area!=(SV_GfxBuffer*)0) {dlg.ShowDialogP(source,progdir,envdir,envarcdir,progdir,sel,1,areaL,areaT,(*area).width,(*area).height);}
+	else {dlg.ShowDialogP(source,progdir,envdir,envarcdir,progdir,sel,0,0,0,0,0);}
 	if (sel!=null) {Module1._freechar(sel);}
 	if (dlg._exit==0 && dlg.lastsel!=null)
 	{

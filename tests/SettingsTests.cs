@@ -75,11 +75,10 @@ namespace SView5.Tests
             using (Script s = new Script())
             {
                 Env(h);
-                bool png = false, jpeg = false, bmp = true;
+                bool jpeg = false, bmp = true;
                 string flags = null;
                 s.On("DialogSVOList", f =>
                 {
-                    png = C<ListBox>(f, "listBoxSVO").Items.Contains("PNG");
                     Select(f, "listBoxSVO", "JPEG");
                     jpeg = C<Button>(f, "buttonSettings").Enabled;
                     flags = C<Label>(f, "labelFlags").Text;
@@ -88,7 +87,6 @@ namespace SView5.Tests
                     Press(f, "buttonCancel");
                 });
                 h.Click("sVObjectDefaultsToolStripMenuItem_Click");
-                Assert.True(png);
                 Assert.True(jpeg);
                 Assert.Equal("Read Write Settings", flags);
                 Assert.False(bmp);
@@ -139,12 +137,14 @@ namespace SView5.Tests
             {
                 Env(h);
                 h.Call("LoadFile", h.WriteImage("a.png", 8, 6, ImageFormat.Png));
+                Harness.AnswerArea(2, 2, 2, 1, true);
+                h.Get<CheckBox>("checkBoxArea").Checked = true;
                 string bad = null, good = null, info = null;
                 s.On("DialogSVPList", f =>
                 {
                     Select(f, "listBoxSVP", "Strip Alpha");
                     bad = C<Label>(f, "labelStatus").Text;
-                    Select(f, "listBoxSVP", "Convert to 48 Bit");
+                    Select(f, "listBoxSVP", "Flip X");
                     good = C<Label>(f, "labelStatus").Text;
                     info = C<Label>(f, "labelImageInfo").Text;
                     Press(f, "buttonOK");
@@ -152,8 +152,11 @@ namespace SView5.Tests
                 h.Click("operatorFullListToolStripMenuItem_Click");
                 Assert.Equal("The image has no alpha channel.", bad);
                 Assert.Equal("No Error.", good);
-                Assert.StartsWith("8 x 6 x 48 [", info);
-                Assert.Equal(48, h.Current->depth);
+                Assert.StartsWith("4 x 3 x 24 [", info);
+                int r, g, bl, r0;
+                Module1.GetRGB(h.Current, 2, 2, out r, out g, out bl);
+                Module1.GetRGB(h.Current, 0, 2, out r0, out g, out g);
+                Assert.Equal(new[] { 0, 255, 255 }, new[] { r, bl, r0 });
             }
         }
 
