@@ -408,9 +408,6 @@ namespace SView5
             FreeVec(c);
         }
 
-        /// <summary>Frees a control pad.</summary>
-        public static void SVSUP_FreeControlPad(SV_ControlPad* pad) { FreeVec(pad); }
-
         // ---- depth conversions: 0 to 24, 1 to 48, 63 to 96 bit; 20 alpha off ----
         [SVOp(0, "Convert to 24 Bit", Info = "Converts the image to 24 bit true colour.", Flags = 0)]
         static uint OpTo24(SV_GfxBuffer* b, SVConfig* c) { return ConvertDepth(b, 24); }

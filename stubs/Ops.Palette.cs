@@ -141,7 +141,7 @@ namespace SView5
         [SVOp(22, "Convert to 8 Bit", Info = "A palette image of 2^bits colours (value 0: bits 1..8) chosen from the image; value 1: 0 Best Pen, 1 Floyd-Steinberg.", CPName = "svp_to8bit")]
         static uint OpTo8Bit(SV_GfxBuffer* b, SVConfig* c)
         {
-            int bits = Value(c, 0, 8), mode = Value(c, 1, 1);
+            int bits = Value(c, 0, SV_GetCPValue("svp_to8bit", "Bits", 8)), mode = Value(c, 1, SV_GetCPValue("svp_to8bit", "Dither", 1));
             if (bits < 1 || bits > 8 || mode < 0 || mode > 1) return 12;
             return Dither(b, ChoosePalette(b, 1 << bits), bits, mode);
         }

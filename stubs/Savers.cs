@@ -13,10 +13,11 @@ namespace SView5
         // palette images indexed (where the format has indexed images), alpha as 32 bit where the
         // format keeps it, others 24 bit. "8 Bit Palette" needs a palette image (error 8). GIF's
         // Auto lets the encoder reduce true colour; libgdiplus writes no indexed TIFF.
+        // JPEG's default takes the quality from the saver's settings (control pad svo_jpeg).
         static readonly Dictionary<string, string[]> saversubs = new Dictionary<string, string[]> {
             { "BMP", new[] { "Auto", "24 Bit", "8 Bit Palette" } },
             { "PNG", new[] { "Auto", "24 Bit", "32 Bit Alpha", "8 Bit Palette" } },
-            { "JPEG", new[] { "Quality 90", "Quality 75", "Quality 50", "Quality 25" } },
+            { "JPEG", new[] { "Quality (Settings)", "Quality 90", "Quality 75", "Quality 50", "Quality 25" } },
             { "GIF", new[] { "Auto", "8 Bit Palette" } },
             { "TIFF", new[] { "Auto", "24 Bit", "32 Bit Alpha" } } };
 
@@ -54,7 +55,7 @@ namespace SView5
                     if (sub.StartsWith("Quality "))
                     {
                         EncoderParameters p = new EncoderParameters(1);
-                        p.Param[0] = new EncoderParameter(Encoder.Quality, long.Parse(sub.Substring(8)));
+                        p.Param[0] = new EncoderParameter(Encoder.Quality, (sub == "Quality (Settings)") ? SV_GetCPValue("svo_jpeg", "Quality", 90) : long.Parse(sub.Substring(8)));
                         bmp.Save(file, Array.Find(ImageCodecInfo.GetImageEncoders(), c => c.FormatID == f.Guid), p);
                     }
                     else bmp.Save(file, f);
