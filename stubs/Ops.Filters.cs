@@ -77,14 +77,23 @@ namespace SView5
         }
 
         /// <summary>The kernel of the Convolve operation (size 3, 5, 7 or 9; isfloat: fractional
-        /// weights) with its divisor and bias (0..255). Defaults: a smoothing pyramid.</summary>
+        /// weights) with its divisor and bias (0..255), from the settings pad svp_convolve.</summary>
         public static float[] ConvolveKernel(int size, int isfloat, out float divisor, out float bias)
         {
-            float sum;
-            float[] k = Pyramid(size, out sum);
-            if (isfloat != 0) { for (int i = 0; i < k.Length; i++) k[i] /= sum; sum = 1; }
-            divisor = sum;
-            bias = 0;
+            float sum = 0;
+            float[] k = new float[size * size];
+            string def = SV_GetCPString("svp_convolve", "Kernel " + size + "x" + size + (isfloat != 0 ? " Float" : ""), "");
+            string[] w = def.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            // The kernel of the operation's settings; one that does not hold size*size numbers
+            // gives the built-in smoothing kernel.
+            for (int i = 0; w.Length == k.Length && i < k.Length; i++)
+                if (!float.TryParse(w[i], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out k[i])) { w = new string[0]; break; }
+            if (w.Length != k.Length) k = Pyramid(size, out sum);
+            else foreach (float v in k) sum += v;
+            if (isfloat != 0 && w.Length != k.Length) { for (int i = 0; i < k.Length; i++) k[i] /= sum; sum = 1; }
+            divisor = SV_GetCPValue("svp_convolve", "Divisor", 0);
+            if (divisor == 0) divisor = sum != 0 ? sum : 1;
+            bias = SV_GetCPValue("svp_convolve", "Bias", 0);
             return k;
         }
 
@@ -99,7 +108,7 @@ namespace SView5
             return k;
         }
 
-        [SVOp(50, "Convolve", Info = "Convolution with a 3x3 (integer or float), 5x5, 7x7 or 9x9 kernel, divisor and bias.", CPName = "Convolve", Flags = 2)]
+        [SVOp(50, "Convolve", Info = "Convolution with a 3x3 (integer or float), 5x5, 7x7 or 9x9 kernel, divisor and bias.", CPName = "svp_convolve", Flags = 2)]
         static uint OpConvolve(SV_GfxBuffer* b, SVConfig* c)
         {
             int size = Val(c, 0, 3);
