@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Diagnostics;
+using System.Threading;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -108,8 +109,38 @@ private void buttonTransform_Click(object sender, System.EventArgs e) {
 	if (sel>=0) {JpegTran(args[sel]);}
 }
 
-private void scannerToolStripMenuItem_Click(object sender, System.EventArgs e) {ShowError(6);}
-private void cameraToolStripMenuItem_Click(object sender, System.EventArgs e) {ShowError(6);}
+/// <summary>
+/// Acquires an image through the library's device reader of that name, with the progress protocol
+/// of openFromClipboard; the image has no file, like a clipboard image.
+/// </summary>
+unsafe private void AcquireImage(string device)
+{
+	uint f;
+	undoskip=1;
+	Thread.VolatileWrite(ref Module1.sv_update_progress,3);
+	Thread.VolatileWrite(ref Module1.sv_value_progress,0);
+	this.buttonStatus.BackColor=System.Drawing.Color.Yellow;
+	buttonStatus.Refresh();
+	labelStatus.Text=device+"...";
+	checkBoxArea.Checked=false;
+	f=Module1.SV_ReadDevice(device);
+	Thread.VolatileWrite(ref Module1.sv_value_progress,100);
+	Thread.VolatileWrite(ref Module1.sv_update_progress,2);
+	this.buttonStatus.BackColor=System.Drawing.Color.Green;
+	buttonStatus.Refresh();
+	if (f!=0) {ShowError(f);}
+	else
+	{
+		FreeUndo();
+		ShowLoaded(TXT_NO_FILE_LOADED);
+		is_virtual=1;
+		labelFileName.Text=device;
+		UpdateImageInfo(Module1.SV_GetGfxBuffer(),null);
+	}
+	undoskip=0;
+}
+private void scannerToolStripMenuItem_Click(object sender, System.EventArgs e) {AcquireImage("Scanner");}
+private void cameraToolStripMenuItem_Click(object sender, System.EventArgs e) {AcquireImage("Camera");}
 
 unsafe private void imageDataToolStripMenuItem1_Click(object sender, System.EventArgs e) {
 	SV_GfxBuffer *gfxb=Module1.SV_GetGfxBuffer();

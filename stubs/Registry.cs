@@ -16,7 +16,7 @@ namespace SView5
             string[] formats = { "BMP", "PNG", "JPEG", "GIF", "TIFF" };
             c->Loaders = Objects(1, formats);
             c->Savers = Objects(2, formats);
-            c->DevReaders = Objects(4);
+            c->DevReaders = Objects(4, "Scanner", "Camera");
             Dictionary<int, SVOpAttribute> ops = SV_Operations();
             c->Operators = (SVOperator**)AllocVec((uint)(sizeof(SVOperator*) * (ops.Count + 1)), 1);
             int i = 0;
@@ -41,10 +41,11 @@ namespace SView5
             {
                 SVObject* o = (SVObject*)AllocVec((uint)sizeof(SVObject), 1);
                 o->Name = _stringtochar(names[i]);
-                o->Info = _stringtochar(names[i] + (flags == 1 ? " loader (System.Drawing)." : " saver (System.Drawing)."));
+                o->Info = _stringtochar(names[i] + (flags == 1 ? " loader (System.Drawing)." : flags == 2 ? " saver (System.Drawing)." : " device reader (stand-in: an image file named in its settings)."));
                 o->Ext = _stringtochar(names[i] == "JPEG" ? "jpg" : names[i] == "TIFF" ? "tif" : names[i].ToLowerInvariant());
                 o->Flags = flags;
                 if (flags == 2 && names[i] == "JPEG") o->CPName = _stringtochar("svo_jpeg");
+                if (flags == 4) o->CPName = _stringtochar("svd_" + names[i].ToLowerInvariant());
                 if (flags == 2) SetSubNames(o, names[i]);
                 arr[i] = o;
             }

@@ -106,5 +106,23 @@ namespace SView5.Tests
                 Assert.Equal(outf, h.Get<string>("lastfile"));
             }
         }
+    
+        [Fact]
+        public unsafe void ScannerDeliversTheConfiguredFileAndWithoutOneSaysNoDevice()
+        {
+            using (Harness h = new Harness())
+            {
+                string cp = Path.Combine(h.Get<string>("envdir"), "svd_scanner.cp");
+                File.Delete(cp);
+                h.Click("scannerToolStripMenuItem_Click");
+                Assert.Equal("Error: No device.", h.Status);
+                Assert.True(h.Current == null);
+                File.WriteAllText(cp, "Image File = " + h.WriteImage("scan.bmp", 5, 3, ImageFormat.Bmp) + "\n");
+                try { h.Click("scannerToolStripMenuItem_Click"); }
+                finally { File.Delete(cp); }
+                Assert.Equal(5, h.Current->width);
+                Assert.Equal("Scanner", h.Get<Label>("labelFileName").Text);
+            }
+        }
     }
 }
