@@ -871,18 +871,25 @@ namespace SView5
 
 
         /// <summary>
-        /// Unlike the EXIF handler, _info is not refreshed after this dialog closes.
+        /// The details dialog may unlink the metadata, so _info is fetched again afterwards, as in
+        /// the EXIF handler.
         /// </summary>
         private unsafe void ShowIPTC_Click(object sender, System.EventArgs e)
 		{
             DialogShowMetaDetailsIptc dnm = new DialogShowMetaDetailsIptc();
             dnm.ShowDialogP(_info);
+            _info = Module1.SV_GetMetaData();
+            _cloned = (int)Module1.SV_IsUnlinkedMetaData();
+            UpdateContent();
         }
 
         private unsafe void ShowXMP_Click(object sender, System.EventArgs e)
         {
             DialogShowMetaDetailsXmp dnm = new DialogShowMetaDetailsXmp();
             dnm.ShowDialogP(_info,_svclass, _atomstr);
+            _info = Module1.SV_GetMetaData();
+            _cloned = (int)Module1.SV_IsUnlinkedMetaData();
+            UpdateContent();
         }
 
         private void ShowGeoTIFF_Click(object sender, EventArgs e)
@@ -1633,11 +1640,149 @@ namespace SView5
         }
         
     
-        private unsafe void UpdateContent() {}
-        private void buttonSaveGPX_Click(object sender, EventArgs e) {}
-        private void buttonSaveXMP_Click(object sender, EventArgs e) {}
-        private void buttonLoadXMP_Click(object sender, EventArgs e) {}
-        private void buttonSaveGeoTIFF_Click(object sender, EventArgs e) {}
+        /// <summary>
+        /// Sets the state the handlers use (the record, the registry, the program's name for new
+        /// XMP packets, whether colour management is on, the program folder) and shows the dialog.
+        /// </summary>
+        public unsafe void ShowDialogP(SVOSpecialInfo* info, SVClass* svclass, string atomstr, int cmsactive, string progdir)
+        {
+            _info = info;
+            _svclass = svclass;
+            _atomstr = atomstr;
+            _cmsactive = cmsactive;
+            _progdir = progdir;
+            _cloned = (int)Module1.SV_IsUnlinkedMetaData();
+            UpdateContent();
+            ShowDialog();
+        }
+
+        /// <summary>Sets a check box from code without running its handler.</summary>
+        private void SetCheck(CheckBox box, bool value, EventHandler handler)
+        {
+            box.CheckedChanged -= handler;
+            box.Checked = value;
+            box.Enabled = value;
+            box.CheckedChanged += handler;
+        }
+
+        private static readonly string[] OrientNames = { "unknown", "normal", "mirrored horizontally", "rotated 180\u00b0",
+            "mirrored vertically", "mirrored, rotated 270\u00b0 CW", "rotated 90\u00b0 CW", "mirrored, rotated 90\u00b0 CW", "rotated 270\u00b0 CW" };
+
+        /// <summary>
+        /// Check boxes, labels and text boxes from the record; Show/Save buttons where data is
+        /// present; the GPS position from EXIF. A null record leaves everything disabled.
+        /// </summary>
+        private unsafe void UpdateContent()
+        {
+            Button[] buttons = { ShowEXIF, ShowIPTC, ShowXMP, ShowGeoTIFF, ShowCMS, buttonSaveEXIFData, buttonSaveIPTCData,
+                buttonSaveXMP, buttonSaveGeoTIFF, buttonSaveICCProfile, buttonSaveGPX, ShowGPS, ShowGPS2, showGPS3 };
+            foreach (Button b in buttons) b.Enabled = false;
+            GPSText = GPSText2 = GPSText3 = null;
+            if (_info == (SVOSpecialInfo*)0) return;
+            textBoxAnno.Text = Module1._chartostring(_info->Anno);
+            textBoxAuth.Text = Module1._chartostring(_info->Auth);
+            textBoxCopy.Text = Module1._chartostring(_info->Copy);
+            textBoxName.Text = Module1._chartostring(_info->Name);
+            textBoxMore1.Text = Module1._chartostring(_info->More1);
+            textBoxMore2.Text = Module1._chartostring(_info->More2);
+            textBoxMore3.Text = Module1._chartostring(_info->More3);
+            textBoxMore4.Text = Module1._chartostring(_info->More4);
+            SetCheck(checkBoxMeta, _info->Anno != null || _info->Auth != null || _info->Copy != null || _info->Name != null ||
+                _info->More1 != null || _info->More2 != null || _info->More3 != null || _info->More4 != null, checkBoxMeta_CheckedChanged);
+            SetCheck(checkBoxExif, _info->Exif != null, checkBoxExif_CheckedChanged);
+            SetCheck(checkBoxIptc, _info->Iptc != null, checkBoxIptc_CheckedChanged);
+            SetCheck(checkBoxXmp, _info->Xmp != null || _info->EmbeddedXmp != null, checkBoxXmp_CheckedChanged);
+            SetCheck(checkBoxGeoTIFF, _info->GeoTIFF != null, checkBoxGeoTIFF_CheckedChanged);
+            SetCheck(checkBoxCompDetails, _info->CompDetails != null, checkBoxCompDetails_CheckedChanged);
+            SetCheck(checkBoxOrient, _info->Orient != 0, checkBoxOrient_CheckedChanged);
+            SetCheck(checkBoxCMS, _info->icc_profile != 0, null);
+            labelCompDetails.Text = _info->CompDetails != null ? Module1._chartostring(_info->CompDetails) : "no information";
+            labelOrient.Text = OrientNames[_info->Orient >= 0 && _info->Orient <= 8 ? _info->Orient : 0];
+            numericOrientation.ValueChanged -= numericOrientation_ValueChanged;
+            numericOrientation.Value = _info->Orient >= 0 && _info->Orient <= 8 ? _info->Orient : 0;
+            numericOrientation.ValueChanged += numericOrientation_ValueChanged;
+            ShowEXIF.Enabled = buttonSaveEXIFData.Enabled = _info->Exif != null;
+            ShowIPTC.Enabled = buttonSaveIPTCData.Enabled = _info->Iptc != null;
+            ShowXMP.Enabled = buttonSaveXMP.Enabled = checkBoxXmp.Checked;
+            ShowGeoTIFF.Enabled = buttonSaveGeoTIFF.Enabled = _info->GeoTIFF != null;
+            ShowCMS.Enabled = buttonSaveICCProfile.Enabled = _info->icc_profile != 0;
+            bool gps = ReadGPS();
+            SetCheck(checkBoxGPS, gps, null);
+            checkBoxGPS.Enabled = false;
+            checkBoxCMS.Enabled = false;
+            buttonSaveGPX.Enabled = ShowGPS.Enabled = ShowGPS2.Enabled = showGPS3.Enabled = gps;
+        }
+
+        /// <summary>Latitude and Longitude from the EXIF GPS entries and the three map queries.</summary>
+        private unsafe bool ReadGPS()
+        {
+            if (_info->Exif == null) return false;
+            _ExifData* ed = Module1.ExifLoad(_info->Exif, _info->ExifLen);
+            int order = Module1.exif_data_get_byte_order(ed);
+            _ExifContent* gps = Module1.ExifIfd(ed, 3);
+            _ExifEntry* latref = Module1.exif_content_get_entry(gps, 1), lat = Module1.exif_content_get_entry(gps, 2);
+            _ExifEntry* lonref = Module1.exif_content_get_entry(gps, 3), lon = Module1.exif_content_get_entry(gps, 4);
+            bool ok = lat != null && lon != null && lat->components == 3 && lon->components == 3;
+            if (ok)
+            {
+                Latitude = Module1.ExifNumber(lat, 0, order) + Module1.ExifNumber(lat, 1, order) / 60 + Module1.ExifNumber(lat, 2, order) / 3600;
+                Longitude = Module1.ExifNumber(lon, 0, order) + Module1.ExifNumber(lon, 1, order) / 60 + Module1.ExifNumber(lon, 2, order) / 3600;
+                if (latref != null && latref->data != null && latref->data[0] == (byte)'S') Latitude = -Latitude;
+                if (lonref != null && lonref->data != null && lonref->data[0] == (byte)'W') Longitude = -Longitude;
+                string la = Latitude.ToString("0.000000", System.Globalization.CultureInfo.InvariantCulture);
+                string lo = Longitude.ToString("0.000000", System.Globalization.CultureInfo.InvariantCulture);
+                GPSText = "mlat=" + la + "&mlon=" + lo + "&zoom=15";
+                GPSText2 = "q=" + la + "," + lo;
+                GPSText3 = "v=2&cp=" + la + "~" + lo + "&lvl=15&sp=Point." + la + "_" + lo;
+            }
+            Module1.exif_data_unref(ed);
+            return ok;
+        }
+
+        /// <summary>Asks for a file name with the filter and writes data there; errors in a message.</summary>
+        private void SaveToFile(string filter, byte[] data)
+        {
+            saveFileDialog.Filter = filter;
+            if (saveFileDialog.ShowDialog() != DialogResult.OK) return;
+            try { File.WriteAllBytes(saveFileDialog.FileName, data); }
+            catch (Exception ex) { MessageBox.Show(ex.Message, "SView5 Error"); }
+        }
+
+        private unsafe void buttonSaveGPX_Click(object sender, EventArgs e)
+        {
+            string name = _info->Name != null ? Module1._chartostring(_info->Name) : Path.GetFileName(Module1._chartostring(Module1.SV_GetGfxBuffer()->filename));
+            SaveToFile("GPX-Files|*.gpx", System.Text.Encoding.UTF8.GetBytes(string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n<gpx version=\"1.1\" creator=\"{3}\" xmlns=\"http://www.topografix.com/GPX/1/1\">\n" +
+                " <wpt lat=\"{0:0.000000}\" lon=\"{1:0.000000}\"><name>{2}</name></wpt>\n</gpx>\n",
+                Latitude, Longitude, System.Security.SecurityElement.Escape(name), System.Security.SecurityElement.Escape(_atomstr))));
+        }
+
+        private unsafe void buttonSaveXMP_Click(object sender, EventArgs e)
+        {
+            int len;
+            byte* xmp = Module1.SV_GetRawMeta(_info, 2, out len);
+            if (xmp != null) SaveToFile("XMP-Files|*.xmp", Module1.ToArray(xmp, len));
+        }
+
+        private unsafe void buttonLoadXMP_Click(object sender, EventArgs e)
+        {
+            loadFileDialog.Filter = "XMP-Files|*.xmp|All Files|*.*";
+            if (loadFileDialog.ShowDialog() != DialogResult.OK) return;
+            sbyte* name = Module1._stringtochar(loadFileDialog.FileName);
+            uint f = Module1.SV_LoadRawMeta(name, 2);
+            Module1._freechar(name);
+            if (f != 0) MessageBox.Show(Module1._chartostring(Module1.SVL_GetErrorString(f)), "SView5 Error");
+            _cloned = (int)Module1.SV_IsUnlinkedMetaData();
+            _info = Module1.SV_GetMetaData();
+            UpdateContent();
+        }
+
+        private unsafe void buttonSaveGeoTIFF_Click(object sender, EventArgs e)
+        {
+            int len;
+            byte* geo = Module1.SV_GetRawMeta(_info, 3, out len);
+            if (geo != null) SaveToFile("GeoTIFF-Files|*.tif", Module1.ToArray(geo, len));
+        }
 
 }
 }

@@ -253,7 +253,22 @@ namespace SView5
             }
         }
     
-        unsafe void UpdateContent(SVOSpecialInfo* info, _ExifData* exifData, _ExifMnoteData* md) {}
+        /// <summary>The maker-note entries libexif knows, one row each: number, id, name, title, value.</summary>
+        unsafe void UpdateContent(SVOSpecialInfo* info, _ExifData* exifData, _ExifMnoteData* md)
+        {
+            listBoxTags.Items.Clear();
+            max_index = 0;
+            if (md == null) return;
+            byte* buf = stackalloc byte[1024];
+            uint n = Module1.exif_mnote_data_count(md);
+            for (uint i = 0; i < n; i++)
+            {
+                string value = Module1.ExifStr(Module1.exif_mnote_data_get_value(md, i, buf, 1024));
+                listBoxTags.Items.Add(string.Format("{0,-4}0x{1:X4} {2,-26}{3,-30}{4}", i, Module1.exif_mnote_data_get_id(md, i),
+                    Module1.ExifStr(Module1.exif_mnote_data_get_name(md, i)), Module1.ExifStr(Module1.exif_mnote_data_get_title(md, i)), value));
+                max_index++;
+            }
+        }
 
 }
 }

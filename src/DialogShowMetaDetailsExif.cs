@@ -381,7 +381,11 @@ namespace SView5
                 listBoxTags.SelectedIndex = index;
                 text = text + listBoxTags.SelectedItem.ToString() + "\r\n";
             }
-            Clipboard.SetText(text);
+            // Clipboard.SetText throws on an empty string, so nothing is copied without rows.
+            if (text.Length > 0)
+            {
+                Clipboard.SetText(text);
+            }
             // Restores the selection; a previous value of -1 clears it again.
             listBoxTags.SelectedIndex = previousIndex;
             save_mode = 0;
@@ -406,12 +410,206 @@ namespace SView5
         {
         }
     
-        public unsafe void ShowDialogP(SVOSpecialInfo* info) {}
-        private void listBoxTags_SelectedValueChanged(object sender, EventArgs e) {}
-        private void buttonUpdate_Click(object sender, EventArgs e) {}
-        private void buttonRemove_Click(object sender, EventArgs e) {}
-        private void buttonViewMakerNote_Click(object sender, EventArgs e) {}
-        private void buttonLoadBin_Click(object sender, EventArgs e) {}
+        /// <summary>IFD and tag of each row of listBoxTags.</summary>
+        private System.Collections.Generic.List<int[]> _rows = new System.Collections.Generic.List<int[]>();
+
+        public unsafe void ShowDialogP(SVOSpecialInfo* info)
+        {
+            _info = info;
+            _cloned = (int)Module1.SV_IsUnlinkedMetaData();
+            // _initial is 1 only while the list is filled, as in DialogShowExifMakerNote.
+            _initial = 1;
+            UpdateContent();
+            _initial = 0;
+            ShowDialog();
+        }
+
+        /// <summary>
+        /// Every entry of every IFD through libexif, one row each: number, IFD, tag, name, value,
+        /// format number, format name and size, in the columns of the edit boxes below the list.
+        /// </summary>
+        private unsafe void UpdateContent()
+        {
+            listBoxTags.Items.Clear();
+            _rows.Clear();
+            max_index = 0;
+            if (_info == (SVOSpecialInfo*)0 || _info->Exif == (byte*)0) return;
+            _ExifData* ed = Module1.ExifLoad(_info->Exif, _info->ExifLen);
+            for (int ifd = 0; ifd < Module1.EXIF_IFD_COUNT; ifd++)
+            {
+                _ExifContent* c = Module1.ExifIfd(ed, ifd);
+                for (uint i = 0; c != null && i < c->count; i++)
+                {
+                    _ExifEntry* en = c->entries[i];
+                    string name = Module1.ExifStr(Module1.exif_tag_get_name_in_ifd(en->tag, ifd));
+                    string value = Module1.ExifValue(en).Replace("\r", " ").Replace("\n", " ");
+                    listBoxTags.Items.Add(string.Format("{0,-3}{1,-3}0x{2:X4}{3,-26}{4,-49}{5,-3}{6,-13}{7}", max_index, ifd, en->tag,
+                        Cut(name.Length > 0 ? name : "Unknown", 25), Cut(value, 48), en->format,
+                        "(" + Module1.ExifStr(Module1.exif_format_get_name(en->format)) + ")", en->size));
+                    _rows.Add(new int[] { ifd, en->tag });
+                    max_index++;
+                }
+            }
+            Module1.exif_data_unref(ed);
+        }
+
+        private static string Cut(string s, int n) { return s.Length > n ? s.Substring(0, n) : s; }
+
+        /// <summary>The selected row's entry, with the record loaded into libexif (ed), or null.</summary>
+        private unsafe _ExifEntry* Selected(_ExifData* ed)
+        {
+            int i = listBoxTags.SelectedIndex;
+            if (i < 0 || i >= _rows.Count) return null;
+            return Module1.exif_content_get_entry(Module1.ExifIfd(ed, _rows[i][0]), _rows[i][1]);
+        }
+
+        /// <summary>The selected entry into the edit boxes; numbers raw, so they can be edited.</summary>
+        private unsafe void listBoxTags_SelectedValueChanged(object sender, EventArgs e)
+        {
+            textBoxTag.Text = listBoxTags.SelectedItem != null ? listBoxTags.SelectedItem.ToString() : "";
+            if (save_mode != 0 || _info == (SVOSpecialInfo*)0 || _info->Exif == (byte*)0) return;
+            _ExifData* ed = Module1.ExifLoad(_info->Exif, _info->ExifLen);
+            _ExifEntry* en = Selected(ed);
+            if (en != null)
+            {
+                int order = Module1.exif_data_get_byte_order(ed);
+                int i = listBoxTags.SelectedIndex;
+                textBoxNum.Text = "" + i;
+                textBoxIFD.Text = "" + _rows[i][0];
+                textBoxTiffTag.Text = string.Format("0x{0:X4}", en->tag);
+                textBoxName.Text = Module1.ExifStr(Module1.exif_tag_get_name_in_ifd(en->tag, _rows[i][0]));
+                textBoxTypeInt.Text = "" + en->format;
+                textBoxType.Text = "(" + Module1.ExifStr(Module1.exif_format_get_name(en->format)) + ")";
+                textBoxSize.Text = "" + en->size;
+                string content = "";
+                if (en->format == 2) content = System.Text.Encoding.UTF8.GetString(Module1.ToArray(en->data, (int)en->size)).TrimEnd('\0');
+                else if (en->format == 7) content = Module1.ExifValue(en);
+                else
+                    for (int k = 0; k < (int)en->components; k++)
+                    {
+                        string v;
+                        if (en->format == 5 || en->format == 10)
+                            v = (en->format == 5 ? (object)(uint)Module1.Get(en->data + 8 * k, 4, order) : (int)Module1.Get(en->data + 8 * k, 4, order)) + "/" +
+                                (en->format == 5 ? (object)(uint)Module1.Get(en->data + 8 * k + 4, 4, order) : (int)Module1.Get(en->data + 8 * k + 4, 4, order));
+                        else v = Module1.ExifNumber(en, k, order).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                        content += (k > 0 ? " " : "") + v;
+                    }
+                textBoxContent.Text = content;
+                do_not_edit_tag = AllowTagEdit(en->format) == 0 ? 1 : 0;
+                textBoxContent.ReadOnly = do_not_edit_tag != 0;
+                buttonEdit.Enabled = do_not_edit_tag == 0;
+                buttonLoadBin.Enabled = en->format == 7;
+            }
+            Module1.exif_data_unref(ed);
+        }
+
+        /// <summary>Unlinks the record once; answers whether it is the image's own now.</summary>
+        private unsafe bool Unlink()
+        {
+            if (_cloned == 0)
+            {
+                Module1.SV_UnLinkMetaData();
+                _cloned = (int)Module1.SV_IsUnlinkedMetaData();
+            }
+            _info = Module1.SV_GetMetaData();
+            return _cloned != 0 && _info != (SVOSpecialInfo*)0 && _info->Exif != (byte*)0;
+        }
+
+        /// <summary>
+        /// Runs change on the selected entry in the unlinked record and writes the EXIF data back;
+        /// change answers an error text or null.
+        /// </summary>
+        private unsafe void ChangeSelected(Func<IntPtr, IntPtr, string> change)
+        {
+            int i = listBoxTags.SelectedIndex;
+            if (i < 0 || !Unlink()) return;
+            _ExifData* ed = Module1.ExifLoad(_info->Exif, _info->ExifLen);
+            _ExifEntry* en = Selected(ed);
+            string err = en == null ? "Entry not found." : change((IntPtr)ed, (IntPtr)en);
+            if (err == null) Module1.SV_SetExif(_info, ed, _rows[i][1]);
+            Module1.exif_data_unref(ed);
+            label1.Text = err ?? "Entry updated.";
+            if (err != null) return;
+            UpdateContent();
+            if (i < listBoxTags.Items.Count) listBoxTags.SelectedIndex = i;
+        }
+
+        /// <summary>The edited content into the entry, for the formats AllowTagEdit allows: text for
+        /// ASCII, numbers (rationals as a/b or decimals) separated by blanks for the others.</summary>
+        private unsafe void buttonUpdate_Click(object sender, EventArgs e)
+        {
+            if (do_not_edit_tag != 0) { label1.Text = "This entry's format cannot be edited."; return; }
+            string text = textBoxContent.Text;
+            ChangeSelected(delegate(IntPtr edp, IntPtr enp)
+            {
+                _ExifEntry* en = (_ExifEntry*)enp;
+                int order = Module1.exif_data_get_byte_order((_ExifData*)edp);
+                if (AllowTagEdit(en->format) == 0) return "This entry's format cannot be edited.";
+                if (en->format == 2)
+                {
+                    byte[] a = System.Text.Encoding.UTF8.GetBytes(text + "\0");
+                    Module1.ExifSetData(en, a, 2, a.Length);
+                    return null;
+                }
+                string[] parts = text.Split(new char[] { ' ', ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
+                int size = Module1.exif_format_get_size(en->format);
+                byte[] v = new byte[parts.Length * size];
+                for (int k = 0; k < parts.Length; k++)
+                {
+                    double num, den = 1;
+                    string[] q = parts[k].Split('/');
+                    if (!double.TryParse(q[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out num) ||
+                        (q.Length > 1 && !double.TryParse(q[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out den)))
+                        return "Not a number: " + parts[k];
+                    if (en->format == 5 || en->format == 10)
+                    {
+                        while (q.Length == 1 && num != Math.Floor(num) && den < 1000000) { num *= 10; den *= 10; }
+                        Module1.Put(v, k * 8, (long)num, 4, order);
+                        Module1.Put(v, k * 8 + 4, (long)den, 4, order);
+                    }
+                    else if (en->format == 11) { float f = (float)num; Module1.Put(v, k * 4, *(int*)&f, 4, order); }
+                    else if (en->format == 12) { double d = num; Module1.Put(v, k * 8, *(long*)&d, 8, order); }
+                    else Module1.Put(v, k * size, (long)num, size, order);
+                }
+                if (parts.Length == 0) return "No value.";
+                Module1.ExifSetData(en, v, en->format, parts.Length);
+                return null;
+            });
+        }
+
+        private unsafe void buttonRemove_Click(object sender, EventArgs e)
+        {
+            ChangeSelected(delegate(IntPtr edp, IntPtr enp)
+            {
+                _ExifEntry* en = (_ExifEntry*)enp;
+                Module1.exif_content_remove_entry(en->parent, en);
+                return null;
+            });
+        }
+
+        /// <summary>A file's bytes into the selected UNDEFINED entry.</summary>
+        private unsafe void buttonLoadBin_Click(object sender, EventArgs e)
+        {
+            if (openFileLoad.ShowDialog() != DialogResult.OK) return;
+            byte[] data = System.IO.File.ReadAllBytes(openFileLoad.FileName);
+            ChangeSelected(delegate(IntPtr edp, IntPtr enp)
+            {
+                _ExifEntry* en = (_ExifEntry*)enp;
+                if (en->format != 7) return "Only UNDEFINED entries take a file.";
+                Module1.ExifSetData(en, data, 7, data.Length);
+                return null;
+            });
+        }
+
+        /// <summary>Opens the maker-note dialog on libexif's interpretation of the record's EXIF.</summary>
+        private unsafe void buttonViewMakerNote_Click(object sender, EventArgs e)
+        {
+            if (_info == (SVOSpecialInfo*)0) return;
+            _ExifData* ed = Module1.ExifLoad(_info->Exif, _info->ExifLen);
+            DialogShowExifMakerNote dnm = new DialogShowExifMakerNote();
+            dnm.ShowDialogP(_info, ed, Module1.exif_data_get_mnote_data(ed));
+            Module1.exif_data_unref(ed);
+        }
 
 }
 }

@@ -293,6 +293,7 @@ namespace SView5
             b->filename = _stringtochar(file);
             SV_SetGfxBuffer(b);
             formats[cur_slot] = format;
+            if ((flags & 1) != 0) ReadMeta(bytes, metas[cur_slot]);
             Progress(90);
             return 0;
         }
@@ -301,6 +302,7 @@ namespace SView5
         /// file's extension).</summary>
         public static uint SV_Save(sbyte* name, uint flags, sbyte* info)
         {
+            uint mr; if (SaveMetaHook(name, flags, info, out mr)) return mr;
             SV_GfxBuffer* b = SV_GetGfxBuffer();
             if (b == null) return 9;
             string file = _chartostring(name);

@@ -15,7 +15,7 @@ namespace SView5
             SVClass* c = (SVClass*)AllocVec((uint)sizeof(SVClass), 1);
             string[] formats = { "BMP", "PNG", "JPEG", "GIF", "TIFF" };
             c->Loaders = Objects(1, formats);
-            c->Savers = Objects(2, formats);
+            c->Savers = WithRawMeta(Objects(2, formats));
             c->DevReaders = Objects(4);
             Dictionary<int, SVOpAttribute> ops = SV_Operations();
             c->Operators = (SVOperator**)AllocVec((uint)(sizeof(SVOperator*) * (ops.Count + 1)), 1);
