@@ -443,7 +443,7 @@ namespace SView5
                     _ExifEntry* en = c->entries[i];
                     string name = Module1.ExifStr(Module1.exif_tag_get_name_in_ifd(en->tag, ifd));
                     string value = Module1.ExifValue(en).Replace("\r", " ").Replace("\n", " ");
-                    listBoxTags.Items.Add(string.Format("{0,-3}{1,-3}0x{2:X4}{3,-26}{4,-49}{5,-3}{6,-13}{7}", max_index, ifd, en->tag,
+                    listBoxTags.Items.Add(string.Format("{0,-3}{1,-3}0x{2:X4} {3,-25}{4,-49}{5,-3}{6,-13}{7}", max_index, ifd, en->tag,
                         Cut(name.Length > 0 ? name : "Unknown", 25), Cut(value, 48), en->format,
                         "(" + Module1.ExifStr(Module1.exif_format_get_name(en->format)) + ")", en->size));
                     _rows.Add(new int[] { ifd, en->tag });
