@@ -62,8 +62,8 @@ unsafe private void metaDataToolStripMenuItem1_Click(object sender, System.Event
 	if (this.saveFileSave.ShowDialog()!=DialogResult.OK) {return;}
 	Thread trds;
 	st_name=Module1._stringtochar(this.saveFileSave.FileName);
-	st_info=Module1._stringtochar("RawMeta");
-	st_checked=sub<<8;
+	st_info=Module1._stringtochar("RawMeta;"+Module1.RawMetaTypes[sub]);
+	st_checked=(checkBoxMetaSave.Checked)?1:0;
 	Thread.VolatileWrite(ref Module1.sv_update_progress,3);
 	Thread.VolatileWrite(ref Module1.sv_value_progress,0);
 	trds=new Thread(new ThreadStart(this.SaveThreadProc));

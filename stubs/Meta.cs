@@ -443,30 +443,29 @@ namespace SView5
             return o.ToArray();
         }
 
-        /// <summary>SV_Save's metadata part. Answers true with the result in ret when it did the
-        /// save: the RawMeta saver (sub-type index in flags bits 8..15), or JPEG/PNG with flags bit 0
-        /// (the image saved without metadata, then the record written into the file).</summary>
+        /// <summary>SV_Save's RawMeta part: answers true with the result in ret when info names the
+        /// "RawMeta" saver ("RawMeta;EXIF", ...; sub-types RawMetaTypes).</summary>
         static bool SaveMetaHook(sbyte* name, uint flags, sbyte* info, out uint ret)
         {
-            string file = _chartostring(name);
-            string saver = (info != null ? _chartostring(info) : Path.GetExtension(file).TrimStart('.')).ToUpperInvariant();
-            SVOSpecialInfo* si = metas[cur_slot];
+            string[] saver = (info != null ? _chartostring(info) : Path.GetExtension(_chartostring(name)).TrimStart('.')).Split(new[] { ';' }, 2);
             ret = 0;
-            if (saver == "RAWMETA" || saver == "META")
-            {
-                ret = SaveRawMeta(file, (int)(flags >> 8) & 255);
-                return true;
-            }
-            if ((flags & 1) == 0 || si == null || (saver != "JPEG" && saver != "JPG" && saver != "PNG")) return false;
-            ret = SV_Save(name, flags & ~1u, info);
-            if (ret != 0) return true;
+            if (!saver[0].Equals("RawMeta", StringComparison.OrdinalIgnoreCase) && !saver[0].Equals("meta", StringComparison.OrdinalIgnoreCase)) return false;
+            ret = SaveRawMeta(_chartostring(name), Array.FindIndex(RawMetaTypes, t => saver.Length > 1 && t.Equals(saver[1], StringComparison.OrdinalIgnoreCase)));
+            return true;
+        }
+
+        /// <summary>After SV_Save wrote a JPEG or PNG file (flags bit 0): the record written into it.</summary>
+        static partial void SaveMetaData(string file, uint flags)
+        {
+            SVOSpecialInfo* si = metas[cur_slot];
+            if ((flags & 1) == 0 || si == null) return;
             try
             {
                 byte[] f = File.ReadAllBytes(file);
-                File.WriteAllBytes(file, saver == "PNG" ? WritePngMeta(f, si) : WriteJpegMeta(f, si));
+                if (f.Length > 8 && f[0] == 0xFF && f[1] == 0xD8) File.WriteAllBytes(file, WriteJpegMeta(f, si));
+                else if (f.Length > 8 && f[0] == 0x89 && Starts(f, 1, "PNG")) File.WriteAllBytes(file, WritePngMeta(f, si));
             }
-            catch (Exception) { ret = 5; }
-            return true;
+            catch (IOException) { }
         }
 
         /// <summary>The blob of a RawMeta sub-type (0 EXIF, 1 IPTC, 2 XMP, 3 GeoTIFF) or null.</summary>
@@ -488,7 +487,7 @@ namespace SView5
         static uint SaveRawMeta(string file, int sub)
         {
             if (slots[cur_slot] == null) return 9;
-            if (sub >= RawMetaTypes.Length) return 12;
+            if (sub < 0 || sub >= RawMetaTypes.Length) return 12;
             int len;
             byte* b = SV_GetRawMeta(metas[cur_slot], sub, out len);
             if (b == null || len <= 0) return 15;
