@@ -298,6 +298,7 @@ namespace SView5
             SV_SetGfxBuffer(b);
             if ((flags & 1) != 0) LoadICCProfile(bytes);
             formats[cur_slot] = format;
+            if ((flags & 1) != 0) ReadMeta(bytes, metas[cur_slot]);
             Progress(90);
             return 0;
         }
@@ -307,6 +308,7 @@ namespace SView5
         /// file's extension with its default sub-format. flags bit 0: write the metadata.</summary>
         public static uint SV_Save(sbyte* name, uint flags, sbyte* info)
         {
+            uint mr; if (SaveMetaHook(name, flags, info, out mr)) return mr;
             SV_GfxBuffer* b = SV_GetGfxBuffer();
             if (b == null) return 9;
             string file = _chartostring(name);
