@@ -105,7 +105,7 @@ unsafe private void buttonCrop_Click(object sender, System.EventArgs e) {
 private void buttonTransform_Click(object sender, System.EventArgs e) {
 	string[] names={"Rotate 90","Rotate 180","Rotate 270","Flip Horizontal","Flip Vertical","Transpose","Transverse"};
 	string[] args={"-rotate 90","-rotate 180","-rotate 270","-flip horizontal","-flip vertical","-transpose","-transverse"};
-	int sel=ChooseFromList(names,"Lossless Transform","The JPEG file is turned or flipped without re-encoding.");
+	int sel=AskChoiceValue("Lossless Transform","The JPEG file is turned or flipped without re-encoding.",0,names);
 	if (sel>=0) {JpegTran(args[sel]);}
 }
 
@@ -155,36 +155,5 @@ unsafe private void imageDataToolStripMenuItem1_Click(object sender, System.Even
 	labelStatus.Text="Raw data saved: "+format+", "+(*gfxb).width+" x "+(*gfxb).height+", start 0.";
 }
 
-/// <summary>
-/// Asks for one of the texts with DialogCPListView; returns its index, or -1 for Cancel.
-/// </summary>
-unsafe private int ChooseFromList(string[] items, string name, string desc)
-{
-	List *l=(List*)Module1.AllocVec((uint)sizeof(List),1);
-	CPSection *cs;
-	int i,ret=-1;
-	sbyte *n=Module1._stringtochar(name),d=Module1._stringtochar(desc),v=Module1._stringtochar(items[0]);
-	Module1.NewList(l);
-	for (i=0;i<items.Length;i++)
-	{
-		cs=(CPSection*)Module1.AllocVec((uint)sizeof(CPSection),1);
-		(*cs).cps_Name=Module1._stringtochar(items[i]);
-		Module1.AddTail(l,(Node*)cs);
-	}
-	DialogCPListView lv=new DialogCPListView();
-	lv.ShowDialogP(l,0,v,n,d);
-	if (lv._exit==0) {ret=Array.IndexOf(items,Module1._chartostring(lv._result));}
-	lv.Dispose();
-	while ((*l).lh_Head!=(Node*)&(*l).lh_Tail)
-	{
-		cs=(CPSection*)(*l).lh_Head;
-		Module1.Remove((Node*)cs);
-		Module1.FreeVec((*cs).cps_Name);
-		Module1.FreeVec(cs);
-	}
-	Module1.FreeVec(l);
-	Module1._freechar(n);Module1._freechar(d);Module1._freechar(v);
-	return(ret);
-}
 }
 }
