@@ -7,16 +7,20 @@ namespace SView5
 {
 public partial class Main : System.Windows.Forms.Form
 {
-private void brightnessToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(30);}
-private void contrastToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(31);}
-private void gammaToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(32);}
-private void convertToGreyscaleToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(33);}
-private void selectGrayScalesToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(34);}
+private void brightnessToolStripMenuItem_Click(object sender, System.EventArgs e) {RunColorValue(30,-100,100,0,"Brightness","Amount in percent");}
+private void contrastToolStripMenuItem_Click(object sender, System.EventArgs e) {RunColorValue(31,-100,100,0,"Contrast","Amount in percent");}
+private void gammaToolStripMenuItem_Click(object sender, System.EventArgs e) {RunColorValue(32,10,1000,100,"Gamma","Factor in hundredths (100 = 1.0)");}
+unsafe private void convertToGreyscaleToolStripMenuItem_Click(object sender, System.EventArgs e) {
+	int w;
+	if (Module1.SV_GetGfxBuffer()==(SV_GfxBuffer*)0) {ShowError(9);return;}
+	if (AskColorChoice("Convert to Greyscale","Weighting",out w,"Luminance","Channel Average")) {RunOperationValues(33,w);}
+}
+private void selectGrayScalesToolStripMenuItem_Click(object sender, System.EventArgs e) {RunColorValue(34,2,256,16,"Gray Tablet","Number of grey levels");}
 private void convertToAntiqueToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(35);}
 private void redEyeFixToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(36);}
 private void complementToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(37);}
 private void negateToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(38);}
-private void xOrColors8Bit2ToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(39);}
+private void xOrColors8Bit2ToolStripMenuItem_Click(object sender, System.EventArgs e) {RunColorValue(39,0,255,255,"XOr Transformation","Value each channel is XORed with");}
 private void extractRedToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperationValues(40,0);}
 private void extractGreenToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperationValues(40,1);}
 private void extractBlueToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperationValues(40,2);}
@@ -25,15 +29,143 @@ private void bRGToolStripMenuItem_Click(object sender, System.EventArgs e) {RunO
 private void bGRToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperationValues(41,2,1,0);}
 private void gRBToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperationValues(41,1,0,2);}
 private void rBGToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperationValues(41,0,2,1);}
-private void resetChannelToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(44);}
-private void alphaBlendToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(45);}
-private void addAlphaToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperationValues(46,255);}
+unsafe private void resetChannelToolStripMenuItem_Click(object sender, System.EventArgs e) {
+	int ch,v;
+	if (Module1.SV_GetGfxBuffer()==(SV_GfxBuffer*)0) {ShowError(9);return;}
+	if (AskColorChoice("Set/Reset Channel","Channel",out ch,"Red","Green","Blue","Alpha") &&
+	    AskColorValue(0,255,0,"Set/Reset Channel","Value of the channel",out v)) {RunOperationValues(44,ch,v);}
+}
+/// <summary>
+/// Alpha Tablet: one of the other non-empty layers is chosen, then the opacity; the library reads
+/// that layer itself.
+/// </summary>
+unsafe private void alphaBlendToolStripMenuItem_Click(object sender, System.EventArgs e) {
+	string[] names=new string[Module1.LAYERS-1];
+	int[] slots=new int[Module1.LAYERS-1];
+	int i,n=0,v;
+	if (Module1.SV_GetGfxBuffer()==(SV_GfxBuffer*)0) {ShowError(9);return;}
+	for (i=0;i<Module1.LAYERS;i++)
+	{
+		if (i!=Module1.cur_slot && Module1.SV_GetLayerBuffer(i)!=(SV_GfxBuffer*)0) {names[n]="Layer "+i;slots[n++]=i;}
+	}
+	if (n==0) {ShowError(21);return;}
+	Array.Resize(ref names,n);
+	if (AskColorChoice("Alpha Tablet","Layer to blend in",out i,names) &&
+	    AskColorValue(0,100,50,"Alpha Tablet","Opacity in percent",out v)) {RunOperationValues(45,slots[i],v);}
+}
+private void addAlphaToolStripMenuItem_Click(object sender, System.EventArgs e) {RunColorValue(46,0,255,255,"Add Alpha","Value of the alpha channel");}
 private void extractAlphaToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(47);}
 private void invertAlphaToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(48);}
 private void stripAlphaToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(20);}
 private void optimizeAlphaToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(49);}
-private void alphaChannelToolStripMenuItem1_Click(object sender, System.EventArgs e) {ShowError(6);}
-private void alphaChannelToolStripMenuItem1B_Click(object sender, System.EventArgs e) {ShowError(6);}
-private void alphaChannelToolStripMenuItem2_Click(object sender, System.EventArgs e) {ShowError(6);}
+private void alphaChannelToolStripMenuItem1_Click(object sender, System.EventArgs e) {ImportAlpha(0);}
+private void alphaChannelToolStripMenuItem1B_Click(object sender, System.EventArgs e) {ImportAlpha(1);}
+/// <summary>
+/// Export > Alpha Channel: the alpha as an 8-bit grey image (op 47 into a new buffer), saved by the
+/// library's saver while it stands in the current slot.
+/// </summary>
+unsafe private void alphaChannelToolStripMenuItem2_Click(object sender, System.EventArgs e) {
+	SV_GfxBuffer *source=Module1.SV_GetGfxBuffer();
+	SV_GfxBuffer *grey=(SV_GfxBuffer*)0;
+	sbyte *px;
+	uint f=9;
+	if (source!=(SV_GfxBuffer*)0) {f=DoOperation(source,&grey,47,(SVConfig*)0);}
+	if (f==0)
+	{
+		if (saveFileSave.ShowDialog()!=DialogResult.OK) {Module1.SV_FreeGfxBuffer(grey);return;}
+		px=Module1._stringtochar(saveFileSave.FileName);
+		Module1.SV_SwapContent(source,grey);
+		f=Module1.SV_Save(px,0,(sbyte*)0);
+		Module1.SV_SwapContent(source,grey);
+		Module1._freechar(px);
+		Module1.SV_FreeGfxBuffer(grey);
+	}
+	if (f!=0) {ShowError(f);} else {labelStatus.Text=TXT_DONE;}
+}
+
+/// <summary>
+/// Import > Alpha Channel: an image file chosen; mode 0 its grey values, mode 1 its alpha become
+/// the alpha (clipped to the image). The old image becomes the undo copy.
+/// </summary>
+unsafe private void ImportAlpha(int mode)
+{
+	SV_GfxBuffer *source=Module1.SV_GetGfxBuffer();
+	SV_GfxBuffer *img=(SV_GfxBuffer*)0;
+	SV_GfxBuffer *work;
+	sbyte *px;
+	uint f;
+	if (source==(SV_GfxBuffer*)0) {ShowError(9);return;}
+	if (openFileLoad.ShowDialog()!=DialogResult.OK) {return;}
+	px=Module1._stringtochar(openFileLoad.FileName);
+	f=Module1.SV_LoadGfxBuffer(px,&img);
+	Module1._freechar(px);
+	if (f==0)
+	{
+		work=Module1.SV_CopyGfxBuffer(source);
+		f=Module1.SV_SetAlphaFrom(work,img,mode);
+		Module1.SV_FreeGfxBuffer(img);
+		if (f==0) {Module1.SV_SwapContent(source,work);}
+		if (f==0 && undoskip==0 && checkBoxUndo.Checked) {Module1.SV_FreeGfxBuffer(undobuf);undobuf=work;}
+		else {Module1.SV_FreeGfxBuffer(work);}
+	}
+	if (f!=0) {ShowError(f);return;}
+	modified=1;
+	UpdatePreview(0,null);
+	UpdateImageInfo(source,null);
+	labelStatus.Text=TXT_DONE;
+}
+
+/// <summary>Asks a value with DialogCPSlider; false after Cancel.</summary>
+unsafe private bool AskColorValue(int min,int max,int cont,string name,string desc,out int v)
+{
+	DialogCPSlider d=new DialogCPSlider();
+	sbyte *n=Module1._stringtochar(name),ds=Module1._stringtochar(desc);
+	d.ShowDialogP(min,max,cont,n,ds);
+	Module1._freechar(n);
+	Module1._freechar(ds);
+	v=d._result;
+	d.Dispose();
+	return(d._exit==0);
+}
+
+/// <summary>Runs op with a value asked first; without an image error 9, Cancel changes nothing.</summary>
+unsafe private void RunColorValue(int op,int min,int max,int cont,string name,string desc)
+{
+	int v;
+	if (Module1.SV_GetGfxBuffer()==(SV_GfxBuffer*)0) {ShowError(9);return;}
+	if (AskColorValue(min,max,cont,name,desc,out v)) {RunOperationValues(op,v);}
+}
+
+/// <summary>Asks one of items with DialogCPListView (a list of sections named by the items);
+/// false after Cancel.</summary>
+unsafe private bool AskColorChoice(string name,string desc,out int index,params string[] items)
+{
+	DialogCPListView d=new DialogCPListView();
+	List *l=(List*)Module1.AllocVec((uint)sizeof(List),1);
+	CPSection *s;
+	sbyte *n=Module1._stringtochar(name),ds=Module1._stringtochar(desc);
+	Module1.NewList(l);
+	foreach (string it in items)
+	{
+		s=(CPSection*)Module1.AllocVec((uint)sizeof(CPSection),1);
+		(*s).cps_Name=Module1._stringtochar(it);
+		Module1.AddTail(l,(Node*)s);
+	}
+	d.ShowDialogP(l,0,(sbyte*)0,n,ds);
+	index=Array.IndexOf(items,Module1._chartostring(d._result));
+	while ((*l).lh_Head!=(Node*)&(*l).lh_Tail)
+	{
+		s=(CPSection*)(*l).lh_Head;
+		Module1.Remove((Node*)s);
+		Module1._freechar((*s).cps_Name);
+		Module1.FreeVec(s);
+	}
+	Module1.FreeVec(l);
+	Module1._freechar(n);
+	Module1._freechar(ds);
+	Module1._freechar(d.tmp);
+	d.Dispose();
+	return(d._exit==0 && index>=0);
+}
 }
 }
