@@ -72,6 +72,7 @@ unsafe private void alphaChannelToolStripMenuItem2_Click(object sender, System.E
 	if (source!=(SV_GfxBuffer*)0) {f=DoOperation(source,&grey,47,(SVConfig*)0);}
 	if (f==0)
 	{
+		saveFileSave.InitialDirectory=loadRememberPath;
 		if (saveFileSave.ShowDialog()!=DialogResult.OK) {Module1.SV_FreeGfxBuffer(grey);return;}
 		px=Module1._stringtochar(saveFileSave.FileName);
 		Module1.SV_SwapContent(source,grey);
@@ -95,6 +96,7 @@ unsafe private void ImportAlpha(int mode)
 	sbyte *px;
 	uint f;
 	if (source==(SV_GfxBuffer*)0) {ShowError(9);return;}
+	openFileLoad.InitialDirectory=loadRememberPath;
 	if (openFileLoad.ShowDialog()!=DialogResult.OK) {return;}
 	px=Module1._stringtochar(openFileLoad.FileName);
 	f=Module1.SV_LoadGfxBuffer(px,&img);

@@ -14,20 +14,21 @@ namespace SView5.Tests
     {
         const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-        /// <summary>Answers the next modal dialogs in turn, through their own controls: a number for
+        /// <summary>Answers the next modal dialogs in turn (by a timer, from its second look at a
+        /// dialog: the file dialog must finish its thumbnails first), through their own controls: a number for
         /// DialogCPSlider, an index for DialogCPListView, a path for a file dialog, null Cancel.
         /// Returns the answers not used yet (Clear drops them).</summary>
         static Queue<object> Answer(params object[] answers)
         {
             Queue<object> q = new Queue<object>(answers);
-            HashSet<Form> done = new HashSet<Form>();
-            EventHandler h = null;
-            h = delegate
+            HashSet<Form> seen = new HashSet<Form>(), done = new HashSet<Form>();
+            Timer t = new Timer { Interval = 300 };
+            t.Tick += delegate
             {
-                if (q.Count == 0) { Application.Idle -= h; return; }
+                if (q.Count == 0) { t.Dispose(); return; }
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                 {
-                    if (!f.Modal || !f.Visible || done.Contains(f) || q.Count == 0) continue;
+                    if (!f.Modal || !f.Visible || seen.Add(f) || done.Contains(f) || q.Count == 0) continue;
                     done.Add(f);
                     object a = q.Dequeue();
                     if (f is DialogCPSlider || f is DialogCPListView)
@@ -39,10 +40,10 @@ namespace SView5.Tests
                     }
                     IEnumerable<Control> cs = Controls(f).ToArray();
                     if (a != null) cs.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = (string)a;
-                    cs.OfType<Button>().First(b => b.Text == (a == null ? "Cancel" : f.Text)).PerformClick();
+                    cs.OfType<Button>().First(b => a == null ? b.Text == "Cancel" : b.Text == "Open" || b.Text == "Save").PerformClick();
                 }
             };
-            Application.Idle += h;
+            t.Start();
             return q;
         }
 
