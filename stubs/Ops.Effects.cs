@@ -45,20 +45,20 @@ namespace SView5
         [SVOp(60, "AddText", Info = "Draws a text: values x, y, size (pixels), colour 0xRRGGBB; the text.", Flags = 2)]
         static uint OpAddText(SV_GfxBuffer* b, SVConfig* c)
         {
-            if (c == null || c->Text == null || c->Text[0] == 0 || Val(c, 2, 0) < 1) return 12;
+            if (c == null || c->Text == null || c->Text[0] == 0 || Value(c, 2, 0) < 1) return 12;
             string t = _chartostring(c->Text);
-            return DrawBlend(b, Val(c, 3, 0), 1, delegate(Graphics g)
+            return DrawBlend(b, Value(c, 3, 0), 1, delegate(Graphics g)
             {
-                using (Font f = new Font(FontFamily.GenericSansSerif, Val(c, 2, 0), GraphicsUnit.Pixel)) g.DrawString(t, f, Brushes.White, Val(c, 0, 0), Val(c, 1, 0));
+                using (Font f = new Font(FontFamily.GenericSansSerif, Value(c, 2, 0), GraphicsUnit.Pixel)) g.DrawString(t, f, Brushes.White, Value(c, 0, 0), Value(c, 1, 0));
             });
         }
 
         [SVOp(61, "AddFigure", Info = "Draws a figure (0 rectangle, 1 ellipse, 2 line) in the box x, y, width, height; colour 0xRRGGBB.", Flags = 2)]
         static uint OpAddFigure(SV_GfxBuffer* b, SVConfig* c)
         {
-            int kind = Val(c, 0, 0), x = Val(c, 1, 0), y = Val(c, 2, 0), w = Val(c, 3, 0), h = Val(c, 4, 0);
+            int kind = Value(c, 0, 0), x = Value(c, 1, 0), y = Value(c, 2, 0), w = Value(c, 3, 0), h = Value(c, 4, 0);
             if (kind < 0 || kind > 2 || w < 0 || h < 0) return 12;
-            return DrawBlend(b, Val(c, 5, 0), 1, delegate(Graphics g)
+            return DrawBlend(b, Value(c, 5, 0), 1, delegate(Graphics g)
             {
                 using (Pen pen = new Pen(Color.White, Math.Max(2, Math.Min(b->width, b->height) / 100)))
                 {
@@ -72,7 +72,7 @@ namespace SView5
         [SVOp(62, "Paint", Info = "Fills the image with a colour 0xRRGGBB.", Flags = 2)]
         static uint OpPaint(SV_GfxBuffer* b, SVConfig* c)
         {
-            float[] p = Planes(b), col = ColorOf(Val(c, 0, 0));
+            float[] p = Planes(b), col = ColorOf(Value(c, 0, 0));
             if (p == null) return 7;
             for (int i = 0; i < p.Length; i++) p[i] = col[i % 3];
             SetPlanes(b, p);
@@ -101,7 +101,7 @@ namespace SView5
         [SVOp(65, "Mosaic", Info = "Blocks of the size given in their average colour.", Flags = 2)]
         static uint OpMosaic(SV_GfxBuffer* b, SVConfig* c)
         {
-            int n = Val(c, 0, 8), w = b->width, h = b->height;
+            int n = Value(c, 0, 8), w = b->width, h = b->height;
             if (n < 1) return 12;
             float[] p = Planes(b);
             if (p == null) return 7;
@@ -139,7 +139,7 @@ namespace SView5
         [SVOp(66, "Tiling", Info = "The image repeated n x m times within its own size.")]
         static uint OpTiling(SV_GfxBuffer* b, SVConfig* c)
         {
-            int n = Val(c, 0, 2), m = Val(c, 1, 2), w = b->width, h = b->height;
+            int n = Value(c, 0, 2), m = Value(c, 1, 2), w = b->width, h = b->height;
             if (n < 1 || m < 1 || n > w || m > h) return 12;
             Remap(b, (x, y) => new Point((int)((long)x * n % w), (int)((long)y * m % h)));
             return 0;
@@ -190,7 +190,7 @@ namespace SView5
         [SVOp(69, "Ghost", Info = "Adds a shifted half-strength copy of the image in one channel (0 red, 1 green, 2 blue).", Flags = 2)]
         static uint OpGhost(SV_GfxBuffer* b, SVConfig* c)
         {
-            int ch = Val(c, 0, 0), w = b->width, h = b->height, dx = Math.Max(1, w / 16), dy = Math.Max(1, h / 16);
+            int ch = Value(c, 0, 0), w = b->width, h = b->height, dx = Math.Max(1, w / 16), dy = Math.Max(1, h / 16);
             if (ch < 0 || ch > 2) return 12;
             float[] p = Planes(b);
             if (p == null) return 7;
@@ -203,7 +203,7 @@ namespace SView5
         [SVOp(70, "Scatter", Info = "Moves each pixel a random distance of up to width/factor (axis 0) or height/factor (axis 1).")]
         static uint OpScatter(SV_GfxBuffer* b, SVConfig* c)
         {
-            int axis = Val(c, 0, 0), f = Val(c, 1, 8), w = b->width, h = b->height;
+            int axis = Value(c, 0, 0), f = Value(c, 1, 8), w = b->width, h = b->height;
             if (axis < 0 || axis > 1 || f < 1) return 12;
             int d = (axis == 0 ? w : h) / f;
             Random r = new Random();
@@ -231,7 +231,7 @@ namespace SView5
             for (int i = 0; i < LAYERS; i++)
                 if (slots[i] != null)
                 {
-                    if (i == Val(c, 0, -1)) rf = l.Count;
+                    if (i == Value(c, 0, -1)) rf = l.Count;
                     l.Add((IntPtr)slots[i]);
                 }
             if (l.Count < 2) return 21;

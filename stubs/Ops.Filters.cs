@@ -8,7 +8,6 @@ namespace SView5
     public static unsafe partial class Module1
     {
         /// <summary>Value i of a config, or def when the config has fewer values.</summary>
-        static int Val(SVConfig* c, int i, int def) { return c != null && c->Count > i ? c->Value[i] : def; }
 
         /// <summary>The pixels of a true colour image as R,G,B floats (0..1) a pixel; null for
         /// palette images.</summary>
@@ -111,10 +110,10 @@ namespace SView5
         [SVOp(50, "Convolve", Info = "Convolution with a 3x3 (integer or float), 5x5, 7x7 or 9x9 kernel, divisor and bias.", CPName = "svp_convolve", Flags = 2)]
         static uint OpConvolve(SV_GfxBuffer* b, SVConfig* c)
         {
-            int size = Val(c, 0, 3);
+            int size = Value(c, 0, 3);
             if (size != 3 && size != 5 && size != 7 && size != 9) return 12;
             float div, bias;
-            float[] k = ConvolveKernel(size, Val(c, 1, 0), out div, out bias);
+            float[] k = ConvolveKernel(size, Value(c, 1, 0), out div, out bias);
             if (div == 0) return 12;
             return Kernel(b, k, size, div, bias / 255f, false);
         }
@@ -128,7 +127,7 @@ namespace SView5
         [SVOp(52, "Median", Info = "The 3x3 minimum (0 lower), median (1) or maximum (2 upper) of each channel.", Flags = 2)]
         static uint OpMedian(SV_GfxBuffer* b, SVConfig* c)
         {
-            int mode = Val(c, 0, 1), w = b->width, h = b->height;
+            int mode = Value(c, 0, 1), w = b->width, h = b->height;
             if (mode < 0 || mode > 2) return 12;
             float[] p = Planes(b);
             if (p == null) return 7;
@@ -151,7 +150,7 @@ namespace SView5
         [SVOp(53, "EdgeDetect", Info = "Edges bright on black (0), on middle grey (1) or dark on white (2).", Flags = 2)]
         static uint OpEdge(SV_GfxBuffer* b, SVConfig* c)
         {
-            int mode = Val(c, 0, 1);
+            int mode = Value(c, 0, 1);
             if (mode < 0 || mode > 2) return 12;
             float[] p = Planes(b);
             if (p == null) return 7;
@@ -164,16 +163,16 @@ namespace SView5
         [SVOp(54, "Emboss", Info = "Relief on middle grey, strength 1 low, 2 medium, 3 high.", Flags = 2)]
         static uint OpEmboss(SV_GfxBuffer* b, SVConfig* c)
         {
-            int s = Val(c, 0, 2);
+            int s = Value(c, 0, 2);
             if (s < 1 || s > 3) return 12;
             return Kernel(b, new float[] { -s, -s, 0, -s, 0, s, 0, s, s }, 3, 2, 0.5f, false);
         }
 
         [SVOp(55, "Prewitt", Info = "Prewitt edges: 0 horizontal, 1 vertical.", Flags = 2)]
-        static uint OpPrewitt(SV_GfxBuffer* b, SVConfig* c) { return Gradient(b, Val(c, 0, 0), 1); }
+        static uint OpPrewitt(SV_GfxBuffer* b, SVConfig* c) { return Gradient(b, Value(c, 0, 0), 1); }
 
         [SVOp(56, "Sobel", Info = "Sobel edges: 0 horizontal, 1 vertical.", Flags = 2)]
-        static uint OpSobel(SV_GfxBuffer* b, SVConfig* c) { return Gradient(b, Val(c, 0, 0), 2); }
+        static uint OpSobel(SV_GfxBuffer* b, SVConfig* c) { return Gradient(b, Value(c, 0, 0), 2); }
 
         /// <summary>The magnitude of a gradient: dir 0 finds horizontal edges (a change from top to
         /// bottom), 1 vertical ones; mid is the centre weight (1 Prewitt, 2 Sobel).</summary>
@@ -187,7 +186,7 @@ namespace SView5
         [SVOp(57, "Flip Nibbles", Info = "Every byte of the pixel data: 0 swap, 1 minus low, 2 minus high, 3 shift low, 4 shift high, 5 double low, 6 double high.")]
         static uint OpNibbles(SV_GfxBuffer* b, SVConfig* c)
         {
-            int mode = Val(c, 0, 0);
+            int mode = Value(c, 0, 0);
             if (mode < 0 || mode > 6) return 12;
             for (int i = 0; i < b->size; i++)
             {
