@@ -7,20 +7,20 @@ namespace SView5
 {
 public partial class Main : System.Windows.Forms.Form
 {
-private void brightnessToolStripMenuItem_Click(object sender, System.EventArgs e) {RunColorValue(30,-100,100,0,"Brightness","Amount in percent");}
-private void contrastToolStripMenuItem_Click(object sender, System.EventArgs e) {RunColorValue(31,-100,100,0,"Contrast","Amount in percent");}
-private void gammaToolStripMenuItem_Click(object sender, System.EventArgs e) {RunColorValue(32,10,1000,100,"Gamma","Factor in hundredths (100 = 1.0)");}
+private void brightnessToolStripMenuItem_Click(object sender, System.EventArgs e) {AskAndRun(30,"Brightness","Amount in percent",-100,100,0);}
+private void contrastToolStripMenuItem_Click(object sender, System.EventArgs e) {AskAndRun(31,"Contrast","Amount in percent",-100,100,0);}
+private void gammaToolStripMenuItem_Click(object sender, System.EventArgs e) {AskAndRun(32,"Gamma","Factor in hundredths (100 = 1.0)",10,1000,100);}
 unsafe private void convertToGreyscaleToolStripMenuItem_Click(object sender, System.EventArgs e) {
 	int w;
 	if (Module1.SV_GetGfxBuffer()==(SV_GfxBuffer*)0) {ShowError(9);return;}
-	if (AskColorChoice("Convert to Greyscale","Weighting",out w,"Luminance","Channel Average")) {RunOperationValues(33,w);}
+	if ((w=AskChoiceValue("Convert to Greyscale","Weighting",0,"Luminance","Channel Average"))>=0) {RunOperationValues(33,w);}
 }
-private void selectGrayScalesToolStripMenuItem_Click(object sender, System.EventArgs e) {RunColorValue(34,2,256,16,"Gray Tablet","Number of grey levels");}
+private void selectGrayScalesToolStripMenuItem_Click(object sender, System.EventArgs e) {AskAndRun(34,"Gray Tablet","Number of grey levels",2,256,16);}
 private void convertToAntiqueToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(35);}
 private void redEyeFixToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(36);}
 private void complementToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(37);}
 private void negateToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(38);}
-private void xOrColors8Bit2ToolStripMenuItem_Click(object sender, System.EventArgs e) {RunColorValue(39,0,255,255,"XOr Transformation","Value each channel is XORed with");}
+private void xOrColors8Bit2ToolStripMenuItem_Click(object sender, System.EventArgs e) {AskAndRun(39,"XOr Transformation","Value each channel is XORed with",0,255,255);}
 private void extractRedToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperationValues(40,0);}
 private void extractGreenToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperationValues(40,1);}
 private void extractBlueToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperationValues(40,2);}
@@ -32,8 +32,8 @@ private void rBGToolStripMenuItem_Click(object sender, System.EventArgs e) {RunO
 unsafe private void resetChannelToolStripMenuItem_Click(object sender, System.EventArgs e) {
 	int ch,v;
 	if (Module1.SV_GetGfxBuffer()==(SV_GfxBuffer*)0) {ShowError(9);return;}
-	if (AskColorChoice("Set/Reset Channel","Channel",out ch,"Red","Green","Blue","Alpha") &&
-	    AskColorValue(0,255,0,"Set/Reset Channel","Value of the channel",out v)) {RunOperationValues(44,ch,v);}
+	if ((ch=AskChoiceValue("Set/Reset Channel","Channel",0,"Red","Green","Blue","Alpha"))>=0 &&
+	    AskValue(0,255,0,"Set/Reset Channel","Value of the channel",out v)) {RunOperationValues(44,ch,v);}
 }
 /// <summary>
 /// Alpha Tablet: one of the other non-empty layers is chosen, then the opacity; the library reads
@@ -50,10 +50,10 @@ unsafe private void alphaBlendToolStripMenuItem_Click(object sender, System.Even
 	}
 	if (n==0) {ShowError(21);return;}
 	Array.Resize(ref names,n);
-	if (AskColorChoice("Alpha Tablet","Layer to blend in",out i,names) &&
-	    AskColorValue(0,100,50,"Alpha Tablet","Opacity in percent",out v)) {RunOperationValues(45,slots[i],v);}
+	if ((i=AskChoiceValue("Alpha Tablet","Layer to blend in",0,names))>=0 &&
+	    AskValue(0,100,50,"Alpha Tablet","Opacity in percent",out v)) {RunOperationValues(45,slots[i],v);}
 }
-private void addAlphaToolStripMenuItem_Click(object sender, System.EventArgs e) {RunColorValue(46,0,255,255,"Add Alpha","Value of the alpha channel");}
+private void addAlphaToolStripMenuItem_Click(object sender, System.EventArgs e) {AskAndRun(46,"Add Alpha","Value of the alpha channel",0,255,255);}
 private void extractAlphaToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(47);}
 private void invertAlphaToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(48);}
 private void stripAlphaToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(20);}
@@ -117,57 +117,5 @@ unsafe private void ImportAlpha(int mode)
 	labelStatus.Text=TXT_DONE;
 }
 
-/// <summary>Asks a value with DialogCPSlider; false after Cancel.</summary>
-unsafe private bool AskColorValue(int min,int max,int cont,string name,string desc,out int v)
-{
-	DialogCPSlider d=new DialogCPSlider();
-	sbyte *n=Module1._stringtochar(name),ds=Module1._stringtochar(desc);
-	d.ShowDialogP(min,max,cont,n,ds);
-	Module1._freechar(n);
-	Module1._freechar(ds);
-	v=d._result;
-	d.Dispose();
-	return(d._exit==0);
-}
-
-/// <summary>Runs op with a value asked first; without an image error 9, Cancel changes nothing.</summary>
-unsafe private void RunColorValue(int op,int min,int max,int cont,string name,string desc)
-{
-	int v;
-	if (Module1.SV_GetGfxBuffer()==(SV_GfxBuffer*)0) {ShowError(9);return;}
-	if (AskColorValue(min,max,cont,name,desc,out v)) {RunOperationValues(op,v);}
-}
-
-/// <summary>Asks one of items with DialogCPListView (a list of sections named by the items);
-/// false after Cancel.</summary>
-unsafe private bool AskColorChoice(string name,string desc,out int index,params string[] items)
-{
-	DialogCPListView d=new DialogCPListView();
-	List *l=(List*)Module1.AllocVec((uint)sizeof(List),1);
-	CPSection *s;
-	sbyte *n=Module1._stringtochar(name),ds=Module1._stringtochar(desc);
-	Module1.NewList(l);
-	foreach (string it in items)
-	{
-		s=(CPSection*)Module1.AllocVec((uint)sizeof(CPSection),1);
-		(*s).cps_Name=Module1._stringtochar(it);
-		Module1.AddTail(l,(Node*)s);
-	}
-	d.ShowDialogP(l,0,(sbyte*)0,n,ds);
-	index=Array.IndexOf(items,Module1._chartostring(d._result));
-	while ((*l).lh_Head!=(Node*)&(*l).lh_Tail)
-	{
-		s=(CPSection*)(*l).lh_Head;
-		Module1.Remove((Node*)s);
-		Module1._freechar((*s).cps_Name);
-		Module1.FreeVec(s);
-	}
-	Module1.FreeVec(l);
-	Module1._freechar(n);
-	Module1._freechar(ds);
-	Module1._freechar(d.tmp);
-	d.Dispose();
-	return(d._exit==0 && index>=0);
-}
 }
 }

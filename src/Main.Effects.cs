@@ -15,8 +15,8 @@ unsafe private void addTextToolStripMenuItem_Click(object sender, System.EventAr
 	if (source==(SV_GfxBuffer*)0) {ShowError(9);return;}
 	size=Math.Max(8,(*source).height/10);
 	text=AskStringValue("Add Text","The text drawn into the image.","Text");
-	if (text==null || !AskSliderValue("Left","The left edge of the text.",0,(*source).width-1,ref x) || !AskSliderValue("Top","The top edge of the text.",0,(*source).height-1,ref y)
-		|| !AskSliderValue("Size","The height of the letters in pixels.",1,1000,ref size) || !AskColorValue(ref rgb)) {return;}
+	if (text==null || !AskValue(0,(*source).width-1,x,"Left","The left edge of the text.",out x) || !AskValue(0,(*source).height-1,y,"Top","The top edge of the text.",out y)
+		|| !AskValue(1,1000,size,"Size","The height of the letters in pixels.",out size) || !AskColorValue(ref rgb)) {return;}
 	RunOperationText(60,text,x,y,size,rgb);
 }
 unsafe private void addFigureToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -27,8 +27,8 @@ unsafe private void addFigureToolStripMenuItem_Click(object sender, System.Event
 	w=(*source).width/2;
 	h=(*source).height/2;
 	kind=AskChoiceValue("Figure","The figure drawn into the image.",0,"Rectangle","Ellipse","Line");
-	if (kind<0 || !AskSliderValue("Left","The left edge of the box.",0,(*source).width-1,ref x) || !AskSliderValue("Top","The top edge of the box.",0,(*source).height-1,ref y)
-		|| !AskSliderValue("Width","The width of the box.",0,(*source).width,ref w) || !AskSliderValue("Height","The height of the box.",0,(*source).height,ref h)
+	if (kind<0 || !AskValue(0,(*source).width-1,x,"Left","The left edge of the box.",out x) || !AskValue(0,(*source).height-1,y,"Top","The top edge of the box.",out y)
+		|| !AskValue(0,(*source).width,w,"Width","The width of the box.",out w) || !AskValue(0,(*source).height,h,"Height","The height of the box.",out h)
 		|| !AskColorValue(ref rgb)) {return;}
 	RunOperationValues(61,kind,x,y,w,h,rgb);
 }
@@ -68,8 +68,8 @@ unsafe private void tilingToolStripMenuItem_Click(object sender, System.EventArg
 	SV_GfxBuffer *source=Module1.SV_GetGfxBuffer();
 	int n=2,m=2;
 	if (source==(SV_GfxBuffer*)0) {ShowError(9);return;}
-	if (AskSliderValue("Columns","How often the image repeats across.",1,Math.Min(64,(*source).width),ref n)
-		&& AskSliderValue("Rows","How often the image repeats down.",1,Math.Min(64,(*source).height),ref m)) {RunOperationValues(66,n,m);}
+	if (AskValue(1,Math.Min(64,(*source).width),n,"Columns","How often the image repeats across.",out n)
+		&& AskValue(1,Math.Min(64,(*source).height),m,"Rows","How often the image repeats down.",out m)) {RunOperationValues(66,n,m);}
 }
 private void waxPaintToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(67);}
 private void waterPaintToolStripMenuItem_Click(object sender, System.EventArgs e) {RunOperation(68);}
@@ -115,21 +115,6 @@ unsafe private uint RunOperationText(int op, string text, params int[] values)
 	uint f=RunOperation(op,config);
 	Module1.wx(config);
 	return(f);
-}
-
-/// <summary>A number asked with DialogCPSlider; false after Cancel (v unchanged).</summary>
-unsafe private bool AskSliderValue(string name, string desc, int min, int max, ref int v)
-{
-	DialogCPSlider d=new DialogCPSlider();
-	sbyte *n=Module1._stringtochar(name);
-	sbyte *ds=Module1._stringtochar(desc);
-	d.ShowDialogP(min,max,Math.Min(max,Math.Max(min,v)),n,ds);
-	Module1._freechar(n);
-	Module1._freechar(ds);
-	bool ok=d._exit==0;
-	if (ok) {v=d._result;}
-	d.Dispose();
-	return(ok);
 }
 
 /// <summary>A text asked with DialogCPString; null after Cancel.</summary>

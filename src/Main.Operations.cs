@@ -80,41 +80,19 @@ unsafe private void allOptionsToolStripMenuItem_Click(object sender, System.Even
 }
 unsafe private void editPalToolStripMenuItem_Click(object sender, System.EventArgs e) {
 	SV_GfxBuffer *source = Module1.SV_GetGfxBuffer();
-	List *list;
-	CPSection *sect;
-	DialogCPListView d;
 	ColorDialog cd;
-	sbyte *n;
-	sbyte *ds;
 	byte *p;
 	int i=-1;
 	if (source==(SV_GfxBuffer*)0) {ShowError(9);return;}
 	if ((*source).depth>8) {ShowError(8);return;}
-	// One list entry "index: R G B" a palette entry, in the CPSection list the dialog shows.
-	list=(List*)Module1.AllocVec((uint)sizeof(List),1);
-	Module1.NewList(list);
+	// One list entry "index: R G B" a palette entry.
+	string[] items=new string[(*source).palnum];
 	for (int k=0;k<(*source).palnum;k++)
 	{
 		p=(*source).palette+4*k;
-		sect=(CPSection*)Module1.AllocVec((uint)sizeof(CPSection),1);
-		(*sect).cps_Name=Module1._stringtochar(k+": "+p[0]+" "+p[1]+" "+p[2]);
-		Module1.AddTail(list,(Node*)sect);
+		items[k]=k+": "+p[0]+" "+p[1]+" "+p[2];
 	}
-	d=new DialogCPListView();
-	n=Module1._stringtochar("Palette Editor");
-	ds=Module1._stringtochar("Choose the entry to change");
-	d.ShowDialogP(list,0,null,n,ds);
-	if (d._exit==0) {i=int.Parse(Module1._chartostring(d._result).Split(':')[0]);}
-	d.Dispose();
-	Module1._freechar(n);Module1._freechar(ds);
-	while ((*list).lh_Head!=(Node*)&(*list).lh_Tail)
-	{
-		sect=(CPSection*)(*list).lh_Head;
-		Module1.Remove((Node*)sect);
-		Module1._freechar((*sect).cps_Name);
-		Module1.FreeVec(sect);
-	}
-	Module1.FreeVec(list);
+	i=AskChoiceValue("Palette Editor","Choose the entry to change",0,items);
 	if (i<0) {return;}
 	p=(*source).palette+4*i;
 	cd=new ColorDialog();
@@ -134,7 +112,7 @@ unsafe private bool AskValue(int min, int max, int cont, string name, string des
 	DialogCPSlider d=new DialogCPSlider();
 	sbyte *n=Module1._stringtochar(name);
 	sbyte *ds=Module1._stringtochar(desc);
-	d.ShowDialogP(min,max,cont,n,ds);
+	d.ShowDialogP(min,max,Math.Min(max,Math.Max(min,cont)),n,ds);
 	Module1._freechar(n);Module1._freechar(ds);
 	value=d._result;
 	bool ok=(d._exit==0);
