@@ -892,8 +892,11 @@ namespace SView5
             UpdateContent();
         }
 
-        private void ShowGeoTIFF_Click(object sender, EventArgs e)
+        private unsafe void ShowGeoTIFF_Click(object sender, EventArgs e)
         {
+            DialogInstanceInfo dnm = new DialogInstanceInfo();
+            dnm.ShowDialogP("SView5 GeoTIFF Info", Module1.SV_GeoTIFFLines(_info));
+            dnm.Dispose();
         }
 
         private unsafe void checkBoxExif_CheckedChanged(object sender, System.EventArgs e)

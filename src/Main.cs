@@ -918,6 +918,8 @@ public Main()
 protected override void Dispose(bool disposing)
 {
 	if (disposing && components!=null) {components.Dispose();}
+	// The poller never returns; it ends with the window, whose handle it invokes.
+	if (disposing && trdp!=null) {trdp.Abort();}
 	base.Dispose(disposing);
 }
 

@@ -202,6 +202,35 @@ namespace SView5
         static int TypeSize(int t) { return t == 3 || t == 8 ? 2 : t == 4 || t == 9 || t == 11 ? 4 : t == 5 || t == 10 || t == 12 ? 8 : 1; }
         static readonly int[] GeoTags = { 33550, 33922, 34264, 34735, 34736, 34737 };
 
+        /// <summary>The GeoTIFF tags of the record, a line each: name and values.</summary>
+        public static string[] SV_GeoTIFFLines(SVOSpecialInfo* si)
+        {
+            List<string> l = new List<string>();
+            if (si == null || si->GeoTIFF == null) return l.ToArray();
+            byte* fp = si->GeoTIFF;
+            string[] names = { "ModelPixelScale", "ModelTiepoint", "ModelTransformation", "GeoKeyDirectory", "GeoDoubleParams", "GeoAsciiParams" };
+            int order = fp[0] == 'I' ? 1 : 0;
+            long ifd = Get(fp + 4, 4, order);
+            int count = (int)Get(fp + ifd, 2, order);
+            for (int i = 0; i < count; i++)
+            {
+                byte* e = fp + ifd + 2 + 12 * i;
+                int tag = (int)Get(e, 2, order), type = (int)Get(e + 2, 2, order), n = (int)Get(e + 4, 4, order);
+                byte* v = n * TypeSize(type) <= 4 ? e + 8 : fp + Get(e + 8, 4, order);
+                StringBuilder t = new StringBuilder();
+                if (type == 2) t.Append(new string((sbyte*)v, 0, n).TrimEnd('\0'));
+                for (int k = 0; type != 2 && k < n; k++)
+                {
+                    if (type == 12) { long bits = Get(v + 8 * k, 8, order); t.Append(BitConverter.Int64BitsToDouble(bits).ToString(System.Globalization.CultureInfo.InvariantCulture)); }
+                    else t.Append(Get(v + TypeSize(type) * k, TypeSize(type), order));
+                    t.Append(' ');
+                }
+                int ix = Array.IndexOf(GeoTags, tag);
+                l.Add((ix >= 0 ? names[ix] : "Tag " + tag) + ": " + t.ToString().Trim());
+            }
+            return l.ToArray();
+        }
+
         /// <summary>IFD0 of a TIFF: texts, orientation, compression, XMP, IPTC, EXIF and GPS
         /// (through libexif) and the GeoTIFF tags (kept as a TIFF structure of their own).</summary>
         static void ReadTiff(byte[] f, SVOSpecialInfo* si)

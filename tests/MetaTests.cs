@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.IO;
@@ -217,6 +218,42 @@ namespace SView5.Tests
                 h.Click("xMPToolStripMenuItem_Click");
                 Assert.Equal(Xmp, Str(Module1.SV_GetMetaData()->Xmp));
                 Assert.True(h.Get<Button>("buttonMeta").Visible);
+            }
+        }
+    
+        [Fact]
+        public unsafe void GeoTiffTagsOfATiffAreShown()
+        {
+            using (Harness h = new Harness())
+            {
+                // A 1x1 grey TIFF (Intel order) whose IFD holds ModelPixelScale 0.5 0.25 0.
+                byte[] t = new byte[8 + 2 + 10 * 12 + 4 + 24 + 1];
+                BitConverter.GetBytes(0x002A4949).CopyTo(t, 0);
+                BitConverter.GetBytes(8).CopyTo(t, 4);
+                BitConverter.GetBytes((short)10).CopyTo(t, 8);
+                int[,] e = { { 256, 3, 1, 1 }, { 257, 3, 1, 1 }, { 258, 3, 1, 8 }, { 259, 3, 1, 1 }, { 262, 3, 1, 1 },
+                    { 273, 4, 1, t.Length - 1 }, { 277, 3, 1, 1 }, { 278, 3, 1, 1 }, { 279, 4, 1, 1 }, { 33550, 12, 3, 134 } };
+                for (int i = 0; i < 10; i++)
+                {
+                    BitConverter.GetBytes((short)e[i, 0]).CopyTo(t, 10 + 12 * i);
+                    BitConverter.GetBytes((short)e[i, 1]).CopyTo(t, 12 + 12 * i);
+                    BitConverter.GetBytes(e[i, 2]).CopyTo(t, 14 + 12 * i);
+                    BitConverter.GetBytes(e[i, 3]).CopyTo(t, 18 + 12 * i);
+                }
+                BitConverter.GetBytes(0.5).CopyTo(t, 134);
+                BitConverter.GetBytes(0.25).CopyTo(t, 142);
+                string f = Path.Combine(h.Dir, "geo.tif");
+                File.WriteAllBytes(f, t);
+                Assert.Equal(0, (int)h.Call("LoadFile", f));
+                string[] lines = null;
+                OnIdle<DialogShowEXIF>(d =>
+                {
+                    h.WhenOpen("DialogInstanceInfo", g => { lines = Field<ListBox>(g, "listBoxTags").Items.Cast<object>().Select(o => o.ToString()).ToArray(); g.Close(); });
+                    Field<Button>(d, "ShowGeoTIFF").PerformClick();
+                    d.Close();
+                });
+                h.Click("showEXIFIPTCToolStripMenuItem_Click");
+                Assert.Equal(new[] { "ModelPixelScale: 0.5 0.25 0" }, lines);
             }
         }
     }
