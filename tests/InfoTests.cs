@@ -78,5 +78,27 @@ namespace SView5.Tests
                 Assert.Contains(lines, l => l.EndsWith(" " + mark));
             }
         }
+    
+        [Fact]
+        public void ColorAnalyzerReportsTheClickedPixelAndNeedsAnImage()
+        {
+            using (Harness h = new Harness())
+            {
+                h.Click("colorAnalyzerToolStripMenuItem_Click");
+                Assert.Equal("Error: No image loaded.", h.Status);
+                h.Call("LoadFile", h.WriteImage("a.bmp", 4, 2, ImageFormat.Bmp));
+                string rgb = null;
+                h.WhenOpen("DialogCPColor", f =>
+                {
+                    PictureBox p = Harness.Field<PictureBox>(f, "pictureBoxPreview");
+                    typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(p, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p.Width * 7 / 8, 1, 0) });
+                    rgb = Harness.Field<Label>(f, "labelColorRGB").Text;
+                    f.Close();
+                });
+                h.Click("colorAnalyzerToolStripMenuItem_Click");
+                Assert.Equal("0, 0, 255 (#00, #00, #FF)", rgb);
+            }
+        }
     }
 }
