@@ -96,13 +96,15 @@ namespace SView5.Tests
             Timer t = new Timer();
             bool seen = false;
             int ticks = 0;
-            t.Interval = 200;
+            t.Interval = 300;
             t.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms)
                 {
                     if (f.GetType().Name != "DialogForm" || !f.Visible) continue;
-                    seen = true;
+                    // Mono's file dialog may hang when answered while it still reads the folder:
+                    // it is answered from the second look on.
+                    if (!seen) { seen = true; return; }
                     foreach (Control c in f.Controls)
                         if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) c.Text = path;
                     foreach (Control c in f.Controls)
