@@ -84,11 +84,7 @@ unsafe private void toolStripSave_Click(object sender, System.EventArgs e) {
 /// </summary>
 unsafe private int SaveFile(string name) {
 	Thread trds;
-	Thread.VolatileWrite(ref Module1.sv_update_progress,3);
-	Thread.VolatileWrite(ref Module1.sv_value_progress,0);
-	progressBar1.Value=0;
-	this.buttonStatus.BackColor=System.Drawing.Color.Yellow;
-	buttonStatus.Refresh();
+	ProgressStart();
 	labelStatus.Text="Saving "+name+"...";
 	st_name=Module1._stringtochar(name);
 	st_info=Module1._stringtochar(comboBoxFormat.Text+((saveSubFormat!=null)?";"+saveSubFormat:""));
@@ -100,10 +96,7 @@ unsafe private int SaveFile(string name) {
 	Module1._freechar(st_info);
 	st_name=null;
 	st_info=null;
-	Thread.VolatileWrite(ref Module1.sv_value_progress,100);
-	Thread.VolatileWrite(ref Module1.sv_update_progress,2);
-	this.buttonStatus.BackColor=System.Drawing.Color.Green;
-	buttonStatus.Refresh();
+	ProgressEnd();
 	if (st_retval!=0) {ShowError((uint)st_retval);}
 	else
 	{

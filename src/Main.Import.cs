@@ -117,17 +117,11 @@ unsafe private void AcquireImage(string device)
 {
 	uint f;
 	undoskip=1;
-	Thread.VolatileWrite(ref Module1.sv_update_progress,3);
-	Thread.VolatileWrite(ref Module1.sv_value_progress,0);
-	this.buttonStatus.BackColor=System.Drawing.Color.Yellow;
-	buttonStatus.Refresh();
+	ProgressStart();
 	labelStatus.Text=device+"...";
 	checkBoxArea.Checked=false;
 	f=Module1.SV_ReadDevice(device);
-	Thread.VolatileWrite(ref Module1.sv_value_progress,100);
-	Thread.VolatileWrite(ref Module1.sv_update_progress,2);
-	this.buttonStatus.BackColor=System.Drawing.Color.Green;
-	buttonStatus.Refresh();
+	ProgressEnd();
 	if (f!=0) {ShowError(f);}
 	else
 	{
@@ -154,6 +148,5 @@ unsafe private void imageDataToolStripMenuItem1_Click(object sender, System.Even
 	if (format==null) {ShowError(5);return;}
 	labelStatus.Text="Raw data saved: "+format+", "+(*gfxb).width+" x "+(*gfxb).height+", start 0.";
 }
-
 }
 }

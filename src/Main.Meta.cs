@@ -25,6 +25,12 @@ unsafe private void stripMetaInformationToolStripMenuItem_Click(object sender, S
 	SV_GfxBuffer *source=Module1.SV_GetGfxBuffer();
 	uint f=Module1.SV_StripMetaData();
 	if (f!=0) {ShowError(f);return;}
+	MetaChanged(source);
+}
+
+/// <summary>After the record changed: the image counts as modified and the window follows.</summary>
+unsafe private void MetaChanged(SV_GfxBuffer *source)
+{
 	modified=1;
 	UpdateMetaStatus(source);
 	UpdateImageInfo(source,null);
@@ -42,10 +48,7 @@ unsafe private void xMPToolStripMenuItem_Click(object sender, System.EventArgs e
 	uint f=Module1.SV_LoadRawMeta(name,2);
 	Module1._freechar(name);
 	if (f!=0) {ShowError(f);return;}
-	modified=1;
-	UpdateMetaStatus(source);
-	UpdateImageInfo(source,null);
-	labelStatus.Text=TXT_DONE;
+	MetaChanged(source);
 }
 
 /// <summary>File > Export > Meta Data > RAWMeta: one block of the record through the "RawMeta"

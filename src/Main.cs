@@ -935,6 +935,25 @@ protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 	return(base.ProcessCmdKey(ref msg,keyData));
 }
 
+/// <summary>The progress protocol of openFromClipboard: state 3 and value 0, the status button yellow.</summary>
+private void ProgressStart()
+{
+	Thread.VolatileWrite(ref Module1.sv_update_progress,3);
+	Thread.VolatileWrite(ref Module1.sv_value_progress,0);
+	progressBar1.Value=0;
+	this.buttonStatus.BackColor=System.Drawing.Color.Yellow;
+	buttonStatus.Refresh();
+}
+
+/// <summary>Value 100 and state 2 for the poller's last fill, the status button green.</summary>
+private void ProgressEnd()
+{
+	Thread.VolatileWrite(ref Module1.sv_value_progress,100);
+	Thread.VolatileWrite(ref Module1.sv_update_progress,2);
+	this.buttonStatus.BackColor=System.Drawing.Color.Green;
+	buttonStatus.Refresh();
+}
+
 /// <summary>
 /// Loads a file on a thread with the progress protocol of openFromClipboard, then updates the
 /// window. Returns 0 or the library's error code.
@@ -946,11 +965,7 @@ unsafe public int LoadFile(string name)
 	Cursor.Current=Cursors.WaitCursor;
 	UseWaitCursor=true;
 	checkBoxArea.Checked=false;
-	Thread.VolatileWrite(ref Module1.sv_update_progress,3);
-	Thread.VolatileWrite(ref Module1.sv_value_progress,0);
-	progressBar1.Value=0;
-	this.buttonStatus.BackColor=System.Drawing.Color.Yellow;
-	buttonStatus.Refresh();
+	ProgressStart();
 	labelStatus.Text="Loading "+name+"...";
 	lt_name=Module1._stringtochar(name);
 	lt_checked=(checkBoxMetaLoad.Checked)?1:0;
@@ -959,10 +974,7 @@ unsafe public int LoadFile(string name)
 	while (!trdl.Join(50)) {Application.DoEvents();}
 	Module1._freechar(lt_name);
 	lt_name=null;
-	Thread.VolatileWrite(ref Module1.sv_value_progress,100);
-	Thread.VolatileWrite(ref Module1.sv_update_progress,2);
-	this.buttonStatus.BackColor=System.Drawing.Color.Green;
-	buttonStatus.Refresh();
+	ProgressEnd();
 	if (lt_retval!=0)
 	{
 		labelStatus.Text=TXT_ERROR_LOADING+": "+Module1._chartostring(Module1.SVL_GetErrorString((uint)lt_retval));
@@ -1068,11 +1080,7 @@ unsafe private uint DoOperation(SV_GfxBuffer *source,SV_GfxBuffer **dest,int op,
 		if (undobuf!=null) {Module1.SV_FreeGfxBuffer(undobuf);}
 		undobuf=Module1.SV_CopyGfxBuffer(source);
 	}
-	Thread.VolatileWrite(ref Module1.sv_update_progress,3);
-	Thread.VolatileWrite(ref Module1.sv_value_progress,0);
-	progressBar1.Value=0;
-	this.buttonStatus.BackColor=System.Drawing.Color.Yellow;
-	buttonStatus.Refresh();
+	ProgressStart();
 	flags=Module1.SV_OperationFlags(op);
 	work=source;
 	if (dest==(SV_GfxBuffer**)0 && checkBoxArea.Checked && area!=(SV_GfxBuffer*)0 && (flags & 1)==0)
@@ -1106,10 +1114,7 @@ unsafe private uint DoOperation(SV_GfxBuffer *source,SV_GfxBuffer **dest,int op,
 		Module1.SV_Operation(res,(SV_GfxBuffer**)0,22,c8);
 		Module1.wx(c8);
 	}
-	Thread.VolatileWrite(ref Module1.sv_value_progress,100);
-	Thread.VolatileWrite(ref Module1.sv_update_progress,2);
-	this.buttonStatus.BackColor=System.Drawing.Color.Green;
-	buttonStatus.Refresh();
+	ProgressEnd();
 	if (ret==0 && dest==(SV_GfxBuffer**)0)
 	{
 		modified=1;
