@@ -947,7 +947,7 @@ namespace SView5
 
         /// <summary>
         /// Index 0 is "custom gamma". Any preset locks the manual spinners, but their values and
-        /// the fields are left unchanged.
+        /// the fields are left unchanged; CreateProfile takes the preset's own values.
         /// </summary>
         private void comboBoxMode_SelectedIndexChanged(object sender, System.EventArgs e)
         {
@@ -1020,11 +1020,17 @@ namespace SView5
         #endregion
     
         /// <summary>
-        /// The values of the fields as an RGB profile (tone curve gamma _ig, white point and
-        /// primaries as xyY): a handle to its bytes and their number, 0 when the values give none.
+        /// The values of the fields (custom gamma) or of the chosen preset as an RGB profile (tone
+        /// curve gamma, white point and primaries as xyY): a handle to its bytes and their number,
+        /// 0 when the values give none.
         /// </summary>
         unsafe public uint CreateProfile(out int len)
         {
+            int m = comboBoxMode.SelectedIndex;
+            if (m >= 1 && m <= 3)
+                return Module1.SVSUP_CreateCMSProfile(2.2, new double[] { 0.3127, 0.3290, 1, 0.64, 0.33, 1, 0.30, 0.60, 1, 0.15, 0.06, 1 }, out len);
+            if (m == 4)
+                return Module1.SVSUP_CreateCMSProfile(1.8, new double[] { 0.3457, 0.3585, 1, 0.67, 0.33, 1, 0.21, 0.71, 1, 0.14, 0.08, 1 }, out len);
             return Module1.SVSUP_CreateCMSProfile(_ig, new double[] { _wpx, _wpy, _wpy2, _rpx, _rpy, _rpy2,
                 _gpx, _gpy, _gpy2, _bpx, _bpy, _bpy2 }, out len);
         }

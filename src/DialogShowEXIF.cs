@@ -855,6 +855,7 @@ namespace SView5
 		{
             DialogShowMetaDetailsExif dnm = new DialogShowMetaDetailsExif();
             dnm.ShowDialogP(_info);
+            dnm.Dispose();
 
             // The details dialog may replace the metadata, so the pointer is fetched again before
             // the display is refreshed.
@@ -878,6 +879,7 @@ namespace SView5
 		{
             DialogShowMetaDetailsIptc dnm = new DialogShowMetaDetailsIptc();
             dnm.ShowDialogP(_info);
+            dnm.Dispose();
             _info = Module1.SV_GetMetaData();
             _cloned = (int)Module1.SV_IsUnlinkedMetaData();
             UpdateContent();
@@ -887,6 +889,7 @@ namespace SView5
         {
             DialogShowMetaDetailsXmp dnm = new DialogShowMetaDetailsXmp();
             dnm.ShowDialogP(_info,_svclass, _atomstr);
+            dnm.Dispose();
             _info = Module1.SV_GetMetaData();
             _cloned = (int)Module1.SV_IsUnlinkedMetaData();
             UpdateContent();
@@ -1163,6 +1166,7 @@ namespace SView5
                 (SV_GfxBuffer*)0,
                 (SV_GfxBuffer*)0,
                 _cmsactive, _progdir);
+            dnm.Dispose();
         }
 
         private void buttonLoadICCProfile_Click(object sender, EventArgs e)

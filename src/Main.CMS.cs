@@ -134,6 +134,7 @@ unsafe private uint ApplyColorimetry(SV_GfxBuffer *source, DialogColorimetric dc
 	else if (dcm._icc!=0) {f=SetCMS(icc,len);}
 	else
 	{
+		TakeUndo(source);
 		if (dcm._applyiccp!=0 && CheckCMS()!=0) {f=ApplyAndRemoveCMS(source,1);}
 		if (f==0) {f=Module1.SVSUP_ApplyCMSProfile(source,icc,(uint)len,0,0);}
 		Module1.FreeVec(icc);

@@ -96,8 +96,6 @@ unsafe private uint CopyAlpha(int png)
 	SV_GfxBuffer *source=Module1.SV_GetGfxBuffer();
 	SV_GfxBuffer *gray;
 	Bitmap bmp;
-	MemoryStream pngs;
-	DataObject d;
 	if (source==(SV_GfxBuffer*)0) {ShowError(9);return(9);}
 	if (area!=(SV_GfxBuffer*)0) {source=area;}
 	if (((*source).img_channels & 2)==0) {ShowError(10);return(10);}
@@ -105,14 +103,20 @@ unsafe private uint CopyAlpha(int png)
 	gray=Module1.SV_AlphaToGray(source);
 	bmp=Module1.SV_GfxBufferToBitmap(gray,0);
 	Module1.SV_FreeGfxBuffer(gray);
-	pngs=new MemoryStream();
-	bmp.Save(pngs,ImageFormat.Png);
-	d=new DataObject();
-	d.SetData(DataFormats.Bitmap,true,bmp);
-	d.SetData("PNG",true,pngs);
-	Clipboard.SetDataObject(d,false);
+	ClipboardImage(bmp);
 	labelStatus.Text=(area!=(SV_GfxBuffer*)0)?TXT_CLIP_COPY_AREA:TXT_CLIP_COPY_IMAGE;
 	return(0);
+}
+
+/// <summary>img on the clipboard as a Bitmap and as a "PNG" stream, which Mono also reads back.</summary>
+private static void ClipboardImage(Image img)
+{
+	MemoryStream png=new MemoryStream();
+	img.Save(png,ImageFormat.Png);
+	DataObject d=new DataObject();
+	d.SetData(DataFormats.Bitmap,true,img);
+	d.SetData("PNG",true,png);
+	Clipboard.SetDataObject(d,false);
 }
 
 /// <summary>The clipboard image's grey values (mode 0) or alpha (mode 1) as the image's alpha.</summary>

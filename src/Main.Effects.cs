@@ -102,7 +102,7 @@ unsafe private void hdrBlendToolStripMenuItem_Click(object sender, System.EventA
 	if (Module1.SV_GetGfxBuffer()==(SV_GfxBuffer*)0)
 	{
 		Module1.SV_SetGfxBuffer(Module1.SV_CopyGfxBuffer(Module1.SV_GetLayerBuffer(slot[sel])));
-		if (RunOperationValues(72,slot[sel])!=0) {Module1.SV_ResetHandle(1,1,1);}
+		if (RunOperationValues(72,slot[sel],1)!=0) {Module1.SV_ResetHandle(1,1,1);}
 	}
 	else {RunOperationValues(72,slot[sel]);}
 }

@@ -28,9 +28,15 @@ unsafe private void PrintPage(object sender, System.Drawing.Printing.PrintPageEv
 	}
 }
 
+/// <summary>files sorted by name, for browsing and the dia show.</summary>
+private static FileInfo[] SortedByName(FileInfo[] files) {
+	Array.Sort(files,delegate(FileInfo a,FileInfo b) {return(String.Compare(a.Name,b.Name,StringComparison.OrdinalIgnoreCase));});
+	return(files);
+}
+
 /// <summary>Shows the images of files one after the other in a View window (see View.ShowDialogDia).</summary>
 unsafe private void DiaShow(FileInfo[] files) {
-	Array.Sort(files,delegate(FileInfo a,FileInfo b) {return(String.Compare(a.Name,b.Name,StringComparison.OrdinalIgnoreCase));});
+	SortedByName(files);
 	_diaview=new View((SV_GfxBuffer*)0,(checkBoxAlpha.Checked)?1:0,(checkBoxAutoCM.Checked)?1:0);
 	ViewOptions(_diaview);
 	_diaval=files;

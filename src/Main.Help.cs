@@ -23,8 +23,8 @@ private void CheckRegistration()
 	{
 		ab.AboutMenu(this.progdir,this.sv_ver,this.sv_dd,this.sv_mm,this.sv_yy);
 		buttonUnReg.Visible=(ab._check_ok!=1);
-		buttonPayPal.Visible=buttonUnReg.Visible;
-		pictureBox2.Visible=buttonUnReg.Visible;
+		buttonPayPal.Visible=(ab._check_ok!=1);
+		pictureBox2.Visible=(ab._check_ok!=1);
 	}
 	finally
 	{

@@ -87,6 +87,7 @@ unsafe private void ShowHistogram(int mode)
 	{
 		SV_GfxBuffer *hb=Module1.SV_BitmapToGfxBuffer(bmp);
 		View v=new View(hb,0,0);
+		v.Options(0,0,0,0,0,0);
 		try {v.ShowDialog();}
 		finally {v.Dispose();Module1.SV_FreeGfxBuffer(hb);}
 	}

@@ -16,6 +16,7 @@ unsafe private void showEXIFIPTCToolStripMenuItem_Click(object sender, System.Ev
 	if (si==(SVOSpecialInfo*)0) {ShowError(15);return;}
 	DialogShowEXIF dnm=new DialogShowEXIF();
 	dnm.ShowDialogP(si,Module1.SV_GetSVClass(),"SView5 "+sv_ver,(checkBoxAutoCM.Checked)?1:0,progdir);
+	dnm.Dispose();
 	UpdateMetaStatus(source);
 	UpdateImageInfo(source,null);
 }

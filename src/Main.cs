@@ -66,7 +66,7 @@ private unsafe void GetFirstLastFile()
 	if (fileC==null || dirCache==null || String.Compare(loadRememberPath,fileC)!=0)
 	{
 		fileCur=null;
-		myFileEnum=myDirInfo.GetFiles("*").GetEnumerator();
+		myFileEnum=SortedByName(myDirInfo.GetFiles("*")).GetEnumerator();
 		dirCache=myFileEnum;
 		dirCacheName=loadRememberPath;
 	}
@@ -119,7 +119,7 @@ private unsafe void GetFwdBackFile(string fileCurrent)
 	if (fileC==null || dirCache==null || String.Compare(loadRememberPath,fileC)!=0)
 	{
 		fileCur=null;
-		myFileEnum=myDirInfo.GetFiles("*").GetEnumerator();
+		myFileEnum=SortedByName(myDirInfo.GetFiles("*")).GetEnumerator();
 		dirCache=myFileEnum;
 		dirCacheName=loadRememberPath;
 		// A fresh enumeration restarts the position counter. nm=1 lets the scan below count it.
@@ -181,10 +181,8 @@ private unsafe void GetFwdBackFile(string fileCurrent)
 		return;
 	  }
 	}
-	// The names are assigned crossed: fileBack gets the entry after the current one in enumeration
-	// order, and fileFwd gets the entry before it.
-	fileBack=next;
-	fileFwd=prev;
+	fileBack=prev;
+	fileFwd=next;
 	fileCur=String.Copy(fileCurrent);
 }
 
@@ -324,6 +322,7 @@ unsafe private void printToolStripMenuItem_Click(object sender, System.EventArgs
 		printDocumentFile.PrintPage -=new PrintPageEventHandler(this.PrintPage);
 		printDocumentFile.PrintPage +=new PrintPageEventHandler(this.PrintPage);
 		printDocumentFile.PrinterSettings=printDialogSetup.PrinterSettings;
+		printDocumentFile.PrintController=new StandardPrintController();
 		printDocumentFile.Print();
 	}
 	else {MessageBox.Show(TXT_NO_FILE_LOADED, TXT_SVIEW5_INFO);}
@@ -352,6 +351,7 @@ unsafe private void printPreviewToolStripMenuItem_Click(object sender, System.Ev
 		printDocumentFile.PrintPage -=new PrintPageEventHandler(this.PrintPage);
 		printDocumentFile.PrintPage +=new PrintPageEventHandler(this.PrintPage);
 		printDocumentFile.PrinterSettings=printDialogSetup.PrinterSettings;
+		printDocumentFile.PrintController=new StandardPrintController();
 		printPreviewDialogFile.Document=printDocumentFile;
 		printPreviewDialogFile.ShowDialog();
 	}
@@ -376,13 +376,13 @@ unsafe private void copyToClipboard(int keep) {
     {
 		yyy=area;
 		// A marked area takes precedence over the whole image.
-		if (yyy!=(SV_GfxBuffer*)0) {v=new View((SV_GfxBuffer*)yyy,1,(checkBoxAutoCM.Checked)?1:0);}
-		else {v=new View((SV_GfxBuffer*)xxx,1,(checkBoxAutoCM.Checked)?1:0);}
+		if (yyy!=(SV_GfxBuffer*)0) {v=new View((SV_GfxBuffer*)yyy,keep,(checkBoxAutoCM.Checked)?1:0);}
+		else {v=new View((SV_GfxBuffer*)xxx,keep,(checkBoxAutoCM.Checked)?1:0);}
 		if (v!=null) {cc=v._img;v.Dispose();}
 		if (cc!=null)
 		{
 			// keep!=0 (the Alpha menu item) stores a PNG stream under "PNG", which carries the
-			// alpha channel. Otherwise Clipboard.SetImage places a plain bitmap. The false
+			// alpha channel. Otherwise an opaque 24-bit copy goes there as a bitmap and a PNG stream. The false
 			// argument means the data is not left on the clipboard after the program exits.
 			if (keep!=0)
 			{
@@ -392,7 +392,12 @@ unsafe private void copyToClipboard(int keep) {
 				d.SetData("PNG",true,png);
 				Clipboard.SetDataObject(d,false);
 			}
-			else {Clipboard.SetImage(cc);}
+			else
+			{
+				Bitmap rgb=new Bitmap(cc.Width,cc.Height,PixelFormat.Format24bppRgb);
+				using (Graphics g=Graphics.FromImage(rgb)) {g.DrawImage(cc,0,0,cc.Width,cc.Height);}
+				ClipboardImage(rgb);
+			}
 		}
 		if (area!=(SV_GfxBuffer*)0) {labelStatus.Text=TXT_CLIP_COPY_AREA;}
 		else {labelStatus.Text=TXT_CLIP_COPY_IMAGE;}
@@ -489,6 +494,9 @@ unsafe private void openFromClipboard(int keep) {
 	    labelStatus.Text=TXT_DONE;
 		UpdatePreview(0,null);
 	    lastfile=TXT_NO_FILE_LOADED;
+	    labelFileName.Text=lastfile;
+	    UpdateMetaStatus(Module1.SV_GetGfxBuffer());
+	    UpdateImageInfo(Module1.SV_GetGfxBuffer(),null);
     }
   }
   else
@@ -497,6 +505,9 @@ unsafe private void openFromClipboard(int keep) {
     Module1.SV_ResetHandle((uint)1,(uint)1,(uint)1);
     labelStatus.Text=TXT_ERROR_LOADING+".";
     UpdatePreview(1,null);
+    labelFileName.Text=TXT_NO_FILE_LOADED;
+    UpdateMetaStatus(null);
+    UpdateImageInfo(null,null);
   }
   Cursor.Current = Cursors.Default;
   UseWaitCursor=false;
@@ -756,7 +767,7 @@ private void toolStripButtonScreenshot_Click(object sender, System.EventArgs e) 
 	memoryGraphics.CopyFromScreen(Screen.PrimaryScreen.Bounds.X,Screen.PrimaryScreen.Bounds.Y,0,0,xsize,CopyPixelOperation.SourceCopy);
 	// This replaces the clipboard contents. The load then takes the clipboard path with alpha
 	// kept.
-	Clipboard.SetImage(memoryImage);
+	ClipboardImage(memoryImage);
 	openFromClipboardToolStripMenuItem_Click(sender,e);
 }
 
@@ -1032,9 +1043,11 @@ unsafe private void UpdateImageInfo(SV_GfxBuffer *gfxb, SV_GfxBuffer *sizeref)
 		labelFileFlags.Text="No special flags.";
 		labelFileFormat.Text="...";
 		labelSubType.Text="Subtype: N/A";
+		buttonGfxInfo.Visible=false;
 		return;
 	}
 	if (sizeref==null) {sizeref=gfxb;}
+	buttonGfxInfo.Visible=true;
 	labelFileInfo.Text=""+(*sizeref).width+" x "+(*sizeref).height+" x "+(*gfxb).depth;
 	if (Module1.IsHamBuffer(gfxb)!=0) {flags+=((*gfxb).depth==6)?" HAM6":" HAM8";}
 	if (Module1.IsEhbBuffer(gfxb)!=0) {flags+=" EHB";}
@@ -1060,6 +1073,16 @@ unsafe private void UpdateImageInfo(SV_GfxBuffer *gfxb, SV_GfxBuffer *sizeref)
 	buttonFullForward.Visible=nav && fileLast!=null;
 }
 
+/// <summary>A copy of source for Edit > Undo, when undo is on and no load is running.</summary>
+unsafe private void TakeUndo(SV_GfxBuffer *source)
+{
+	if (undoskip==0 && checkBoxUndo.Checked)
+	{
+		if (undobuf!=null) {Module1.SV_FreeGfxBuffer(undobuf);}
+		undobuf=Module1.SV_CopyGfxBuffer(source);
+	}
+}
+
 /// <summary>
 /// Runs a library operation on source; the result replaces the image, or with dest goes into a
 /// new buffer. With a marked area (area, at areaL/areaT) and no dest, an operation that keeps the
@@ -1075,11 +1098,7 @@ unsafe private uint DoOperation(SV_GfxBuffer *source,SV_GfxBuffer **dest,int op,
 	SVConfig *c8;
 	int flags,conv=0,inarea=0;
 	if (source==(SV_GfxBuffer*)0) {return(9);}
-	if (undoskip==0 && checkBoxUndo.Checked && dest==(SV_GfxBuffer**)0)
-	{
-		if (undobuf!=null) {Module1.SV_FreeGfxBuffer(undobuf);}
-		undobuf=Module1.SV_CopyGfxBuffer(source);
-	}
+	if (dest==(SV_GfxBuffer**)0) {TakeUndo(source);}
 	ProgressStart();
 	flags=Module1.SV_OperationFlags(op);
 	work=source;

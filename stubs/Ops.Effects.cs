@@ -223,13 +223,13 @@ namespace SView5
         /// <summary>How much a sample counts: most in the middle of the range, little near black or white.</summary>
         static double Exposed(double v) { return Math.Max(0.001, 1 - Math.Abs(2 * v - 1)); }
 
-        [SVOp(72, "HDR Tablet", Info = "Merges the non-empty layer slots (same size, different exposures) into one 96-bit image; value: the reference slot.", Flags = 1)]
+        [SVOp(72, "HDR Tablet", Info = "Merges the non-empty layer slots (same size, different exposures) into one 96-bit image; values: the reference slot, 1 when the current slot holds only a copy of it (left out).", Flags = 1)]
         static uint OpHDR(SV_GfxBuffer* b, SVConfig* c)
         {
             System.Collections.Generic.List<IntPtr> l = new System.Collections.Generic.List<IntPtr>();
             int rf = 0;
             for (int i = 0; i < LAYERS; i++)
-                if (slots[i] != null)
+                if (slots[i] != null && (i != cur_slot || Value(c, 1, 0) == 0))
                 {
                     if (i == Value(c, 0, -1)) rf = l.Count;
                     l.Add((IntPtr)slots[i]);

@@ -197,5 +197,29 @@ namespace SView5.Tests
                 Assert.Equal(0u, Meta->icc_profile);
             }
         }
+
+        [Fact]
+        public unsafe void ColorimetryCanBeUndoneAndAPresetDiffersFromCustomGamma()
+        {
+            using (Harness h = new Harness())
+            {
+                Tagged(h, "png");
+                h.Click("stripColorSpaceInformationToolStripMenuItem_Click");
+                h.Click("complementToolStripMenuItem_Click");
+                int before = Grey(h);
+                OnDialog<DialogColorimetric>(d => ((Button)Field(d, "buttonApply")).PerformClick());
+                h.Click("colorimetryGammaToolStripMenuItem_Click");
+                int custom = Grey(h);
+                h.Click("undoToolStripMenuItem_Click");
+                Assert.Equal(before, Grey(h));
+                OnDialog<DialogColorimetric>(d =>
+                {
+                    ((ComboBox)Field(d, "comboBoxMode")).SelectedIndex = 4; // ECI RGB (g=1.8)
+                    ((Button)Field(d, "buttonApply")).PerformClick();
+                });
+                h.Click("colorimetryGammaToolStripMenuItem_Click");
+                Assert.NotInRange(Grey(h), custom - 5, custom + 5);
+            }
+        }
     }
 }

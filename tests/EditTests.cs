@@ -60,6 +60,27 @@ namespace SView5.Tests
         }
 
         [Fact]
+        public unsafe void LegacyCopyOpensFromClipboardWithoutAlphaAndEmptyClipboardClearsTheLabels()
+        {
+            using (Harness h = new Harness())
+            {
+                h.Call("LoadFile", h.WriteImage("a.png", 6, 4, ImageFormat.Png));
+                Module1.SV_AddAlpha(h.Current, 128);
+                h.Click("copyToClipboardToolStripMenuItem_Click");
+                h.Call("LoadFile", h.WriteImage("b.png", 3, 3, ImageFormat.Png));
+                h.Click("openFromClipboardToolStripMenuItem_Click");
+                Assert.Equal(new[] { 255, 0, 0, -1 }, Px(h.Current, 0, 3));
+                Assert.Equal(new[] { 0, 0, 255, -1 }, Px(h.Current, 5, 0));
+                Assert.Equal("6 x 4 x 24", h.Get<Label>("labelFileInfo").Text);
+                Assert.Equal("No file loaded.", h.Get<Label>("labelFileName").Text);
+                Clipboard.SetText("no image");
+                h.Click("openFromClipboardToolStripMenuItem_Click");
+                Assert.Equal("Error loading.", h.Status);
+                Assert.Equal("No picture information.", h.Get<Label>("labelFileInfo").Text);
+            }
+        }
+
+        [Fact]
         public unsafe void AreaOkMarksThePartAndCancelOrNoImageLeavesNone()
         {
             using (Harness h = new Harness())

@@ -100,19 +100,34 @@ namespace SView5.Tests
             }
         }
 
+        static unsafe float[] Floats(SV_GfxBuffer* b)
+        {
+            float[] r = new float[b->width * b->height * 3];
+            for (int i = 0; i < r.Length; i++) r[i] = ((float*)b->data)[i];
+            return r;
+        }
+
         [Fact]
-        public unsafe void HdrBlendsLayersInto96BitAndNeedsTwo()
+        public unsafe void HdrNeedsTwoLayersAndFromAnEmptyLayerMergesEachLayerOnce()
         {
             using (Harness h = new Harness())
             {
-                FilterTests.Img(4, 4, 24, false);
-                Answered(h, "hdrBlendToolStripMenuItem_Click");
-                Assert.Equal("Error: Not enough layers.", h.Status);
-                Module1.SV_SetLayer(1);
-                Ramp(4, 4);
+                for (int k = 0; k < 3; k++)
+                {
+                    Module1.SV_SetLayer(k);
+                    SV_GfxBuffer* b = Ramp(4, 4);
+                    for (int i = 0; i < b->size; i++) b->data[i] = (byte)(b->data[i] * (k + 1) / 3);
+                    if (k == 0) { Answered(h, "hdrBlendToolStripMenuItem_Click"); Assert.Equal("Error: Not enough layers.", h.Status); }
+                }
+                Module1.SV_SetLayer(3);
                 Answered(h, "hdrBlendToolStripMenuItem_Click");
                 Assert.Equal(96, h.Current->depth);
                 Assert.Equal("Done.", h.Status);
+                float[] fromEmpty = Floats(h.Current);
+                Module1.SV_ResetHandle(1, 1, 1);
+                Module1.SV_SetLayer(0);
+                Answered(h, "hdrBlendToolStripMenuItem_Click");
+                Assert.Equal(fromEmpty, Floats(h.Current));
                 Module1.SV_ResetHandle(1, 1, 1);
                 h.Click("toolStripMenuItemMosaic2_Click");
                 Assert.Equal("Error: No image loaded.", h.Status);

@@ -86,19 +86,19 @@ namespace SView5.Tests
                 Directory.CreateDirectory(one);
                 string single = h.WriteImage("one/x.png", 3, 3, ImageFormat.Png);
                 h.Call("LoadFile", single);
-                foreach (string n in new[] { "a.png", "b.png", "c.png" }) h.WriteImage(n, 3, 3, ImageFormat.Png);
-                FileInfo[] fi = new DirectoryInfo(h.Dir).GetFiles("*");
-                h.Call("LoadFile", fi[1].FullName);
+                foreach (string n in new[] { "b.png", "c.png", "a.png" }) h.WriteImage(n, 3, 3, ImageFormat.Png);
+                h.Call("LoadFile", Path.Combine(h.Dir, "b.png"));
                 Assert.True(h.Get<Button>("buttonFullForward").Visible);
-                h.Click("buttonBackward_Click");
-                Assert.Equal(fi[2].Name, h.Get<Label>("labelFileName").Text);
-                Assert.Null(h.Get<string>("fileBack"));
                 h.Click("buttonForward_Click");
-                Assert.Equal(fi[1].Name, h.Get<Label>("labelFileName").Text);
+                Assert.Equal("c.png", h.Get<Label>("labelFileName").Text);
+                Assert.Null(h.Get<string>("fileFwd"));
+                h.Click("buttonBackward_Click");
+                h.Click("buttonBackward_Click");
+                Assert.Equal("a.png", h.Get<Label>("labelFileName").Text);
                 h.Click("buttonFullForward_Click");
-                Assert.Equal(fi[2].Name, h.Get<Label>("labelFileName").Text);
+                Assert.Equal("c.png", h.Get<Label>("labelFileName").Text);
                 h.Click("buttonFullBackward_Click");
-                Assert.Equal(fi[0].Name, h.Get<Label>("labelFileName").Text);
+                Assert.Equal("a.png", h.Get<Label>("labelFileName").Text);
                 h.Call("LoadFile", single);
                 Assert.Null(h.Get<string>("fileLast"));
                 Assert.False(h.Get<Button>("buttonFullForward").Visible);
@@ -155,23 +155,38 @@ namespace SView5.Tests
         }
 
         [Fact]
-        public void PrintDrawsTheImageOncePerPrint()
+        public void PrintAfterPreviewWritesOnePdfPerPrint()
         {
             if (PrinterSettings.InstalledPrinters.Count == 0) return; // .ci/run sets up the stand-in printer
+            string pdfs = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            Directory.CreateDirectory(pdfs);
+            int before = Directory.GetFiles(pdfs, "*.pdf").Length;
             using (Harness h = new Harness())
             {
                 h.Call("LoadFile", h.WriteImage("a.png", 40, 40, ImageFormat.Png));
                 PrintDocument doc = h.Get<PrintDocument>("printDocumentFile");
-                PreviewPrintController pc = new PreviewPrintController();
-                doc.PrintController = pc;
+                Bitmap page = null;
+                h.WhenOpen("PrintPreviewDialog", f =>
+                {
+                    for (int k = 0; k < 10; k++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    object pc = doc.PrintController; // Mono's preview wraps its controller in a status dialog
+                    FieldInfo inner = pc.GetType().GetField("underlyingController", BindingFlags.Instance | BindingFlags.NonPublic);
+                    page = new Bitmap(((PreviewPrintController)(inner != null ? inner.GetValue(pc) : pc)).GetPreviewPageInfo()[0].Image);
+                    f.Close();
+                });
+                h.Click("printPreviewToolStripMenuItem_Click");
+                Color c = page.GetPixel(page.Width / 8 + 2, page.Height / 8 + 2);
+                Assert.True(c.R > 200 && c.B < 50, c.ToString());
                 h.Click("printToolStripMenuItem_Click");
                 h.Click("printToolStripMenuItem_Click");
                 FieldInfo ev = Array.Find(typeof(PrintDocument).GetFields(BindingFlags.Instance | BindingFlags.NonPublic), f => f.FieldType == typeof(PrintPageEventHandler));
                 Assert.Single(((Delegate)ev.GetValue(doc)).GetInvocationList());
-                Bitmap page = (Bitmap)pc.GetPreviewPageInfo()[0].Image;
-                Color c = page.GetPixel(page.Width / 8 + 2, page.Height / 8 + 2);
-                Assert.True(c.R > 200 && c.B < 50, c.ToString());
             }
+            for (int i = 0; i < 60 && Directory.GetFiles(pdfs, "*.pdf").Length < before + 2; i++) System.Threading.Thread.Sleep(500);
+            string[] now = Directory.GetFiles(pdfs, "*.pdf");
+            Assert.Equal(before + 2, now.Length);
+            Array.Sort(now, (x, y) => File.GetLastWriteTime(x).CompareTo(File.GetLastWriteTime(y)));
+            Assert.Contains("/ImageC", File.ReadAllText(now[now.Length - 1])); // the page holds a colour image
         }
 
         [Fact]

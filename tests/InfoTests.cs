@@ -32,13 +32,13 @@ namespace SView5.Tests
         }
 
         [Fact]
-        public void BrightnessHistogramOfTwoColoursHasTwoBars()
+        public void BrightnessHistogramWindowShowsTwoBarsForTwoColours()
         {
             using (Harness h = new Harness())
             {
                 h.Call("LoadFile", h.WriteImage("a.png", 8, 8, ImageFormat.Png));
                 Bitmap shown = null;
-                h.WhenOpen("View", f => { shown = new Bitmap(((View)f)._img); f.Close(); });
+                h.WhenOpen("View", f => { shown = new Bitmap(Harness.Field<PictureBox>(f, "pictureBoxView").Image); f.Close(); });
                 h.Click("brightnessToolStripMenuItem1_Click");
                 int bars = 0;
                 for (int x = 0; x < shown.Width; x++)
