@@ -382,8 +382,9 @@ unsafe private void copyToClipboard(int keep) {
 		if (cc!=null)
 		{
 			// keep!=0 (the Alpha menu item) stores a PNG stream under "PNG", which carries the
-			// alpha channel. Otherwise an opaque 24-bit copy goes there as a bitmap and a PNG stream. The false
-			// argument means the data is not left on the clipboard after the program exits.
+			// alpha channel. Otherwise an opaque 24-bit copy goes there as a bitmap and a PNG
+			// stream. The false argument means the data is not left on the clipboard after the
+			// program exits.
 			if (keep!=0)
 			{
 				png=new MemoryStream();
