@@ -94,24 +94,25 @@ namespace SView5.Tests
         public void AnswerFileDialog(string path)
         {
             Timer t = new Timer();
-            bool seen = false;
+            Form seen = null;
             int ticks = 0;
             t.Interval = 300;
             t.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f.GetType().Name != "DialogForm" || !f.Visible) continue;
+                    // Only the dialog first seen: a later test's dialog is not this call's.
+                    if (f.GetType().Name != "DialogForm" || !f.Visible || (seen != null && f != seen)) continue;
                     // Mono's file dialog may hang when answered while it still reads the folder:
                     // it is answered from the second look on.
-                    if (!seen) { seen = true; return; }
+                    if (seen == null) { seen = f; return; }
                     foreach (Control c in f.Controls)
                         if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) c.Text = path;
                     foreach (Control c in f.Controls)
                         if (c is Button && (c.Text == "Save" || c.Text == "Open")) ((Button)c).PerformClick();
                     return;
                 }
-                if (seen || ++ticks > 100) t.Stop();
+                if (seen != null || ++ticks > 100) t.Stop();
             };
             t.Start();
         }
