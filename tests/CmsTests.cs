@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
@@ -46,23 +45,6 @@ namespace SView5.Tests
 
         static unsafe int Grey(Harness h) { return h.Current->data[0]; }
         static unsafe SVOSpecialInfo* Meta { get { return Module1.SV_GetMetaData(); } }
-
-        /// <summary>Runs act on the dialog of type T once it is shown (Application.Idle), for a modal dialog.</summary>
-        static void OnDialog<T>(Action<T> act) where T : Form
-        {
-            EventHandler idle = null;
-            idle = delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                    if (f is T && f.Visible) { Application.Idle -= idle; act((T)f); return; }
-            };
-            Application.Idle += idle;
-        }
-
-        static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
 
         [Theory]
         [InlineData("png")]
@@ -153,9 +135,9 @@ namespace SView5.Tests
             {
                 Tagged(h, "png");
                 string seen = null;
-                OnDialog<DialogSVColorSpace>(d =>
+                MetaTests.OnIdle<DialogSVColorSpace>(d =>
                 {
-                    ListView l = (ListView)Field(d, "listViewProfile");
+                    ListView l = Harness.Field<ListView>(d, "listViewProfile");
                     foreach (ListViewItem i in l.Items) seen += i.Text + "=" + i.SubItems[1].Text + ";";
                     d.Close();
                 });
@@ -164,7 +146,7 @@ namespace SView5.Tests
                 Assert.Contains("Color Space=RGB;", seen);
                 Assert.Contains("Device Class=mntr (Display);", seen);
                 h.Click("stripColorSpaceInformationToolStripMenuItem_Click");
-                OnDialog<DialogSVColorSpace>(d => { seen = ((ListView)Field(d, "listViewProfile")).Items[0].SubItems[1].Text; d.Close(); });
+                MetaTests.OnIdle<DialogSVColorSpace>(d => { seen = Harness.Field<ListView>(d, "listViewProfile").Items[0].SubItems[1].Text; d.Close(); });
                 h.Click("colorSpaceInfoToolStripMenuItem_Click");
                 Assert.Equal("No profile.", seen);
             }
@@ -177,19 +159,19 @@ namespace SView5.Tests
             {
                 Tagged(h, "png");
                 h.Click("stripColorSpaceInformationToolStripMenuItem_Click");
-                OnDialog<DialogColorimetric>(d => ((Button)Field(d, "buttonApply")).PerformClick());
+                MetaTests.OnIdle<DialogColorimetric>(d => Harness.Field<Button>(d, "buttonApply").PerformClick());
                 h.Click("colorimetryGammaToolStripMenuItem_Click");
                 Assert.InRange(Grey(h), 98, 102);
-                OnDialog<DialogColorimetric>(d => ((Button)Field(d, "buttonAddICC")).PerformClick());
+                MetaTests.OnIdle<DialogColorimetric>(d => Harness.Field<Button>(d, "buttonAddICC").PerformClick());
                 h.Click("colorimetryGammaToolStripMenuItem_Click");
                 Assert.True(Meta->icc_profile != 0);
                 Assert.True(h.Get<Button>("buttonICCInfo").Visible);
                 bool preview = false;
-                OnDialog<DialogColorimetric>(d =>
+                MetaTests.OnIdle<DialogColorimetric>(d =>
                 {
-                    ((NumericUpDown)Field(d, "numInvGam")).Value = 1.0m;
-                    preview = ((PictureBox)Field(d, "pictureBoxPreview")).Image != null;
-                    ((Button)Field(d, "buttonApply")).PerformClick();
+                    Harness.Field<NumericUpDown>(d, "numInvGam").Value = 1.0m;
+                    preview = Harness.Field<PictureBox>(d, "pictureBoxPreview").Image != null;
+                    Harness.Field<Button>(d, "buttonApply").PerformClick();
                 });
                 h.Click("colorimetryGammaToolStripMenuItem_Click");
                 Assert.True(preview);
@@ -207,15 +189,15 @@ namespace SView5.Tests
                 h.Click("stripColorSpaceInformationToolStripMenuItem_Click");
                 h.Click("complementToolStripMenuItem_Click");
                 int before = Grey(h);
-                OnDialog<DialogColorimetric>(d => ((Button)Field(d, "buttonApply")).PerformClick());
+                MetaTests.OnIdle<DialogColorimetric>(d => Harness.Field<Button>(d, "buttonApply").PerformClick());
                 h.Click("colorimetryGammaToolStripMenuItem_Click");
                 int custom = Grey(h);
                 h.Click("undoToolStripMenuItem_Click");
                 Assert.Equal(before, Grey(h));
-                OnDialog<DialogColorimetric>(d =>
+                MetaTests.OnIdle<DialogColorimetric>(d =>
                 {
-                    ((ComboBox)Field(d, "comboBoxMode")).SelectedIndex = 4; // ECI RGB (g=1.8)
-                    ((Button)Field(d, "buttonApply")).PerformClick();
+                    Harness.Field<ComboBox>(d, "comboBoxMode").SelectedIndex = 4; // ECI RGB (g=1.8)
+                    Harness.Field<Button>(d, "buttonApply").PerformClick();
                 });
                 h.Click("colorimetryGammaToolStripMenuItem_Click");
                 Assert.NotInRange(Grey(h), custom - 5, custom + 5);

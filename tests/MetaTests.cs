@@ -52,7 +52,7 @@ namespace SView5.Tests
 
         /// <summary>Once the program idles in a modal loop, run act on the form of type T (or on the
         /// open file dialog d: name typed, OK pressed).</summary>
-        static void OnIdle<T>(Action<T> act) where T : Form
+        internal static void OnIdle<T>(Action<T> act) where T : Form
         {
             EventHandler idle = null;
             idle = delegate
