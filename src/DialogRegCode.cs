@@ -189,7 +189,7 @@ namespace SView5
 			// default browser.
 			if ((String)null != url && url.StartsWith("https://"))
 			{
-				Process.Start(url);
+				Main.OpenDocumentOrAddress(url);
 			}
 		}
 

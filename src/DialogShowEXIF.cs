@@ -838,17 +838,17 @@ namespace SView5
             // GPSText, GPSText2 and GPSText3 each hold a query string in the format of their own
             // map service. They are appended to the URL unchanged and opened in the default
             // browser.
-            System.Diagnostics.Process.Start("http://www.openstreetmap.org/index.html?" + GPSText);
+            Main.OpenDocumentOrAddress("http://www.openstreetmap.org/index.html?" + GPSText);
 		}
 
         private void buttonShowGPS2_Click(object sender, System.EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://maps.google.com/maps?" + GPSText2);
+            Main.OpenDocumentOrAddress("http://maps.google.com/maps?" + GPSText2);
         }
 
         private void showGPS3_Click(object sender, System.EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://maps.live.de/LiveSearch.LocalLive?" + GPSText3);
+            Main.OpenDocumentOrAddress("http://maps.live.de/LiveSearch.LocalLive?" + GPSText3);
         }
 
         private unsafe void ShowEXIF_Click(object sender, System.EventArgs e)

@@ -73,17 +73,19 @@ private void registrationToolStripMenuItem_Click(object sender, System.EventArgs
 }
 
 private void buttonPayPal_Click(object sender, System.EventArgs e) {
-	Process.Start("https://www.paypal.com/cgi-bin/webscr?cmd=_donations&business=author@mail.example&item_name=Sample_Author&item_number=SView5&amount=7%2e00&currency_code=EUR");
+	OpenDocumentOrAddress("https://www.paypal.com/cgi-bin/webscr?cmd=_donations&business=author@mail.example&item_name=Sample_Author&item_number=SView5&amount=7%2e00&currency_code=EUR");
+}
+
+/// <summary>Opens a document or a web address with the desktop's program for it.</summary>
+internal static void OpenDocumentOrAddress(string target)
+{
+	try {Process.Start(target);}
+	// Mono starts no document or address through the shell; the desktop's opener is asked instead.
+	catch (System.ComponentModel.Win32Exception) {Process.Start("xdg-open","\""+target+"\"");}
 }
 
 /// <summary>Opens a page of the local documentation in the program's folder.</summary>
-private void ShowLocalDoc(string page)
-{
-	string doc=Path.Combine(progdir,page);
-	try {Process.Start(doc);}
-	// Mono starts no document through the shell; the desktop's opener is asked instead.
-	catch (System.ComponentModel.Win32Exception) {Process.Start("xdg-open","\""+doc+"\"");}
-}
+private void ShowLocalDoc(string page) {OpenDocumentOrAddress(Path.Combine(progdir,page));}
 private void usageToolStripMenuItem_Click(object sender, System.EventArgs e) {ShowLocalDoc("usage.html");}
 private void featuresToolStripMenuItem_Click(object sender, System.EventArgs e) {ShowLocalDoc("features.html");}
 private void creditsToolStripMenuItem_Click(object sender, System.EventArgs e) {ShowLocalDoc("credits.html");}

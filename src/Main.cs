@@ -534,15 +534,15 @@ private void toolStripDiaShow_Click(object sender, System.EventArgs e) {
 }
 
 private void visitAuthorWebsiteToolStripMenuItem_Click(object sender, System.EventArgs e) {
-  Process.Start("http://www.viewer-author.example/");
+  OpenDocumentOrAddress("http://www.viewer-author.example/");
 }
 
 private void onlineSupportToolStripMenuItem_Click(object sender, System.EventArgs e) {
-  Process.Start("http://tech.groups.yahoo.com/group/sview5/");
+  OpenDocumentOrAddress("http://tech.groups.yahoo.com/group/sview5/");
 }
 
 private void checkForAddOnsToolStripMenuItem_Click(object sender, System.EventArgs e) {
-  Process.Start("http://www.viewer-author.example/sview5_win_add_e.html");
+  OpenDocumentOrAddress("http://www.viewer-author.example/sview5_win_add_e.html");
 }
 
 private void onlineUpdateToolStripMenuItem_Click(object sender, System.EventArgs e) {
@@ -564,7 +564,7 @@ private void onlineUpdateToolStripMenuItem_Click(object sender, System.EventArgs
 }
 
 private void contentsToolStripMenuItem_Click(object sender, System.EventArgs e) {
- Process.Start("http://www.viewer-author.example/sview5_manual/index.html");
+ OpenDocumentOrAddress("http://www.viewer-author.example/sview5_manual/index.html");
 }
 
 unsafe private int CheckCMS() {

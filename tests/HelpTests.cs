@@ -51,5 +51,27 @@ namespace SView5.Tests
                 }
             }
         }
+
+        [Fact]
+        public void WebLinkHandsItsFullAddressToTheDesktopOpener()
+        {
+            using (Harness h = new Harness())
+            {
+                // A stand-in opener first on PATH writes the address it is given.
+                string log = Path.Combine(h.Dir, "opened.txt"), path = Environment.GetEnvironmentVariable("PATH");
+                string opener = Path.Combine(h.Dir, "xdg-open");
+                File.WriteAllText(opener, "#!/bin/sh\necho \"$@\" > " + log + ".part && mv " + log + ".part " + log + "\n");
+                System.Diagnostics.Process.Start("chmod", "+x " + opener).WaitForExit();
+                Environment.SetEnvironmentVariable("PATH", h.Dir + ":" + path);
+                try
+                {
+                    h.Click("buttonPayPal_Click");
+                    for (int i = 0; i < 50 && !File.Exists(log); i++) System.Threading.Thread.Sleep(100);
+                    Assert.Equal("https://www.paypal.com/cgi-bin/webscr?cmd=_donations&business=author@mail.example"
+                        + "&item_name=Sample_Author&item_number=SView5&amount=7%2e00&currency_code=EUR\n", File.ReadAllText(log));
+                }
+                finally { Environment.SetEnvironmentVariable("PATH", path); }
+            }
+        }
     }
 }
