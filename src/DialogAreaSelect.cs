@@ -562,16 +562,18 @@ namespace SView5
 				{
 					rect = new Rectangle(x, y+i, width, height-i*2);
 
-                   pen = new Pen(Color.Red);
+                   pen.Dispose(); pen = new Pen(Color.Red);
                    T1.DrawRectangle(pen, rect);
 				}
 				for(int i=0; ratioPreviewx>0 && i<3; i++)
 				{
 					rect = new Rectangle(x+i, y, width-i*2, height);
 
-                    pen = new Pen(Color.Red);
+                    pen.Dispose(); pen = new Pen(Color.Red);
                     T1.DrawRectangle(pen, rect);
 				}
+				pen.Dispose();
+				T1.Dispose();
 
 				pictureBoxFull.Invalidate();
 				}

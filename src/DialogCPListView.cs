@@ -35,12 +35,12 @@ namespace SView5
 
         /// <summary>
         /// _result starts as a fresh copy of selval and is replaced by the chosen entry's text when
-        /// the selection changes. _exit is 0 only after OK.
+        /// the selection changes; the caller frees the last one. _exit is 0 only after OK.
         /// </summary>
         public unsafe void ShowDialogP(List* selectlist, int selindex, sbyte *selval, sbyte* name, sbyte *desc)
         {
             this.tmp = null;
-            this._result = _stringtochar(_chartostring(selval));
+            this.tmp = this._result = _stringtochar(_chartostring(selval));
             this._exit = 1;
             this.labelName.Text = _chartostring(name);
             this.labelDesc.Text = _chartostring(desc);
@@ -208,9 +208,8 @@ namespace SView5
             {
                 return;
             }
-            // Each selection makes a new native copy and frees the previous one held in tmp, so
-            // only one copy is alive. The copy made from selval in ShowDialogP is not kept in tmp,
-            // so it is never freed here.
+            // Each selection makes a new native copy and frees the previous one held in tmp (at
+            // first the copy of selval made in ShowDialogP), so only one copy is alive.
             sbyte* ptr = _stringtochar(this.listBoxCP.SelectedItem.ToString());
             sbyte* ptr2 = this.tmp;
             if (ptr2 != null)

@@ -131,8 +131,9 @@ namespace SView5
             initimg = 1;
 
             UpdatePreview();
+            // The check box can take the focus only once the dialog is shown.
+            this.Shown += delegate { checkBoxICCP.Focus(); };
             this.ShowDialog();
-            checkBoxICCP.Focus();
         }
 
         private void InitializeComponent()

@@ -452,7 +452,8 @@ namespace SView5
 				else
 				{
 					char[] chs = { ' ' };
-					labelImageInfo.Text = labelImageInfo.Text.TrimStart(chs); //remove leading blank
+					int open = labelImageInfo.Text.LastIndexOf('[') + 1;
+					labelImageInfo.Text = labelImageInfo.Text.Substring(0, open) + labelImageInfo.Text.Substring(open).TrimStart(chs); //remove the flags' leading blank
 					labelImageInfo.Text += "]";
 				}
 			}

@@ -1136,8 +1136,8 @@ namespace SView5
 
 		private unsafe void checkBoxOrient_CheckedChanged(object sender, System.EventArgs e)
 		{
-			// An orientation of 0 is treated as "not set", so deleting it just writes 0. This
-			// handler does not unlink first, so it writes into whatever block _info points at.
+			// An orientation of 0 is treated as "not set", so deleting it just writes 0, into the
+			// image's own copy of the record as the other handlers do.
 			if(_info->Orient != 0 && checkBoxOrient.Checked == false)
 			{
 				if(MessageBox.Show("Really delete?", "SView5 Request",MessageBoxButtons.YesNo,MessageBoxIcon.Question) != System.Windows.Forms.DialogResult.Yes)
@@ -1145,8 +1145,17 @@ namespace SView5
 					checkBoxOrient.Checked = true;
 					return;
 				}
-				_info->Orient = 0;
-				UpdateContent();
+				if(_cloned == 0)
+				{
+					Module1.SV_UnLinkMetaData();
+					_cloned = (int)Module1.SV_IsUnlinkedMetaData();
+				}
+				if(_cloned != 0)
+				{
+					_info = Module1.SV_GetMetaData();
+					_info->Orient = 0;
+					UpdateContent();
+				}else checkBoxOrient.Checked = true;
 			}
 		}
 

@@ -128,6 +128,7 @@ unsafe private string AskStringValue(string name, string desc, string cont)
 	sbyte *t=Module1._stringtochar("Text");
 	d.ShowDialogP(1,1024,c,n,ds,m,t);
 	string s=(d._exit==0)?Module1._chartostring(d._result):null;
+	Module1._freechar(d._result);
 	Module1._freechar(n);
 	Module1._freechar(ds);
 	Module1._freechar(c);
@@ -166,6 +167,7 @@ unsafe private int AskChoiceValue(string name, string desc, int sel, params stri
 	}
 	d.ShowDialogP(l,sel,(*cs[sel]).cps_Name,n,ds);
 	if (d._exit==0) {r=Array.IndexOf(items,Module1._chartostring(d._result));}
+	Module1._freechar(d._result);
 	for (i=0;i<items.Length;i++) {Module1._freechar((*cs[i]).cps_Name);Module1.FreeVec(cs[i]);}
 	Module1.FreeVec(l);
 	Module1._freechar(n);

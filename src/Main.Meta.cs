@@ -21,7 +21,7 @@ unsafe private void showEXIFIPTCToolStripMenuItem_Click(object sender, System.Ev
 	UpdateImageInfo(source,null);
 }
 
-/// <summary>Strip Meta and Strip ICC Profile: the record is emptied, profile included.</summary>
+/// <summary>Strip Meta/ICC Profile: the record is emptied, profile included.</summary>
 unsafe private void stripMetaInformationToolStripMenuItem_Click(object sender, System.EventArgs e) {
 	SV_GfxBuffer *source=Module1.SV_GetGfxBuffer();
 	uint f=Module1.SV_StripMetaData();

@@ -433,7 +433,7 @@ unsafe private void openFromClipboard(int keep) {
   int svret;
   sbyte* px;
   Bitmap bmpx=null;
-  MemoryStream tms;
+  MemoryStream tms=null;
   // undoskip stays 1 for the whole load and is cleared only at the end.
   undoskip=1;
   Cursor.Current = Cursors.WaitCursor;
@@ -451,6 +451,8 @@ unsafe private void openFromClipboard(int keep) {
     checkBoxArea.Checked=false;
     // The image goes through svtempfile because SV_Load takes a file name.
     if (bmpx!=null) {bmpx.Save(svtempfile);}
+    // A Bitmap read from the "PNG" stream is this load's own; one from the clipboard stays there.
+    if (tms!=null) {bmpx.Dispose();}
     // State 3 with value 0 makes the poller reset the bar before the load starts.
     Thread.VolatileWrite(ref Module1.sv_update_progress,3);
     Thread.VolatileWrite(ref Module1.sv_value_progress,0);
@@ -766,8 +768,9 @@ private void toolStripButtonScreenshot_Click(object sender, System.EventArgs e) 
 	xsize=Screen.PrimaryScreen.Bounds.Size;
 	// Only the primary screen is captured.
 	memoryGraphics.CopyFromScreen(Screen.PrimaryScreen.Bounds.X,Screen.PrimaryScreen.Bounds.Y,0,0,xsize,CopyPixelOperation.SourceCopy);
-	// This replaces the clipboard contents. The load then takes the clipboard path with alpha
-	// kept.
+	memoryGraphics.Dispose();
+	// This replaces the clipboard contents; the clipboard keeps memoryImage, so it is not
+	// disposed here. The load then takes the clipboard path with alpha kept.
 	ClipboardImage(memoryImage);
 	openFromClipboardToolStripMenuItem_Click(sender,e);
 }

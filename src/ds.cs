@@ -225,7 +225,7 @@ namespace SView5
             // points at the caller's own buffer.
             _result = cont;
             _exit = 1;
-            _result =  Module1._stringtochar(Module1._chartostring(cont));
+            _result = tmp = Module1._stringtochar(Module1._chartostring(cont));
             labelName.Text = Module1._chartostring(name);
             labelDesc.Text = Module1._chartostring(desc);
             labelMin.Text = System.String.Format("{0}", min);

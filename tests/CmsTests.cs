@@ -78,8 +78,9 @@ namespace SView5.Tests
             using (Harness h = new Harness())
             {
                 string f = Tagged(h, "png");
-                h.Click("stripColorSpaceInformationToolStripMenuItem_Click");
+                h.Get<ToolStripMenuItem>("stripICCPToolStripMenuItem").PerformClick();
                 Assert.Equal(0u, Meta->icc_profile);
+                Assert.True(Meta->CompDetails != null); // the rest of the record stays
                 Assert.InRange(Grey(h), 95, 105);
                 Assert.False(h.Get<Button>("buttonICCInfo").Visible);
                 Assert.False(h.Get<Button>("buttonCMStrip").Enabled);

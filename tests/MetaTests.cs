@@ -86,7 +86,8 @@ namespace SView5.Tests
         {
             using (Harness h = new Harness())
             {
-                Assert.Equal(0, (int)h.Call("LoadFile", WriteJpeg(h)));
+                string f = WriteJpeg(h);
+                Assert.Equal(0, (int)h.Call("LoadFile", f));
                 SVOSpecialInfo* si = Module1.SV_GetMetaData();
                 Assert.Equal(6, si->Orient);
                 Assert.Equal("Tester", Str(si->Auth));
@@ -99,6 +100,19 @@ namespace SView5.Tests
                 Assert.Equal(48.5, lat, 6);
                 Assert.Equal(11.25, lon, 6);
                 Assert.True(gpx);
+                // The library's own load leaves the record linked: clearing the orientation unlinks it first.
+                sbyte* name = Module1._stringtochar(f);
+                Module1.SV_Load(name, 1);
+                Module1._freechar(name);
+                OnIdle<DialogShowEXIF>(d =>
+                {
+                    h.WhenOpen("MessageBoxForm", m => { foreach (Control c in m.Controls) if (c is Button && c.Text == "Yes") ((Button)c).PerformClick(); });
+                    Field<CheckBox>(d, "checkBoxOrient").Checked = false;
+                    d.Close();
+                });
+                h.Click("showEXIFIPTCToolStripMenuItem_Click");
+                Assert.Equal(1u, Module1.SV_IsUnlinkedMetaData());
+                Assert.Equal(0, Module1.SV_GetMetaData()->Orient);
             }
         }
 
