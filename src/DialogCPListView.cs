@@ -39,7 +39,6 @@ namespace SView5
         /// </summary>
         public unsafe void ShowDialogP(List* selectlist, int selindex, sbyte *selval, sbyte* name, sbyte *desc)
         {
-            this.tmp = null;
             this.tmp = this._result = _stringtochar(_chartostring(selval));
             this._exit = 1;
             this.labelName.Text = _chartostring(name);

@@ -218,13 +218,12 @@ namespace SView5
         }
         public unsafe void ShowDialogP([In]int min, [In]int max, [In]sbyte* cont, [In]sbyte* name, [In]sbyte* desc, [In]sbyte* mask, [In]sbyte* type)
         {
-            // Only buffers allocated during this call are freed on later edits; a buffer from an
-            // earlier call is left to whoever still holds it.
-            tmp = null;
-            // This value is replaced on the next line by a fresh copy of cont, so _result never
-            // points at the caller's own buffer.
+            // This value is replaced below by a fresh copy of cont, so _result never points at
+            // the caller's own buffer.
             _result = cont;
             _exit = 1;
+            // Only buffers allocated during this call are freed on later edits; a buffer from an
+            // earlier call is left to whoever still holds it.
             _result = tmp = Module1._stringtochar(Module1._chartostring(cont));
             labelName.Text = Module1._chartostring(name);
             labelDesc.Text = Module1._chartostring(desc);
