@@ -147,7 +147,7 @@ namespace SView5
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
-		private void zr()
+		private void DisposeComponents()
 		{
 			if(components != null)
 			{
@@ -970,7 +970,7 @@ private unsafe void buttonOK_Click(object sender, System.EventArgs e)
 			{
 				if(disposing)
 				{
-					zr();
+					DisposeComponents();
 				}
 			}
 			finally

@@ -994,15 +994,15 @@ namespace SView5
         /// process silently.
         /// </summary>
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool bb)
+        protected override void Dispose(bool disposing)
         {
-            if (bb)
+            if (disposing)
             {
                 try
                 {
                     // The return still runs the finally block, so base.Dispose(true) runs even if
-                    // zs throws, and base.Dispose(false) is skipped.
-                    zs();
+                    // DisposeComponents throws, and base.Dispose(false) is skipped.
+                    DisposeComponents();
                     return;
                 }
                 finally
@@ -1012,7 +1012,7 @@ namespace SView5
             }
             base.Dispose(false);
         }
-        void zs()
+        void DisposeComponents()
         {
             if (components != null)
                 components.Dispose();

@@ -153,7 +153,7 @@ unsafe private uint SetArea(int l, int t, int w, int h)
 	SV_GfxBuffer *part=(SV_GfxBuffer*)0;
 	SVConfig *config=Module1.SV_NewConfig(l,t,w,h);
 	uint f=Module1.SV_Operation(Module1.SV_GetGfxBuffer(),&part,27,config);
-	Module1.wx(config);
+	Module1.SV_FreeConfig(config);
 	if (f!=0) {return(f);}
 	Module1.SV_FreeGfxBuffer(area);
 	area=part;

@@ -113,7 +113,7 @@ unsafe private uint RunOperationText(int op, string text, params int[] values)
 	SVConfig *config=Module1.SV_NewConfig(values);
 	(*config).Text=Module1._stringtochar(text);
 	uint f=RunOperation(op,config);
-	Module1.wx(config);
+	Module1.SV_FreeConfig(config);
 	return(f);
 }
 

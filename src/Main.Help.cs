@@ -36,7 +36,7 @@ private void CheckRegistration()
 /// Reads the newest version from the version file at update_url and tells the user whether it is
 /// newer than sv_ver. Runs on trdu while the UI thread waits in Join, so it touches no control.
 /// </summary>
-private void CheckVersionMode1111()
+private void CheckVersionThreadProc()
 {
 	string newest;
 	checkVersion=1;

@@ -63,7 +63,7 @@ unsafe private uint ReferencePalette(string name)
 	SVConfig *config=Module1.SV_NewConfig();
 	(*config).Text=Module1._stringtochar(name);
 	uint f=RunOperation(23,config);
-	Module1.wx(config);
+	Module1.SV_FreeConfig(config);
 	return(f);
 }
 unsafe private void allOptionsToolStripMenuItem_Click(object sender, System.EventArgs e) {

@@ -553,7 +553,7 @@ private void onlineUpdateToolStripMenuItem_Click(object sender, System.EventArgs
     this.labelStatus.Text="...";
     Cursor.Current = Cursors.WaitCursor;
     UseWaitCursor=true;
-    trdu = new System.Threading.Thread(new System.Threading.ThreadStart(this.CheckVersionMode1111));
+    trdu = new System.Threading.Thread(new System.Threading.ThreadStart(this.CheckVersionThreadProc));
 	trdu.IsBackground=false;
     trdu.Start();
     // Join blocks the UI thread until the version check ends, so the wait cursor covers the whole
@@ -685,8 +685,8 @@ unsafe private void convertTo24BitToolStripMenuItem_Click2(object sender, System
 	{
 		config=GetConfigAnyToX(24);
 		DoOperation(source,0,config);
-		// The config from GetConfigAnyToX is released with wx after the operation.
-		if (config!=null) {Module1.wx(config);}
+		// The config from GetConfigAnyToX is released with SV_FreeConfig after the operation.
+		if (config!=null) {Module1.SV_FreeConfig(config);}
 	}
 	else {labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString((uint)9));}
 }
@@ -702,7 +702,7 @@ unsafe private void convertTo48BitToolStripMenuItem_Click2(object sender, System
 	{
 		config=GetConfigAnyToX(48);
 		DoOperation(source,1,config);
-		if (config!=null) {Module1.wx(config);} 
+		if (config!=null) {Module1.SV_FreeConfig(config);} 
 	}
 	else {labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString((uint)9));}
 }
@@ -718,7 +718,7 @@ unsafe private void convertTo96BitToolStripMenuItem_Click2(object sender, System
 	{
 		config=GetConfigAnyToX(96);
 		DoOperation(source,63,config);
-		if (config!=null) {Module1.wx(config);}
+		if (config!=null) {Module1.SV_FreeConfig(config);}
 	}
 	else {labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString((uint)9));}
 }
@@ -1135,7 +1135,7 @@ unsafe private uint DoOperation(SV_GfxBuffer *source,SV_GfxBuffer **dest,int op,
 	{
 		c8=Module1.SV_NewConfig(8,0);
 		Module1.SV_Operation(res,(SV_GfxBuffer**)0,22,c8);
-		Module1.wx(c8);
+		Module1.SV_FreeConfig(c8);
 	}
 	ProgressEnd();
 	if (ret==0 && dest==(SV_GfxBuffer**)0)
@@ -1178,11 +1178,11 @@ unsafe private uint RunOperationValues(int op, params int[] values)
 {
 	SVConfig *config=Module1.SV_NewConfig(values);
 	uint f=RunOperation(op,config);
-	Module1.wx(config);
+	Module1.SV_FreeConfig(config);
 	return(f);
 }
 
-/// <summary>The parameters for converting to 24, 48 or 96 bit; freed with Module1.wx.</summary>
+/// <summary>The parameters for converting to 24, 48 or 96 bit; freed with Module1.SV_FreeConfig.</summary>
 unsafe private SVConfig* GetConfigAnyToX(int bits)
 {
 	return(Module1.SV_NewConfig(bits));
@@ -1201,7 +1201,7 @@ unsafe private void Dither24Bit(int bits, int mode)
 	{
 		config=Module1.SV_NewConfig(bits,mode);
 		f=DoOperation(source,22,config);
-		if (config!=null) {Module1.wx(config);}
+		if (config!=null) {Module1.SV_FreeConfig(config);}
 	}
 	if (f!=0) {ShowError(f);}
 }

@@ -403,7 +403,7 @@ namespace SView5
         }
 
         /// <summary>Frees a config.</summary>
-        public static void wx(SVConfig* c)
+        public static void SV_FreeConfig(SVConfig* c)
         {
             if (c == null) return;
             FreeVec(c->Text);

@@ -61,7 +61,7 @@ namespace SView5
         [FieldOffset(160)] public int spare_x2;
     }
 
-    /// <summary>Parameters of an operation; freed with Module1.wx.</summary>
+    /// <summary>Parameters of an operation; freed with Module1.SV_FreeConfig.</summary>
     public unsafe struct SVConfig
     {
         public int Count;

@@ -46,7 +46,7 @@ namespace SView5.Tests
                 {
                     if (files[i] != null) File.WriteAllText(vf, files[i] + "\n"); else File.Delete(vf);
                     h.WhenOpen("MessageBoxForm", f => f.Close());
-                    h.Call("CheckVersionMode1111");
+                    h.Call("CheckVersionThreadProc");
                     Assert.Contains(expect[i], h.Get<string>("versionText"));
                 }
             }
