@@ -21,15 +21,15 @@ namespace SView5
         /// </summary>
         public DialogCPBool()
         {
-            bool flag = false;
+            bool initialized = false;
             try
             {
                 this.InitializeComponent();
-                flag = true;
+                initialized = true;
             }
             finally
             {
-                if (!flag)
+                if (!initialized)
                 {
                     base.Dispose(true);
                 }
@@ -45,8 +45,7 @@ namespace SView5
             this.labelName.Text = _chartostring(name);
             this.labelDesc.Text = _chartostring(desc);
             // Only exactly 1 counts as checked; any other input value shows the box cleared.
-            int num = ((@checked == 1) ? 1 : 0);
-            this.checkBoxSwitch.Checked = (byte)num != 0;
+            this.checkBoxSwitch.Checked = @checked == 1;
             // Blocks until the form closes; _exit stays 1 unless OK set it to 0, so closing the
             // window counts as cancel.
             base.ShowDialog();

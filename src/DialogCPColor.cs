@@ -14,15 +14,15 @@ namespace SView5
         /// </summary>
         public DialogCPColor()
         {
-            bool flag = false;
+            bool initialized = false;
             try
             {
                 this.InitializeComponent();
-                flag = true;
+                initialized = true;
             }
             finally
             {
-                if (!flag)
+                if (!initialized)
                 {
                     base.Dispose(true);
                 }
@@ -78,18 +78,13 @@ namespace SView5
             {
                 return;
             }
-            // Reads the image width and height from offsets 8 and 12 of the buffer.
-            int num = *(int*)((byte*)gfxb + 8);
-            int num2 = *(int*)((byte*)gfxb + 12);
-            float num3 = (float)e.X;
             // Maps the click from control pixels to image pixels by ratio. Example: a click at X
             // 122 on a 245-wide box over a 640-wide image gives (122/245)*640, truncated to 318.
             // With Zoom sizing, letterbox margins are not subtracted.
-            float num4 = (float)((double)num3 / (double)this.pictureBoxPreview.Width);
-            float num5 = (float)e.Y;
-            float num6 = (float)((double)num5 / (double)this.pictureBoxPreview.Height);
-            this._x0 = (int)((double)num4 * (double)num);
-            this._y0 = (int)((double)num6 * (double)num2);
+            float xratio = (float)((double)e.X / this.pictureBoxPreview.Width);
+            float yratio = (float)((double)e.Y / this.pictureBoxPreview.Height);
+            this._x0 = (int)((double)xratio * gfxb->width);
+            this._y0 = (int)((double)yratio * gfxb->height);
             this.UpdateRGBPeek();
             this.UpdateRGBInfo();
         }

@@ -18,15 +18,15 @@ namespace SView5
         /// </summary>
         public DialogCPListView()
         {
-            bool flag = false;
+            bool initialized = false;
             try
             {
                 this.InitializeComponent();
-                flag = true;
+                initialized = true;
             }
             finally
             {
-                if (!flag)
+                if (!initialized)
                 {
                     base.Dispose(true);
                 }
@@ -63,41 +63,38 @@ namespace SView5
         /// </summary>
         private unsafe List* SV_WizCPList(List* mlist)
         {
-            List* ptr = (List*)AllocVec((uint)sizeof(List), 1U);
-            if (ptr != null)
+            List* nlist = (List*)AllocVec((uint)sizeof(List), 1U);
+            if (nlist != null)
             {
                 this.listBoxCP.Items.Clear();
-                List* ptr2 = (List*)&ptr->lh_Tail;
-                ptr->lh_Head = (Node*)ptr2;
-                ptr->lh_Tail = null;
-                ptr->lh_TailPred = (Node*)ptr;
-                uint num = this.SV_CountListEntries(mlist);
-                uint num2 = 0U;
-                uint num3 = num;
+                nlist->lh_Head = (Node*)&nlist->lh_Tail;
+                nlist->lh_Tail = null;
+                nlist->lh_TailPred = (Node*)nlist;
+                uint numlistentries = this.SV_CountListEntries(mlist);
+                uint listnum = 0U;
                 // Each node holds the source section pointer in cpsect. Its display string is the
                 // section's cps_Name. A failed allocation skips that
                 // entry, so the list box and node list can differ in length.
-                if (num > 0U)
+                if (numlistentries > 0U)
                 {
                     do
                     {
                         // Each lookup walks from the start, so filling the list costs time
                         // quadratic in the entry count.
-                        CPSection* cpsectionEntry = this.SV_GetCPSectionEntry(mlist, (int)num2);
-                        WizCPNode* ptr3 = (WizCPNode*)AllocVec((uint)sizeof(WizCPNode), 1U);
-                        if (ptr3 != null)
+                        CPSection* cpsectionEntry = this.SV_GetCPSectionEntry(mlist, (int)listnum);
+                        WizCPNode* wiznode = (WizCPNode*)AllocVec((uint)sizeof(WizCPNode), 1U);
+                        if (wiznode != null)
                         {
-                            ptr3->cpsect = cpsectionEntry;
-                            sbyte* ptr4 = cpsectionEntry->cps_Name;
-                            this.listBoxCP.Items.Add(_chartostring(ptr4));
-                            AddTail(ptr, (Node *)ptr3);
+                            wiznode->cpsect = cpsectionEntry;
+                            this.listBoxCP.Items.Add(_chartostring(cpsectionEntry->cps_Name));
+                            AddTail(nlist, (Node *)wiznode);
                         }
-                        num2 += 1U;
+                        listnum += 1U;
                     }
-                    while (num2 < num3);
+                    while (listnum < numlistentries);
                 }
             }
-            return ptr;
+            return nlist;
         }
 
         /// <summary>
@@ -108,22 +105,21 @@ namespace SView5
         {
             if (WizList != null)
             {
-                Node* ptr = WizList->lh_Head;
-                if (ptr != null)
+                Node* myentry = WizList->lh_Head;
+                if (myentry != null)
                 {
-                    Node* ptr2 = (Node*)&WizList->lh_Tail;
-                    while (ptr != ptr2)
+                    while (myentry != (Node*)&WizList->lh_Tail)
                     {
-                        Remove(ptr);
-                        FreeVec((void*)ptr);
-                        ptr = WizList->lh_Head;
-                        if (ptr == null)
+                        Remove(myentry);
+                        FreeVec(myentry);
+                        myentry = WizList->lh_Head;
+                        if (myentry == null)
                         {
                             break;
                         }
                     }
                 }
-                FreeVec((void*)WizList);
+                FreeVec(WizList);
             }
         }
 
@@ -137,16 +133,15 @@ namespace SView5
             {
                 return 0U;
             }
-            CPSection* ptr1 = (CPSection*)mlist->lh_Head;
+            CPSection* myentry = (CPSection*)mlist->lh_Head;
             uint result = 0U;
-            if (ptr1 != null)
+            if (myentry != null)
             {
-                Node* ptr2 = (Node*)&mlist->lh_Tail;
-                while ((void*)ptr1 != (void*)ptr2)
+                while (myentry != (CPSection*)&mlist->lh_Tail)
                 {
-                    ptr1 = ptr1->cps_SuccMain;
+                    myentry = myentry->cps_SuccMain;
                     result += 1U;
-                    if (ptr1 == null)
+                    if (myentry == null)
                     {
                         break;
                     }
@@ -165,22 +160,21 @@ namespace SView5
             {
                 return null;
             }
-            CPSection* ptr1 = (CPSection*)CPSectionList->lh_Head;
-            uint num = 0U;
+            CPSection* myentry = (CPSection*)CPSectionList->lh_Head;
+            uint entry = 0U;
             CPSection* result = null;
-            if (ptr1 != null)
+            if (myentry != null)
             {
-                Node* ptr2 = (Node*)&CPSectionList->lh_Tail;
-                while ((void*)ptr1 != (void*)ptr2)
+                while (myentry != (CPSection*)&CPSectionList->lh_Tail)
                 {
-                    if ((int)num == entrynum)
+                    if ((int)entry == entrynum)
                     {
-                        result = ptr1;
+                        result = myentry;
                         break;
                     }
-                    ptr1 = ptr1->cps_SuccMain;
-                    num += 1U;
-                    if (ptr1 == null)
+                    myentry = myentry->cps_SuccMain;
+                    entry += 1U;
+                    if (myentry == null)
                     {
                         break;
                     }
@@ -209,14 +203,13 @@ namespace SView5
             }
             // Each selection makes a new native copy and frees the previous one held in tmp (at
             // first the copy of selval made in ShowDialogP), so only one copy is alive.
-            sbyte* ptr = _stringtochar(this.listBoxCP.SelectedItem.ToString());
-            sbyte* ptr2 = this.tmp;
-            if (ptr2 != null)
+            sbyte* copy = _stringtochar(this.listBoxCP.SelectedItem.ToString());
+            if (this.tmp != null)
             {
-                _freechar((void*)ptr2);
+                _freechar(this.tmp);
             }
-            this._result = ptr;
-            this.tmp = ptr;
+            this._result = copy;
+            this.tmp = copy;
         }
 
         /// <summary>

@@ -111,17 +111,17 @@ namespace SView5
 
 		public DialogSVORAWImport()
 		{
-			bool flag = false;
+			bool initialized = false;
 			try
 			{
 				this.InitializeComponent();
-				flag = true;
+				initialized = true;
 			}
 			finally
 			{
 				// If InitializeComponent throws, dispose the half-built form instead of leaking
 				// its controls.
-				if (!flag)
+				if (!initialized)
 				{
 					base.Dispose(true);
 				}
@@ -130,10 +130,9 @@ namespace SView5
 
 		private void DisposeComponents()
 		{
-			System.ComponentModel.Container container = this.components;
-			if (container != null)
+			if (this.components != null)
 			{
-				((IDisposable)container).Dispose();
+				this.components.Dispose();
 			}
 		}
 
@@ -515,14 +514,10 @@ namespace SView5
 		/// </summary>
 		private void numericUpDown_ValueChanged(object sender, EventArgs e)
 		{
-			decimal widthValue = this.numericWidth.Value;
-			this._width = (int)widthValue;
-			decimal heightValue = this.numericHeight.Value;
-			this._height = (int)heightValue;
-			decimal startValue = this.numericStartOffset.Value;
-			this._offset_start = (int)startValue;
-			decimal endValue = this.numericEndOffset.Value;
-			this._offset_end = (int)endValue;
+			this._width = (int)this.numericWidth.Value;
+			this._height = (int)this.numericHeight.Value;
+			this._offset_start = (int)this.numericStartOffset.Value;
+			this._offset_end = (int)this.numericEndOffset.Value;
 			this._layout = this.comboBoxLayout.SelectedIndex;
 			string format;
 			// With no format selected, _format becomes an empty string and SelectedIndex is -1,

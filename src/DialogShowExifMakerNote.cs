@@ -46,10 +46,9 @@ namespace SView5
 
         private void ReleaseComponents()
         {
-            Container container = components;
-            if (container != null)
+            if (components != null)
             {
-                ((IDisposable)container).Dispose();
+                components.Dispose();
             }
         }
 

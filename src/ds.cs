@@ -174,9 +174,7 @@ namespace SView5
 		/// </summary>
 		private void numericUpDownCont_ValueChanged(System.Object sender, System.EventArgs e)
 		{
-			Decimal vl;
-			vl = this.numericUpDownCont.Value;
-			_result = (int)vl;
+			_result = (int)this.numericUpDownCont.Value;
 		}
 		private void buttonOK_Click(System.Object sender, System.EventArgs e)
 		{
@@ -447,14 +445,11 @@ namespace SView5
         /// </summary>
         private unsafe void textBoxCont_TextChanged(System.Object sender, System.EventArgs e)
         {
-            sbyte* tmp2;
             if (tmp != null)
             {
                 Module1._freechar(tmp);
             }
-            tmp2 = Module1._stringtochar(textBoxCont.Text) ;
-            _result = tmp2;
-            tmp = tmp2;
+            _result = tmp = Module1._stringtochar(textBoxCont.Text);
         }
         /// <summary>
         /// Cancel does not restore the original text, so _result still holds the edited text and
