@@ -347,25 +347,22 @@ namespace SView5
 				// new version
 				if(sizechange == 0)
 				{
-					// With sizechange 0, width and height come from size (32-bit words 2 and 3,
-					// bytes 8 and 12), so size must be non-null here. Depth always comes from gfxb
-					// at byte 16.
-					SV_GfxBuffer *bfr = (SV_GfxBuffer *)((byte *)gfxb + 16);
+					// With sizechange 0, width and height come from size, so size must be non-null
+					// here. Depth always comes from gfxb.
 					string a = " x ";
-					labelImageInfo.Text = "" + (UInt32)(((UInt32*)size)[2]) + 
-											a + (UInt32)(((UInt32*)size)[3]) + 
-											a + (UInt32)(*(Int32*)bfr);
+					labelImageInfo.Text = "" + (UInt32)size->width + 
+											a + (UInt32)size->height + 
+											a + (UInt32)gfxb->depth;
 					labelImageInfo.Text += " [";
 				}
 				else
 				{
 					// Otherwise all three values come from gfxb, and width and height carry an [M]
 					// marker, e.g. "640[M] x 480[M] x 8".
-					SV_GfxBuffer *bfr = (SV_GfxBuffer *)((byte *)gfxb + 16);
 					string a = "[M] x ";
-					labelImageInfo.Text = "" + (UInt32)(((UInt32*)gfxb)[2]) + 
-											a + (UInt32)(((UInt32*)gfxb)[3]) + 
-											a + (UInt32)(*(Int32*)bfr);
+					labelImageInfo.Text = "" + (UInt32)gfxb->width + 
+											a + (UInt32)gfxb->height + 
+											a + (UInt32)gfxb->depth;
 					labelImageInfo.Text += " [";
 				}
 				//HAM
@@ -374,7 +371,7 @@ namespace SView5
 				{
 					// HAM is named only for depth 6 or 8. Any other depth adds no text and is not
 					// counted.
-					UInt32 _depth = (UInt32)(*(Int32*)((byte*)gfxb + 16));
+					UInt32 _depth = (UInt32)gfxb->depth;
 					if(_depth == 6)
 					{
 						labelImageInfo.Text += " HAM6";
@@ -396,40 +393,40 @@ namespace SView5
 				}
 
 				//alpha channels and alpha color
-				if((UInt32)(*(Int32*)gfxb) > 2)
+				if((UInt32)gfxb->Version > 2)
 				{
 					//get alpha color
-					UInt32 alblu = (UInt32)(*(Int32*)((byte*)gfxb + 816));
+					UInt32 transcolor = (UInt32)gfxb->transcolor;
 
 					//output settings
-					if(((*(Int32*)((byte*)gfxb + 812)) & 2) != 0)	//8 bit alpha
+					if((gfxb->img_channels & 2) != 0)	//8 bit alpha
 					{
-						// The alpha bits in the word at byte 812 are read only when the first word
-						// of gfxb exceeds 2. Bits 2, 8, 16, 4 and 1 are tested independently, so
+						// The alpha bits in img_channels are read only when the Version of gfxb
+						// exceeds 2. Bits 2, 8, 16, 4 and 1 are tested independently, so
 						// several can be listed together.
 						labelImageInfo.Text += " 8 Bit Alpha";
 						entrynum++;
 					}
-					if(((*(Int32*)((byte*)gfxb + 812)) & 8) != 0) //16 bit alpha
+					if((gfxb->img_channels & 8) != 0) //16 bit alpha
 					{
 						labelImageInfo.Text += " 16 Bit Alpha";
 						entrynum++;
 					}
-					if(((*(Int32*)((byte*)gfxb + 812)) & 16) != 0) //32 bit alpha, yeah!!
+					if((gfxb->img_channels & 16) != 0) //32 bit alpha, yeah!!
 					{
 						labelImageInfo.Text += " 32 Bit Alpha";
 						entrynum++;
 					}
-					if(((*(Int32*)((byte*)gfxb + 812)) & 4) != 0) //alpha map
+					if((gfxb->img_channels & 4) != 0) //alpha map
 					{
 						labelImageInfo.Text += " 8 Bit AlphaMap";
 						entrynum++;
 					}
-					if(((*(Int32*)((byte*)gfxb + 812)) & 1) != 0) //alpha col
+					if((gfxb->img_channels & 1) != 0) //alpha col
 					{
-						// The transparent color is shown as the raw word at byte 816.
+						// The transparent color is shown as the raw word transcolor.
 						labelImageInfo.Text += " Transparent Color (" + 
-											alblu + ")";
+											transcolor + ")";
 						entrynum++;
 					}
 				}
