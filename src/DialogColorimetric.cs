@@ -120,9 +120,9 @@ namespace SView5
             if (svi != null)
             {
                 // The original-profile checkbox is enabled only when the metadata carries an
-                // embedded profile (icc_size non-zero); otherwise it stays disabled from the
+                // embedded profile (icc_len non-zero); otherwise it stays disabled from the
                 // designer.
-                if (svi->icc_size != 0) checkBoxICCP.Enabled = true;
+                if (svi->icc_len != 0) checkBoxICCP.Enabled = true;
             }
 
             // Loads the fields from the designer defaults before the preview is drawn, so the

@@ -55,7 +55,6 @@ namespace SView5
         [FieldOffset(140)] public int CompDetailsLen;
         [FieldOffset(144)] public uint icc_profile;
         [FieldOffset(148)] public int icc_len;
-        [FieldOffset(148)] public int icc_size;
         [FieldOffset(152)] public uint FreeArr;
         [FieldOffset(156)] public int spare_x1;
         [FieldOffset(160)] public int spare_x2;
