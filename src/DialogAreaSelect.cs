@@ -89,8 +89,6 @@ namespace SView5
 		/// </summary>
 		public unsafe void ShowDialogP(SV_GfxBuffer *source)
 		{
-			int lastval = 0;
-
 			gfxb = source;
 			resgfxb = null;
 
@@ -103,24 +101,24 @@ namespace SView5
 			finalcrop = 0;
 			start = 0;
 
-			numericUpDownL.Minimum = (decimal)lastval;
-			numericUpDownT.Minimum = (decimal)lastval;
-			numericUpDownW.Minimum = (decimal)lastval;
-			numericUpDownH.Minimum = (decimal)lastval;
+			numericUpDownL.Minimum = 0;
+			numericUpDownT.Minimum = 0;
+			numericUpDownW.Minimum = 0;
+			numericUpDownH.Minimum = 0;
 			// Each margin starts out allowed up to size-1. The ValueChanged handler then narrows
 			// these limits against the opposite margin.
-			numericUpDownL.Maximum = (decimal)(gfxb->width - 1);
-			numericUpDownT.Maximum = (decimal)(gfxb->height - 1);
-			numericUpDownW.Maximum = (decimal)(gfxb->width - 1);
-			numericUpDownH.Maximum = (decimal)(gfxb->height - 1);
+			numericUpDownL.Maximum = gfxb->width - 1;
+			numericUpDownT.Maximum = gfxb->height - 1;
+			numericUpDownW.Maximum = gfxb->width - 1;
+			numericUpDownH.Maximum = gfxb->height - 1;
 
-			numericUpDownL.Value = (decimal)lastval;
-			numericUpDownT.Value = (decimal)lastval;
-			numericUpDownW.Value = (decimal)lastval;
-			numericUpDownH.Value = (decimal)lastval;
+			numericUpDownL.Value = 0;
+			numericUpDownT.Value = 0;
+			numericUpDownW.Value = 0;
+			numericUpDownH.Value = 0;
 
-			labelSize.Text = "" + (uint)gfxb->width + " x " + (uint)gfxb->height;
-			labelCropSize.Text = "" + (uint)gfxb->width + " x " + (uint)gfxb->height;
+			labelSize.Text = "" + gfxb->width + " x " + gfxb->height;
+			labelCropSize.Text = "" + gfxb->width + " x " + gfxb->height;
 
 
 			int l = (int)numericUpDownL.Value;
@@ -130,7 +128,7 @@ namespace SView5
 
 			// W and H are right and bottom margins, so the right and bottom edges are size minus
 			// margin. With a width of 800 and W=0, the right edge reads 800.
-			labelAreaPos.Text = "abs: " + l + ", " + t + ", " + ((uint)gfxb->width-(uint)w) + ", " + ((uint)gfxb->height-(uint)h);
+			labelAreaPos.Text = "abs: " + l + ", " + t + ", " + (gfxb->width-w) + ", " + (gfxb->height-h);
 
 			
 			show = 0;
@@ -526,26 +524,26 @@ namespace SView5
 
 				// This is the crop size in image pixels. The rectangle is drawn only when some
 				// margin is non-zero.
-				int cw = (int)gfxb->width - (int)w - (int)l;
-				int ch = (int)gfxb->height - (int)h - (int)t;
+				int cw = gfxb->width - w - l;
+				int ch = gfxb->height - h - t;
 
 				if(cw != gfxb->width || ch != gfxb->height)
 				{
 
 				// Maps image pixels to thumbnail pixels. For a 1600-wide image shown on a 400-wide
 				// thumbnail, ratiox is 4, so l=100 draws at x=25.
-				float ratiox = (float)(uint)gfxb->width / (float)pictureBoxFull.Image.Width;
-				float ratioy = (float)(uint)gfxb->height / (float)pictureBoxFull.Image.Height;
+				float ratiox = (float)gfxb->width / pictureBoxFull.Image.Width;
+				float ratioy = (float)gfxb->height / pictureBoxFull.Image.Height;
 
-				int x = (int)((float)l/ratiox);
-				int y = (int)((float)t/ratioy);
-				int width = (int)((float)cw/ratiox);
-				int height = (int)((float)ch/ratioy);
+				int x = (int)(l/ratiox);
+				int y = (int)(t/ratioy);
+				int width = (int)(cw/ratiox);
+				int height = (int)(ch/ratioy);
 
                        
 
-				float ratioPreviewx = (float)pictureBoxFull.Image.Width/(float)pictureBoxFull.Width;
-				float ratioPreviewy = (float)pictureBoxFull.Image.Height/(float)pictureBoxFull.Height;
+				float ratioPreviewx = (float)pictureBoxFull.Image.Width/pictureBoxFull.Width;
+				float ratioPreviewy = (float)pictureBoxFull.Image.Height/pictureBoxFull.Height;
 
 				Rectangle rect = new Rectangle(x, y, width, height);
                        
@@ -553,8 +551,8 @@ namespace SView5
 				// draw LT, WH crop area
               Pen pen = new Pen(Color.Red);
 
-					Graphics T1 = Graphics.FromImage(pictureBoxFull.Image);
-					T1.DrawRectangle(pen, rect);
+					Graphics g = Graphics.FromImage(pictureBoxFull.Image);
+					g.DrawRectangle(pen, rect);
 
 				// Each pass insets the rectangle by one more pixel, so the edges come out about 3
 				// pixels thick.
@@ -563,17 +561,17 @@ namespace SView5
 					rect = new Rectangle(x, y+i, width, height-i*2);
 
                    pen.Dispose(); pen = new Pen(Color.Red);
-                   T1.DrawRectangle(pen, rect);
+                   g.DrawRectangle(pen, rect);
 				}
 				for(int i=0; ratioPreviewx>0 && i<3; i++)
 				{
 					rect = new Rectangle(x+i, y, width-i*2, height);
 
                     pen.Dispose(); pen = new Pen(Color.Red);
-                    T1.DrawRectangle(pen, rect);
+                    g.DrawRectangle(pen, rect);
 				}
 				pen.Dispose();
-				T1.Dispose();
+				g.Dispose();
 
 				pictureBoxFull.Invalidate();
 				}
@@ -592,69 +590,30 @@ namespace SView5
 			if(chkval != 0)
 			{
 
-		Cursor oldCursor = this.Cursor;
 		Cursor.Current = Cursors.WaitCursor;
 		this.UseWaitCursor = true;                  
 
-			decimal val;
-			decimal tempmax;
-
-			decimal minl = (decimal)maxlow;
-			tempmax = numericUpDownW.Value;
-			tempmax = (decimal)(gfxb->width) - tempmax - minl;
 			// Setting Maximum below the current Value makes NumericUpDown lower the Value, which
 			// can raise ValueChanged again from inside this handler.
-			numericUpDownL.Maximum = tempmax;
+			numericUpDownL.Maximum = gfxb->width - numericUpDownW.Value - maxlow;
+			numericUpDownT.Maximum = gfxb->height - numericUpDownH.Value - maxlow;
+			numericUpDownW.Maximum = gfxb->width - numericUpDownL.Value - maxlow;
+			numericUpDownH.Maximum = gfxb->height - numericUpDownT.Value - maxlow;
 
-			decimal mint = (decimal)maxlow;
-			tempmax = numericUpDownH.Value;
-			tempmax = (decimal)(gfxb->height) - tempmax - mint;
-			numericUpDownT.Maximum = tempmax;
+			int cw = gfxb->width - (int)numericUpDownL.Value - (int)numericUpDownW.Value;
+			int ch = gfxb->height - (int)numericUpDownT.Value - (int)numericUpDownH.Value;
 
-			decimal minw = (decimal)maxlow;
-			tempmax = numericUpDownL.Value;
-			tempmax = (decimal)(gfxb->width) - tempmax - minw;
-			numericUpDownW.Maximum = tempmax;
-
-			decimal minh = (decimal)maxlow;
-			tempmax = numericUpDownT.Value;
-			tempmax = (decimal)(gfxb->height) - tempmax - minh;
-			numericUpDownH.Maximum = tempmax;
-
-			decimal vall = numericUpDownW.Value;
-			decimal valw = numericUpDownL.Value;
-			int cw = gfxb->width - (int)valw - (int)vall;
-
-
-			decimal valh = numericUpDownH.Value;
-			decimal valt = numericUpDownT.Value;
-			int ch = gfxb->height - (int)valt - (int)valh;
-
-
-			val = numericUpDownH.Value;
-			int numh = (int)val;
-			val = numericUpDownW.Value;
-			int numw = (int)val;
-			val = numericUpDownT.Value;
-			int numt = (int)val;
-			val = numericUpDownL.Value;
-			int numl = (int)val;
+			int numh = (int)numericUpDownH.Value;
+			int numw = (int)numericUpDownW.Value;
+			int numt = (int)numericUpDownT.Value;
+			int numl = (int)numericUpDownL.Value;
 			
 			// This shows the same left, top, right and bottom edges as the abs label, computed
 			// from the same four spinner values.
-			labelArea.Text = "" + numl + ", " + numt + ", " + ((uint)gfxb->width-(uint)numw) + ", " + ((uint)gfxb->height-(uint)numh);
+			labelArea.Text = "" + numl + ", " + numt + ", " + (gfxb->width-numw) + ", " + (gfxb->height-numh);
 			labelCropSize.Text = "" + cw + " x " + ch;
 
-			val = numericUpDownH.Value;
-			int vertdif = (int)val;
-			val = numericUpDownW.Value;
-			int mantissabits = (int)val;
-			val = numericUpDownT.Value;
-			int start = (int)val;
-			val = numericUpDownL.Value;
-			int begbit = (int)val;
-
-			labelAreaPos.Text = "abs: " + begbit + ", " + start + ", " + ((uint)gfxb->width-(uint)mantissabits) + ", " + ((uint)gfxb->height-(uint)vertdif);
+			labelAreaPos.Text = "abs: " + numl + ", " + numt + ", " + (gfxb->width-numw) + ", " + (gfxb->height-numh);
 
 			UpdatePreview();
 
@@ -671,30 +630,22 @@ namespace SView5
 
 		private void buttonT_Click(object sender, System.EventArgs e)
 		{
-			int val = 0;
-			decimal newval = (decimal)val;
-			numericUpDownT.Value = newval;
+			numericUpDownT.Value = 0;
 		}
 
 		private void buttonL_Click(object sender, System.EventArgs e)
 		{
-			int val = 0;
-			decimal newval = (decimal)val;
-			numericUpDownL.Value = newval;
+			numericUpDownL.Value = 0;
 		}
 
 		private void buttonW_Click(object sender, System.EventArgs e)
 		{
-			int val = 0;
-			decimal newval = (decimal)val;
-			numericUpDownW.Value = newval;
+			numericUpDownW.Value = 0;
 		}
 
 		private void buttonH_Click(object sender, System.EventArgs e)
 		{
-			int val = 0;
-			decimal newval = (decimal)val;
-			numericUpDownH.Value = newval;
+			numericUpDownH.Value = 0;
 		}
 
 		/// <summary>
@@ -712,29 +663,21 @@ namespace SView5
 
 private unsafe void buttonOK_Click(object sender, System.EventArgs e)
 {
-	decimal val;
-	
     int cw, ch;
 
 			
-	val = numericUpDownL.Value;
-	numL = (int)val;
-	val = numericUpDownT.Value;
-	numT = (int)val;
-	val = numericUpDownW.Value;
+	numL = (int)numericUpDownL.Value;
+	numT = (int)numericUpDownT.Value;
 
-	int w = (int)val;
-	val = numericUpDownL.Value;
-	int l = (int)val;
+	int w = (int)numericUpDownW.Value;
+	int l = (int)numericUpDownL.Value;
 	// The crop width is the image width minus the left and right margins. For 800, L=100 and W=50,
 	// it is 650.
 	cw = gfxb->width-w-l;
 			
 
-	val = numericUpDownH.Value;
-	int h = (int)val;
-	val = numericUpDownT.Value;
-	int t = (int)val;
+	int h = (int)numericUpDownH.Value;
+	int t = (int)numericUpDownT.Value;
 	ch = gfxb->height-h-t;
 
 	numW = cw;
@@ -757,9 +700,9 @@ private unsafe void buttonOK_Click(object sender, System.EventArgs e)
 			float yratio;
 
 
-			int vall = (int)numericUpDownW.Value;
-			int valw = (int)numericUpDownL.Value;
-			int cw = gfxb->width - vall - valw;
+			int valw = (int)numericUpDownW.Value;
+			int vall = (int)numericUpDownL.Value;
+			int cw = gfxb->width - valw - vall;
 
 			int valh = (int)numericUpDownH.Value;
 			int valt = (int)numericUpDownT.Value;
@@ -767,8 +710,8 @@ private unsafe void buttonOK_Click(object sender, System.EventArgs e)
 
 			// xratio stays a fraction of the preview width, while yratio is already scaled to crop
 			// pixels.
-			xratio = (float)e.X / (float)pictureBoxPreview.Width;
-			yratio = ((float)e.Y / (float)pictureBoxPreview.Height) * (float)ch;
+			xratio = (float)e.X / pictureBoxPreview.Width;
+			yratio = ((float)e.Y / pictureBoxPreview.Height) * ch;
 		
 
 			// newx and newy are the press point in crop pixels relative to the current left and
@@ -811,9 +754,7 @@ private unsafe void buttonOK_Click(object sender, System.EventArgs e)
 			// This must happen before rX, rY, rW and rH are overwritten.
 			if(drag != 0)
 			{
-			Color c2 = BackColor;
-			Rectangle rect2 = new Rectangle(rX,rY,rW,rH);
-            ControlPaint.DrawReversibleFrame(rect2, c2, FrameStyle.Dashed);
+            ControlPaint.DrawReversibleFrame(new Rectangle(rX,rY,rW,rH), BackColor, FrameStyle.Dashed);
 			}
 			if(mx > 0)
 				rW = mx - x0;
@@ -827,45 +768,38 @@ private unsafe void buttonOK_Click(object sender, System.EventArgs e)
 			// Keeps the frame inside the preview box horizontally.
 			if((rW+x0) >= pictureBoxPreview.Width)
 			{
-				int temp;
-
-				temp = x0;
-				rW = (pictureBoxPreview.Width-temp);
-				mx = temp + (pictureBoxPreview.Width-temp) - 1;
+				rW = (pictureBoxPreview.Width-x0);
+				mx = x0 + (pictureBoxPreview.Width-x0) - 1;
 			}
 			if((rH+y0) >= pictureBoxPreview.Height)
 			{
-				int temp;
-
-				temp = y0;
-				rH = (pictureBoxPreview.Height-temp);
-				my = temp + (pictureBoxPreview.Height-temp) - 1;
+				rH = (pictureBoxPreview.Height-y0);
+				my = y0 + (pictureBoxPreview.Height-y0) - 1;
 			}
 
 			pnt = new Point(x0,y0);
-			Color c = BackColor;
 			// DrawReversibleFrame works in screen coordinates, not client coordinates.
 			pnt = pictureBoxPreview.PointToScreen(pnt);
 			rX = pnt.X;
 			rY = pnt.Y;
 			rect = new Rectangle(rX,rY,rW,rH);
-            ControlPaint.DrawReversibleFrame(rect, c, FrameStyle.Dashed);
+            ControlPaint.DrawReversibleFrame(rect, BackColor, FrameStyle.Dashed);
 
 			drag = 1;
 
 
 			// calculation
 
-			int vall = (int)numericUpDownW.Value;
-			int valw = (int)numericUpDownL.Value;
-			int cw = gfxb->width - vall - valw;
+			int valw = (int)numericUpDownW.Value;
+			int vall = (int)numericUpDownL.Value;
+			int cw = gfxb->width - valw - vall;
 
 			int valh = (int)numericUpDownH.Value;
 			int valt = (int)numericUpDownT.Value;
 			int ch = gfxb->height - valh - valt;
 	
-			float xratio = (float)mx / (float)pictureBoxPreview.Width;
-			float yratio = ((float)my / (float)pictureBoxPreview.Height) * (float)ch;
+			float xratio = (float)mx / pictureBoxPreview.Width;
+			float yratio = ((float)my / pictureBoxPreview.Height) * ch;
 
 			int primstart,secnstart;
 
@@ -876,11 +810,11 @@ private unsafe void buttonOK_Click(object sender, System.EventArgs e)
 
 			// This is the right margin implied by the cursor. For width 800, cw 800, L 0, newx 100
 			// and xratio 0.5, wx is 800-(400+100-100)-1=399.
-			int wx = (int)((float)(uint)gfxb->width - ((float)xratio * (float)cw + (float)primstart - (float)newx) - 1);
-			int hy = (int)((float)(uint)gfxb->height - ((float)secnstart + (float)yratio - (float)newy) - 1);
+			int wx = (int)(gfxb->width - (xratio * cw + primstart - newx) - 1);
+			int hy = (int)(gfxb->height - (secnstart + yratio - newy) - 1);
 
 			string s = ", ";
-			labelAreaPos.Text = "abs: " + (int)((float)primstart) + s + (int)((float)secnstart) + s + (uint)(gfxb->width - wx) + s + (uint)(gfxb->height - hy);
+			labelAreaPos.Text = "abs: " + primstart + s + secnstart + s + (gfxb->width - wx) + s + (gfxb->height - hy);
 			}
 		}
 
@@ -903,8 +837,8 @@ private unsafe void buttonOK_Click(object sender, System.EventArgs e)
 			int valt = (int)numericUpDownT.Value;
 			int ch = gfxb->height - valh - valt;
 
-			float xratio = (float)mx / (float)pictureBoxPreview.Width;
-			float yratio = ((float)my / (float)pictureBoxPreview.Height) * (float)ch;
+			float xratio = (float)mx / pictureBoxPreview.Width;
+			float yratio = ((float)my / pictureBoxPreview.Height) * ch;
 		
 
 			start = 0;
@@ -914,18 +848,13 @@ private unsafe void buttonOK_Click(object sender, System.EventArgs e)
 			// explicitly at the end.
 			chkval = 0;
 
-			decimal tempdec = (decimal)newx;
 			// The values are still bounded by the current Maximum of each spinner, which was set
 			// by the last recompute.
-			numericUpDownL.Value = numericUpDownL.Value + tempdec;
-			tempdec = (decimal)newy;
-			numericUpDownT.Value = numericUpDownT.Value + tempdec;
+			numericUpDownL.Value = numericUpDownL.Value + newx;
+			numericUpDownT.Value = numericUpDownT.Value + newy;
 
-			tempdec = numericUpDownL.Value;
-			
-			float w = (int)((float)(uint)gfxb->width - ((float)tempdec + ((float)xratio * (float)cw) - (float)newx) - 1);
-			tempdec = numericUpDownT.Value;
-			float h = (int)((float)(uint)gfxb->height - ((float)tempdec + (float)yratio - (float)newy) - 1);
+			float w = (int)(gfxb->width - ((float)numericUpDownL.Value + (xratio * cw) - newx) - 1);
+			float h = (int)(gfxb->height - ((float)numericUpDownT.Value + yratio - newy) - 1);
 
 			// A negative margin becomes 1, and one that is too large becomes size-1, before it is
 			// written to a spinner.
@@ -940,10 +869,8 @@ private unsafe void buttonOK_Click(object sender, System.EventArgs e)
 
 			// The float is truncated toward zero to an integer before it is assigned to the
 			// spinner.
-			tempdec = (int)(double)w;
-			numericUpDownW.Value = tempdec;
-			tempdec = (int)(double)h;
-			numericUpDownH.Value = tempdec;
+			numericUpDownW.Value = (int)w;
+			numericUpDownH.Value = (int)h;
 
 			chkval = 1;
 
