@@ -881,39 +881,24 @@ namespace SView5
         /// </summary>
         void numericUpDown_ValueChanged(object sender, System.EventArgs e)
         {
-            decimal v;
-
-            v = numInvGam.Value;
             // numInvGam is the denominator shown after the "1.0 /" label. The default 2.2 (decimal
             // int[] {22,0,0,65536}, scale 1) means an exponent of 1/2.2, about 0.4545, and the
             // range is 0.1 to 10.0.
-            _ig = (float)v;
-            v = numWPx.Value;
+            _ig = (float)numInvGam.Value;
             // The chromaticity spinners range from 0.05 (5, scale 2) to 10.0. The default white
             // point is x 0.3127, y 0.3290 (3127 and 3290, scale 4), with Y 1.0.
-            _wpx = (float)v;
-            v = numWPy.Value;
-            _wpy = (float)v;
-            v = numWPy_.Value;
-            _wpy2 = (float)v;
-            v = numRPx.Value;
-            _rpx = (float)v;
-            v = numRPy.Value;
-            _rpy = (float)v;
-            v = numRPy_.Value;
-            _rpy2 = (float)v;
-            v = numGPx.Value;
-            _gpx = (float)v;
-            v = numGPy.Value;
-            _gpy = (float)v;
-            v = numGPy_.Value;
-            _gpy2 = (float)v;
-            v = numBPx.Value;
-            _bpx = (float)v;
-            v = numBPy.Value;
-            _bpy = (float)v;
-            v = numBPy_.Value;
-            _bpy2 = (float)v;
+            _wpx = (float)numWPx.Value;
+            _wpy = (float)numWPy.Value;
+            _wpy2 = (float)numWPy_.Value;
+            _rpx = (float)numRPx.Value;
+            _rpy = (float)numRPy.Value;
+            _rpy2 = (float)numRPy_.Value;
+            _gpx = (float)numGPx.Value;
+            _gpy = (float)numGPy.Value;
+            _gpy2 = (float)numGPy_.Value;
+            _bpx = (float)numBPx.Value;
+            _bpy = (float)numBPy.Value;
+            _bpy2 = (float)numBPy_.Value;
             _applyiccp = (checkBoxICCP.Checked)? 1 : 0;
 
             UpdatePreview();

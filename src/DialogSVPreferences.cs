@@ -76,7 +76,7 @@ namespace SView5
             // Free memory
             SV_ChangePrefsDeInit();
             // A null result from _stringtochar is skipped here rather than passed to _freechar.
-            if (cp != null) Module1._freechar((void*)cp);
+            if (cp != null) Module1._freechar(cp);
             return;
         }
 
@@ -202,15 +202,10 @@ namespace SView5
         {
             // Each of the four native structures is freed only when present, so DeInit also copes
             // with an init that built only some of them.
-            List* cplist = CPList;
-            List* wizcplist = WizCPList;
-            SV_ControlPad* cpinfofile = CPInfoFile;
-            SV_ControlPad* cpfile = CPFile;
-          
-            if (cpfile != null) SV_FreeCPContent(cpfile);
-            if (cpinfofile != null) SV_FreeCPContent(cpinfofile);
-            if (cplist != null) SV_FreeCPSectionList(cplist);
-            if (wizcplist != null) SV_FreeWizList(wizcplist);
+            if (CPFile != null) SV_FreeCPContent(CPFile);
+            if (CPInfoFile != null) SV_FreeCPContent(CPInfoFile);
+            if (CPList != null) SV_FreeCPSectionList(CPList);
+            if (WizCPList != null) SV_FreeWizList(WizCPList);
         }
 
 
@@ -221,8 +216,6 @@ namespace SView5
         /// </summary>
         unsafe void UpdateLV()
         {
-            List* cplist = null;
-
             this._changed = 1;
 
             if (CPList != null) SV_FreeCPSectionList(CPList);
@@ -231,23 +224,18 @@ namespace SView5
             // otherwise be freed twice by the next rebuild or by DeInit.
             WizCPList = null;
 
-            cplist = SV_GetCPSectionList(CPInfoFile, CPFile);
+            CPList = SV_GetCPSectionList(CPInfoFile, CPFile);
 
-            CPList = cplist;
-
-
-            if (cplist != null)
+            if (CPList != null)
             {
                 // SV_WizCPList also refills listBoxCP, so the visible items follow the order of
                 // the section list.
-                WizCPList = SV_WizCPList(cplist);
+                WizCPList = SV_WizCPList(CPList);
 
-                int index = selindex;
-
-                actcpsect = SV_GetCPSectionEntry(cplist, index);
+                actcpsect = SV_GetCPSectionEntry(CPList, selindex);
                 // selindex must still be within the rebuilt list. After a disable removes the last
                 // entry, an index one past the end would make the list box throw.
-                this.listBoxCP.SelectedIndex = index;
+                this.listBoxCP.SelectedIndex = selindex;
             }
 
         }
@@ -561,14 +549,14 @@ namespace SView5
         {
             if (this.listBoxCP.SelectedItem == null) return;
 
-            string index = this.listBoxCP.SelectedItem.ToString();
+            string name = this.listBoxCP.SelectedItem.ToString();
             // Saved so that UpdateLV reselects the same row after rebuilding.
             selindex = this.listBoxCP.SelectedIndex;
 
-            sbyte* cp = Module1._stringtochar(index);
+            sbyte* cp = Module1._stringtochar(name);
             // The section is found by its list-box text rather than by index, because CPList order
             // and the selected row could drift apart.
-            CPSection* item = (CPSection*)SV_GetCPSectionName(CPList, (sbyte*)cp);
+            CPSection* item = SV_GetCPSectionName(CPList, cp);
             actcpsect = item;
 
             if (item != null && cp != null)
@@ -581,7 +569,7 @@ namespace SView5
                 }
                 UpdateLV();
             }
-            if (cp != null) Module1._freechar((void*)cp);
+            if (cp != null) Module1._freechar(cp);
         }
 
         private void buttonCancel_Click(object sender, EventArgs e)
@@ -678,7 +666,7 @@ namespace SView5
             selindex = this.listBoxCP.SelectedIndex;
             sbyte* cp = Module1._stringtochar(this.listBoxCP.SelectedItem.ToString());
             actcpsect = SV_GetCPSectionName(CPList, cp);
-            Module1._freechar((void*)cp);
+            Module1._freechar(cp);
             if (actcpsect == null) return;
             string value = EditCPSection(actcpsect);
             if (value != null)
@@ -714,8 +702,8 @@ namespace SView5
                     sbyte* type = Module1._stringtochar("string");
                     ds.ShowDialogP(s->cps_Min, s->cps_Max, s->cps_String, s->cps_Name, s->cps_Desc, s->cps_Mask, type);
                     if (ds._exit == 0) r = Module1._chartostring(ds._result);
-                    Module1._freechar((void*)ds._result);
-                    Module1._freechar((void*)type);
+                    Module1._freechar(ds._result);
+                    Module1._freechar(type);
                     ds.Dispose();
                     break;
                 case 3:
@@ -723,7 +711,7 @@ namespace SView5
                     Node* cur = SV_GetNodeEntry(s->cps_Choices, s->cps_Value);
                     dl.ShowDialogP(s->cps_Choices, (cur != null) ? s->cps_Value : 0, (cur != null) ? cur->ln_Name2 : null, s->cps_Name, s->cps_Desc);
                     if (dl._exit == 0) r = "" + SV_GetNodeNum(s->cps_Choices, (byte*)dl._result);
-                    Module1._freechar((void*)dl._result);
+                    Module1._freechar(dl._result);
                     dl.Dispose();
                     break;
                 case 4:

@@ -1646,10 +1646,9 @@ namespace SView5
                 _info = Module1.SV_GetMetaData();
                 if (_info != (SVOSpecialInfo*)0)
                 {
-                    decimal tmp = numericOrientation.Value;
                     // The control is limited to 0..8, so the cast is always in range. 0 means the
                     // same "not set" as in the orientation checkbox handler.
-                    _info->Orient = (int)tmp;
+                    _info->Orient = (int)numericOrientation.Value;
                     UpdateContent();
                 }
             }
