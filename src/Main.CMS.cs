@@ -48,7 +48,7 @@ unsafe private uint SetCMS(uint icc, int len)
 {
 	SVOSpecialInfo *si;
 	uint f=RemoveCMS();
-	si=(SVOSpecialInfo*)Module1.SV_GetMetaData();
+	si=Module1.SV_GetMetaData();
 	if (f==29) {f=0;}
 	if (f==0 && si==(SVOSpecialInfo*)0) {f=15;}
 	if (f!=0) {Module1.FreeVec(icc);return(f);}
@@ -104,7 +104,7 @@ unsafe private uint ExportICC(string name)
 	SVOSpecialInfo *si;
 	byte[] data;
 	if (CheckCMS()==0) {ShowError(16);return(16);}
-	si=(SVOSpecialInfo*)Module1.SV_GetMetaData();
+	si=Module1.SV_GetMetaData();
 	data=new byte[(*si).icc_len];
 	Marshal.Copy((IntPtr)Module1.HandleToPtr((*si).icc_profile),data,0,data.Length);
 	try {File.WriteAllBytes(name,data);} catch (Exception) {ShowError(5);return(5);}

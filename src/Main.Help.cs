@@ -28,7 +28,7 @@ private void CheckRegistration()
 	}
 	finally
 	{
-		((IDisposable)ab).Dispose();
+		ab.Dispose();
 	}
 }
 

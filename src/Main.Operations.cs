@@ -24,14 +24,14 @@ unsafe private void fixOrientationToolStripMenuItem_Click(object sender, System.
 	SVOSpecialInfo *si;
 	uint f;
 	if (Module1.SV_GetGfxBuffer()==(SV_GfxBuffer*)0) {ShowError(9);return;}
-	si=(SVOSpecialInfo*)Module1.SV_GetMetaData();
+	si=Module1.SV_GetMetaData();
 	if (si==(SVOSpecialInfo*)0 || (*si).Orient<1 || (*si).Orient>8) {labelStatus.Text=TXT_NO_ORIENTATION;return;}
 	// The record is changed below, so the image gets its own copy first (as RemoveCMS does).
 	if (Module1.SV_IsUnlinkedMetaData()==0)
 	{
 		f=Module1.SV_UnLinkMetaData();
 		if (f!=0 && f!=29) {ShowError(f);return;}
-		si=(SVOSpecialInfo*)Module1.SV_GetMetaData();
+		si=Module1.SV_GetMetaData();
 	}
 	if (RunOperationValues(15,(*si).Orient)==0) {(*si).Orient=1;}
 }

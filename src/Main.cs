@@ -29,7 +29,7 @@ unsafe private void UpdateMetaStatus(SV_GfxBuffer* gfxb)
 	// Buttons are hidden and disabled first, so every call starts from the no-metadata state.
 	if (gfxb!=(SV_GfxBuffer*)0 && checkBoxMetaLoad.Checked==true)
 	{
-		si=(SVOSpecialInfo*)Module1.SV_GetMetaData();
+		si=Module1.SV_GetMetaData();
 		if (si!=(SVOSpecialInfo*)0)
 		{
 			// Any blob or text of the record, an orientation, a profile or FreeArr makes the
@@ -55,15 +55,14 @@ private unsafe void GetFirstLastFile()
 {
 	IEnumerator myFileEnum;
 	int i;
-	string xxx,fileC;
+	string name;
 	FileInfo myFI;
 	DirectoryInfo myDirInfo = new DirectoryInfo(loadRememberPath);
 
 	i=0;
-	fileC=dirCacheName;
 	// The enumerator is rebuilt only when there is no cache or the folder changed. Rebuilding
 	// clears fileCur, so the first/last check below is skipped after a rebuild.
-	if (fileC==null || dirCache==null || String.Compare(loadRememberPath,fileC)!=0)
+	if (dirCacheName==null || dirCache==null || String.Compare(loadRememberPath,dirCacheName)!=0)
 	{
 		fileCur=null;
 		myFileEnum=SortedByName(myDirInfo.GetFiles("*")).GetEnumerator();
@@ -87,12 +86,11 @@ private unsafe void GetFirstLastFile()
 	// itself the first or the last entry, that name is cleared (fileLast is null in a one-file folder).
 	if (fileCur!=null)
 	{
-		xxx=String.Copy(fileFirst);
-		xxx=xxx.Substring(xxx.LastIndexOf(Path.DirectorySeparatorChar) + 1);
-		if (String.Compare(fileCur,xxx)==0) {fileFirst=null;}
-		xxx=String.Copy(fileLast??"");
-		xxx=xxx.Substring(xxx.LastIndexOf(Path.DirectorySeparatorChar) + 1);
-		if (String.Compare(fileCur,xxx)==0) {fileLast=null;}
+		name=fileFirst.Substring(fileFirst.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+		if (String.Compare(fileCur,name)==0) {fileFirst=null;}
+		name=fileLast??"";
+		name=name.Substring(name.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+		if (String.Compare(fileCur,name)==0) {fileLast=null;}
 	}
 }
 private unsafe void GetFwdBackFile(string fileCurrent)
@@ -100,23 +98,21 @@ private unsafe void GetFwdBackFile(string fileCurrent)
 	IEnumerator myFileEnum;
 	FileInfo myFI;
 	int i,fin,nm,isf;
-	string xxx,fileC,next,prev;
+	string name,next,prev;
 	DirectoryInfo myDirInfo = new DirectoryInfo(loadRememberPath);
   string fb;
 
 	fin=0;nm=0;isf=0;
-	xxx=fileZip;
-	if (xxx!=null)
+	if (fileZip!=null)
 	{
 		// For an archive, the current name is the part of fileZip after the last separator, and
 		// fileCur is set to it before the cache test.
-		fileCurrent=fileZip.Substring(xxx.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+		fileCurrent=fileZip.Substring(fileZip.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 		isf=1;
-		fileCur=String.Copy(fileCurrent);
+		fileCur=fileCurrent;
 	}
 	fb=null;
-	fileC=dirCacheName;
-	if (fileC==null || dirCache==null || String.Compare(loadRememberPath,fileC)!=0)
+	if (dirCacheName==null || dirCache==null || String.Compare(loadRememberPath,dirCacheName)!=0)
 	{
 		fileCur=null;
 		myFileEnum=SortedByName(myDirInfo.GetFiles("*")).GetEnumerator();
@@ -168,9 +164,8 @@ private unsafe void GetFwdBackFile(string fileCurrent)
 		  fin=1;
 		  if (nm!=0) {filePos++;}
 	  }
-	  xxx=String.Copy(fb);
-	  xxx=xxx.Substring(xxx.LastIndexOf(Path.DirectorySeparatorChar) + 1);
-	  if (String.Compare(xxx,fileCurrent)==0) {break;}
+	  name=fb.Substring(fb.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+	  if (String.Compare(name,fileCurrent)==0) {break;}
 	  // The end of the folder was reached without a match. Clearing fileCur as well makes the next
 	  // call rescan instead of taking the early return.
 	  if (fin!=0)
@@ -183,7 +178,7 @@ private unsafe void GetFwdBackFile(string fileCurrent)
 	}
 	fileBack=prev;
 	fileFwd=next;
-	fileCur=String.Copy(fileCurrent);
+	fileCur=fileCurrent;
 }
 
 
@@ -223,7 +218,7 @@ private void aboutToolStripMenuItem_Click(object sender, System.EventArgs e) {
 		}
 		finally
 		{
-			if (ab != null) ((IDisposable)ab).Dispose();
+			if (ab != null) ab.Dispose();
 		}
 	}
 }
@@ -368,18 +363,17 @@ unsafe private void copyToClipboard(int keep) {
 
   View v;
 	IDataObject d;
-	SV_GfxBuffer* xxx,yyy;
+	SV_GfxBuffer* source;
 	MemoryStream png;
-	Image cc=null;
-	xxx=Module1.SV_GetGfxBuffer();
-	if (xxx!=(SV_GfxBuffer*)0)
+	Image img=null;
+	source=Module1.SV_GetGfxBuffer();
+	if (source!=(SV_GfxBuffer*)0)
     {
-		yyy=area;
 		// A marked area takes precedence over the whole image.
-		if (yyy!=(SV_GfxBuffer*)0) {v=new View((SV_GfxBuffer*)yyy,keep,(checkBoxAutoCM.Checked)?1:0);}
-		else {v=new View((SV_GfxBuffer*)xxx,keep,(checkBoxAutoCM.Checked)?1:0);}
-		if (v!=null) {cc=v._img;v.Dispose();}
-		if (cc!=null)
+		if (area!=(SV_GfxBuffer*)0) {v=new View(area,keep,(checkBoxAutoCM.Checked)?1:0);}
+		else {v=new View(source,keep,(checkBoxAutoCM.Checked)?1:0);}
+		if (v!=null) {img=v._img;v.Dispose();}
+		if (img!=null)
 		{
 			// keep!=0 (the Alpha menu item) stores a PNG stream under "PNG", which carries the
 			// alpha channel. Otherwise an opaque 24-bit copy goes there as a bitmap and a PNG
@@ -388,15 +382,15 @@ unsafe private void copyToClipboard(int keep) {
 			if (keep!=0)
 			{
 				png=new MemoryStream();
-				cc.Save(png,ImageFormat.Png);
+				img.Save(png,ImageFormat.Png);
 				d = new DataObject();
 				d.SetData("PNG",true,png);
 				Clipboard.SetDataObject(d,false);
 			}
 			else
 			{
-				Bitmap rgb=new Bitmap(cc.Width,cc.Height,PixelFormat.Format24bppRgb);
-				using (Graphics g=Graphics.FromImage(rgb)) {g.DrawImage(cc,0,0,cc.Width,cc.Height);}
+				Bitmap rgb=new Bitmap(img.Width,img.Height,PixelFormat.Format24bppRgb);
+				using (Graphics g=Graphics.FromImage(rgb)) {g.DrawImage(img,0,0,img.Width,img.Height);}
 				ClipboardImage(rgb);
 			}
 		}
@@ -432,8 +426,8 @@ unsafe private void openFromClipboard(int keep) {
   SV_GfxBuffer *info;
   int svret;
   sbyte* px;
-  Bitmap bmpx=null;
-  MemoryStream tms=null;
+  Bitmap bmp=null;
+  MemoryStream png=null;
   // undoskip stays 1 for the whole load and is cleared only at the end.
   undoskip=1;
   Cursor.Current = Cursors.WaitCursor;
@@ -442,23 +436,22 @@ unsafe private void openFromClipboard(int keep) {
   {
     // The Bitmap format is tried first. The "PNG" stream is the fallback, written by the alpha
     // copy.
-    bmpx=(Bitmap)idat.GetData(DataFormats.Bitmap);
-    if (bmpx==null)
+    bmp=(Bitmap)idat.GetData(DataFormats.Bitmap);
+    if (bmp==null)
     {
-      tms=(MemoryStream)idat.GetData("PNG");
-      if (tms!=null) {bmpx=(Bitmap) Bitmap.FromStream(tms,true);}
+      png=(MemoryStream)idat.GetData("PNG");
+      if (png!=null) {bmp=(Bitmap) Bitmap.FromStream(png,true);}
     }
     checkBoxArea.Checked=false;
     // The image goes through svtempfile because SV_Load takes a file name.
-    if (bmpx!=null) {bmpx.Save(svtempfile);}
+    if (bmp!=null) {bmp.Save(svtempfile);}
     // A Bitmap read from the "PNG" stream is this load's own; one from the clipboard stays there.
-    if (tms!=null) {bmpx.Dispose();}
+    if (png!=null) {bmp.Dispose();}
     // State 3 with value 0 makes the poller reset the bar before the load starts.
     Thread.VolatileWrite(ref Module1.sv_update_progress,3);
     Thread.VolatileWrite(ref Module1.sv_value_progress,0);
     progressBar1.Value=0;
-    Color tcc=System.Drawing.Color.Yellow;
-    this.buttonStatus.BackColor=tcc;
+    this.buttonStatus.BackColor=System.Drawing.Color.Yellow;
     buttonStatus.Refresh();
     labelStatus.Text=TXT_LOADING_FROM_CLIP;
     px=Module1._stringtochar(svtempfile);
@@ -470,7 +463,7 @@ unsafe private void openFromClipboard(int keep) {
       // alpha.
       if ((svret==0) && (keep==0))
       {
-        info=(SV_GfxBuffer *)Module1.SV_GetGfxBuffer();
+        info=Module1.SV_GetGfxBuffer();
         if (info!=(SV_GfxBuffer *)0 && (*info).Version>2 && (((*info).img_channels & 2)!=0))
         {
           DoOperation(info,20); // alpha off
@@ -482,8 +475,7 @@ unsafe private void openFromClipboard(int keep) {
     // Value 100 and state 2 let the poller do one final fill and then stop.
     Thread.VolatileWrite(ref Module1.sv_value_progress,100);
     Thread.VolatileWrite(ref Module1.sv_update_progress,2);
-    Color tc=System.Drawing.Color.Green;
-    this.buttonStatus.BackColor=tc;
+    this.buttonStatus.BackColor=System.Drawing.Color.Green;
     buttonStatus.Refresh();
     if (svret!=0) 
     {
@@ -505,7 +497,7 @@ unsafe private void openFromClipboard(int keep) {
   else
   {
     // The clipboard held neither format, so the handle is reset and the preview is cleared.
-    Module1.SV_ResetHandle((uint)1,(uint)1,(uint)1);
+    Module1.SV_ResetHandle(1,1,1);
     labelStatus.Text=TXT_ERROR_LOADING+".";
     UpdatePreview(1,null);
     labelFileName.Text=TXT_NO_FILE_LOADED;
@@ -521,8 +513,7 @@ private void openFromClipboardToolStripMenuItem_Click(object sender, System.Even
 }
 
 unsafe private void ShowDiaThread() {
-  decimal x=numericDiaTimer.Value;
-  _diaview.ShowDialogDia(_diaval,_dianext,(checkBoxDiaTimer.Checked==true)?1:0,(int)x);
+  _diaview.ShowDialogDia(_diaval,_dianext,(checkBoxDiaTimer.Checked==true)?1:0,(int)numericDiaTimer.Value);
 }
 private void toolStripDiaShow_Click(object sender, System.EventArgs e) {
 	folderBrowserDia.SelectedPath=diaRememberPath;
@@ -571,7 +562,7 @@ private void contentsToolStripMenuItem_Click(object sender, System.EventArgs e) 
 
 unsafe private int CheckCMS() {
 	SVOSpecialInfo *si; 
-	si=(SVOSpecialInfo*)Module1.SV_GetMetaData();
+	si=Module1.SV_GetMetaData();
 	if (si!=(SVOSpecialInfo*)0 && (*si).icc_profile!=0) {return(1);}
 	return(0);
 }
@@ -593,20 +584,20 @@ unsafe private uint ApplyAndRemoveCMS(SV_GfxBuffer *source, uint force)
 		// If the data is still linked, nothing is changed and the unlink code is returned.
 		if (Module1.SV_IsUnlinkedMetaData()==0) {goto ende;}
 	}
-	si=(SVOSpecialInfo*)Module1.SV_GetMetaData();
+	si=Module1.SV_GetMetaData();
 	if (si!=(SVOSpecialInfo*)0)
 	{
 		// The profile is applied only on request (force) or with automatic colour management on.
 		if (force!=0 || checkBoxAutoCM.Checked==true)
 		{
 			uint iccp_proA,iccp_proB;
-			iccp_proA=(uint)(*si).icc_profile;
+			iccp_proA=(*si).icc_profile;
 			if (iccp_proA!=0)
 			{
 				retval=Module1.SVSUP_ApplyCMSProfile(source,iccp_proA,(uint)(*si).icc_len,0,0);
 				(*si).spare_x1=0;(*si).spare_x2=0;
 				// icc_profile is read again after applying, and only that value is freed.
-				iccp_proB=(uint)(*si).icc_profile;
+				iccp_proB=(*si).icc_profile;
 				if (iccp_proB!=0)
 				{
 					// Pointers are zeroed right after FreeVec, so CheckCMS and UpdateMetaStatus
@@ -615,7 +606,7 @@ unsafe private uint ApplyAndRemoveCMS(SV_GfxBuffer *source, uint force)
 					(*si).icc_profile=0;
 					(*si).icc_len=0;
 				}
-				iccp_proB=(uint)(*si).FreeArr;
+				iccp_proB=(*si).FreeArr;
 				if (iccp_proB!=0)
 				{
 					Module1.FreeVec(iccp_proB);
@@ -642,12 +633,12 @@ unsafe private uint RemoveCMS()
 		}
 		if (Module1.SV_IsUnlinkedMetaData()==0) {goto ende;}
 	}
-	si=(SVOSpecialInfo*)Module1.SV_GetMetaData();
+	si=Module1.SV_GetMetaData();
 	if (si!=(SVOSpecialInfo*)0)
 	{
 		uint iccp_proB;
 		uint iccp_pro;
-		iccp_pro=(uint)(*si).icc_profile;
+		iccp_pro=(*si).icc_profile;
 		if (iccp_pro!=0)
 		{
 			(*si).spare_x1=0;(*si).spare_x2=0;
@@ -656,7 +647,7 @@ unsafe private uint RemoveCMS()
 			Module1.FreeVec(iccp_pro);
 			(*si).icc_profile=0;
 			(*si).icc_len=0;
-			iccp_proB=(uint)(*si).FreeArr;
+			iccp_proB=(*si).FreeArr;
 			if (iccp_proB!=0)
 			{
 				Module1.FreeVec(iccp_proB);
@@ -688,7 +679,7 @@ unsafe private void convertTo24BitToolStripMenuItem_Click2(object sender, System
 		// The config from GetConfigAnyToX is released with SV_FreeConfig after the operation.
 		if (config!=null) {Module1.SV_FreeConfig(config);}
 	}
-	else {labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString((uint)9));}
+	else {labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString(9));}
 }
 
 private void convertTo48BitToolStripMenuItem_Click(object sender, System.EventArgs e) {
@@ -704,7 +695,7 @@ unsafe private void convertTo48BitToolStripMenuItem_Click2(object sender, System
 		DoOperation(source,1,config);
 		if (config!=null) {Module1.SV_FreeConfig(config);} 
 	}
-	else {labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString((uint)9));}
+	else {labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString(9));}
 }
 
 private void convertTo96BitToolStripMenuItem_Click(object sender, System.EventArgs e) {
@@ -720,7 +711,7 @@ unsafe private void convertTo96BitToolStripMenuItem_Click2(object sender, System
 		DoOperation(source,63,config);
 		if (config!=null) {Module1.SV_FreeConfig(config);}
 	}
-	else {labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString((uint)9));}
+	else {labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString(9));}
 }
 
 private void bitToolStripMenuItem_Click(object sender, System.EventArgs e) {Dither24Bit(1,0);}
@@ -752,7 +743,7 @@ unsafe private void optimizePalette8BitToolStripMenuItem_Click(object sender, Sy
 	// Without an image, f is 9, and the library's text for that code is shown.
 	if (f!=0)
 	{
-		labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString((uint)f));
+		labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString(f));
 	}
 }
 
@@ -803,7 +794,7 @@ unsafe private void blurToolStripMenuItem_Click(object sender, System.EventArgs 
 	else {f=9;}
 	if (f!=0)
 	{
-		labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString((uint)f));
+		labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString(f));
 	}
 }
 unsafe private void oilpaintToolStripMenuItem_Click(object sender, System.EventArgs e) {
@@ -816,7 +807,7 @@ unsafe private void oilpaintToolStripMenuItem_Click(object sender, System.EventA
 	else {f=9;}
 	if (f!=0)
 	{
-		labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString((uint)f));
+		labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString(f));
 	}
 }
 
@@ -830,7 +821,7 @@ unsafe private void digipaintToolStripMenuItem_Click(object sender, System.Event
 	else {f=9;}
 	if (f!=0)
 	{
-		labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString((uint)f));
+		labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString(f));
 	}
 }
 
@@ -844,7 +835,7 @@ unsafe private void autoBorderToolStripMenuItem_Click(object sender, System.Even
 	else {f=9;}
 	if (f!=0)
 	{
-		labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString((uint)f));
+		labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString(f));
 	}
 }
 
@@ -1164,7 +1155,7 @@ unsafe private uint RunOperation(int op, SVConfig *config)
 	else {f=9;}
 	if (f!=0)
 	{
-		labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString((uint)f));
+		labelStatus.Text=TXT_ERROR+" "+Module1._chartostring(Module1.SVL_GetErrorString(f));
 	}
 	return(f);
 }
