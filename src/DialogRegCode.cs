@@ -187,7 +187,7 @@ namespace SView5
 			string url = "https://www.paypal.com/cgi-bin/webscr?cmd=_donations&business=author@mail.example&item_name=Sample_Author&item_number=SView5&amount=7%2e00&currency_code=EUR";
 			// Only an https link is passed to Process.Start, which lets the shell open it in the
 			// default browser.
-			if ((String)null != url && url.StartsWith("https://"))
+			if (url != null && url.StartsWith("https://"))
 			{
 				Main.OpenDocumentOrAddress(url);
 			}

@@ -19,7 +19,7 @@ namespace SView5
         private int initimg;
         private int valcombos;
 
-        unsafe SVClass* _SVClass2;
+        unsafe SVClass* _svclass;
 
         private Label labelImageInfo;
         private Label labelImageInfoL;
@@ -207,10 +207,10 @@ namespace SView5
             envarcdir = erdir;
             _flag = mode;
             _exit = 0;
-            _SVClass2 = Module1.SV_GetSVClass();
-            svoRead = _SVClass2->Loaders;
-            svoWrite = _SVClass2->Savers;
-            svoDevRead = _SVClass2->DevReaders;
+            _svclass = Module1.SV_GetSVClass();
+            svoRead = _svclass->Loaders;
+            svoWrite = _svclass->Savers;
+            svoDevRead = _svclass->DevReaders;
             listBoxSVO.Items.Clear();
             foreach (IntPtr a in new IntPtr[] { (IntPtr)svoRead, (IntPtr)svoWrite, (IntPtr)svoDevRead })
                 for (SVObject** o = (SVObject**)a; *o != null; o++)

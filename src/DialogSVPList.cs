@@ -38,7 +38,7 @@ namespace SView5
 		int _areaW = 0;
 		int _areaH = 0;
 
-		unsafe private SVClass* _SVClass2 = null;
+		unsafe private SVClass* _svclass = null;
 		unsafe private SVOperator** svpAction = null;
 		
 		private System.Windows.Forms.ListBox listBoxSVP;
@@ -564,8 +564,8 @@ namespace SView5
 			_areaflag = areaflag;
 			_areaL = areaL; _areaT = areaT; _areaW = areaW; _areaH = areaH;
 			initimg = 0;
-			_SVClass2 = Module1.SV_GetSVClass();
-			svpAction = _SVClass2->Operators;
+			_svclass = Module1.SV_GetSVClass();
+			svpAction = _svclass->Operators;
 			listBoxSVP.Items.Clear();
 			for (i = 0; svpAction[i] != null; i++)
 			{
