@@ -1,6 +1,6 @@
 // Stand-in for the records of the native SView image library (svlib): the graphics buffer, the
 // metadata record, operator parameters, exec-style lists and the plug-in registry. Layouts follow
-// ../shared/DESIGN.md ("64-bit"): the 32-bit integers the program reads by offset stay there.
+// ../shared/DESIGN.md ("64-bit"): the 32-bit integers keep the offsets of the library's records.
 using System.Runtime.InteropServices;
 
 namespace SView5
