@@ -16,16 +16,16 @@ private Image areaframe=null;
 private Bitmap ClipboardImage()
 {
 	IDataObject idat=Clipboard.GetDataObject();
-	Bitmap bmpx=null;
-	MemoryStream tms;
+	Bitmap bmp=null;
+	MemoryStream png;
 	if (idat==null) {return(null);}
-	if (idat.GetDataPresent(DataFormats.Bitmap)==true) {bmpx=(Bitmap)idat.GetData(DataFormats.Bitmap);}
-	if (bmpx==null && idat.GetDataPresent("PNG")==true)
+	if (idat.GetDataPresent(DataFormats.Bitmap)==true) {bmp=(Bitmap)idat.GetData(DataFormats.Bitmap);}
+	if (bmp==null && idat.GetDataPresent("PNG")==true)
 	{
-		tms=(MemoryStream)idat.GetData("PNG");
-		if (tms!=null) {bmpx=(Bitmap)Bitmap.FromStream(tms,true);}
+		png=(MemoryStream)idat.GetData("PNG");
+		if (png!=null) {bmp=(Bitmap)Bitmap.FromStream(png,true);}
 	}
-	return(bmpx);
+	return(bmp);
 }
 
 /// <summary>
@@ -36,12 +36,12 @@ unsafe private void pasteFromClipboard(object sender, System.EventArgs e, int al
 {
 	SV_GfxBuffer *source=Module1.SV_GetGfxBuffer();
 	SV_GfxBuffer* clip,before;
-	Bitmap bmpx;
+	Bitmap bmp;
 	if (source==(SV_GfxBuffer*)0) {openFromClipboard(alpha);return;}
-	bmpx=ClipboardImage();
-	if (bmpx==null) {labelStatus.Text=TXT_ERROR_LOADING+".";return;}
-	clip=Module1.SV_BitmapToGfxBuffer(bmpx);
-	bmpx.Dispose();
+	bmp=ClipboardImage();
+	if (bmp==null) {labelStatus.Text=TXT_ERROR_LOADING+".";return;}
+	clip=Module1.SV_BitmapToGfxBuffer(bmp);
+	bmp.Dispose();
 	before=Module1.SV_CopyGfxBuffer(source);
 	Module1.SV_PasteGfxBuffer(source,clip,(area!=(SV_GfxBuffer*)0)?areaL:0,(area!=(SV_GfxBuffer*)0)?areaT:0,alpha+blend);
 	Module1.SV_FreeGfxBuffer(clip);
@@ -124,13 +124,13 @@ unsafe private void PasteAlpha(int mode)
 {
 	SV_GfxBuffer *source=Module1.SV_GetGfxBuffer();
 	SV_GfxBuffer* clip,before;
-	Bitmap bmpx;
+	Bitmap bmp;
 	uint f;
 	if (source==(SV_GfxBuffer*)0) {ShowError(9);return;}
-	bmpx=ClipboardImage();
-	if (bmpx==null) {labelStatus.Text=TXT_ERROR_LOADING+".";return;}
-	clip=Module1.SV_BitmapToGfxBuffer(bmpx);
-	bmpx.Dispose();
+	bmp=ClipboardImage();
+	if (bmp==null) {labelStatus.Text=TXT_ERROR_LOADING+".";return;}
+	clip=Module1.SV_BitmapToGfxBuffer(bmp);
+	bmp.Dispose();
 	before=Module1.SV_CopyGfxBuffer(source);
 	f=Module1.SV_PasteAlpha(source,clip,(area!=(SV_GfxBuffer*)0)?areaL:0,(area!=(SV_GfxBuffer*)0)?areaT:0,mode);
 	Module1.SV_FreeGfxBuffer(clip);
